@@ -219,7 +219,7 @@ namespace FENBENO
         {
 
             string sTemp = Application.ExecutablePath;
-            int i = sTemp.LastIndexOf('\\');
+            int i = sTemp.LastIndexOf(Path.DirectorySeparatorChar);
             sTemp = sTemp.Substring(0, i);
             return sTemp;
 

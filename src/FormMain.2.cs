@@ -324,7 +324,9 @@ namespace FENBENO
  
                 // catalog.ini lists each DTG under Backups and maps that DTG to its image index.
                 // The delete path uses this to decide which registry entries share a .wim file.
-                Utils.WriteIniSection(sIniLocation,"Backups",dtgDate);
+                StringCollection scCatalog = Utils.getIniSectionRaw(sIniLocation,"Backups");
+                scCatalog.Add(dtgDate);
+                Utils.writeListToIniFile(sIniLocation,"Backups",scCatalog);
                 Utils.WriteIniString(sIniLocation,dtgDate,dtgDate,iImageNumber.ToString());
                 Utils.WriteIniString(sIniMediaPath,imageName,"ImageIndex",iImageNumber.ToString());
                 Utils.WriteIniString(sIniMediaPath, imageName, "Date", currentDate);
@@ -387,6 +389,7 @@ namespace FENBENO
                 bFormatRequired=false;
                 // A DVD backup always writes boot files, and a DVD never needs formatting.
                 bMakeBootable=true;
+                bAlreadyBootable=false;
                 return;
             }
             else
@@ -398,7 +401,7 @@ namespace FENBENO
                 }
                 // A blank disk counts as a confirmed format and always goes straight to the
                 // process page as a bootable target.
-                if(Utils.isExternalDiskBlank(cbUsbBackupSelect.SelectedItem.ToString()))
+                if(Utils.isExternalDiskBlank(cbUsbBackupSelect.SelectedItem.ToString().Substring(0, 2)))
                 {
                     bFormatConfirmed=true; 
                     bMakeBootable=true;
@@ -411,11 +414,11 @@ namespace FENBENO
                 // A drive counts as already bootable only when bootmgr, Boot\BCD and
                 // Sources\boot.wim are all present. Any missing file sends the user to the boot
                 // setup page.
-                if(System.IO.File.Exists(cbUsbBackupSelect.SelectedItem.ToString() + "\\bootmgr"))
+                if(System.IO.File.Exists(cbUsbBackupSelect.SelectedItem.ToString().Substring(0, 2) + "\\bootmgr"))
                 {
-                    if(System.IO.File.Exists(cbUsbBackupSelect.SelectedItem.ToString() + "\\Boot\\BCD"))
+                    if(System.IO.File.Exists(cbUsbBackupSelect.SelectedItem.ToString().Substring(0, 2) + "\\Boot\\BCD"))
                     {
-                        if(System.IO.File.Exists(cbUsbBackupSelect.SelectedItem.ToString() + "\\Sources\\boot.wim"))
+                        if(System.IO.File.Exists(cbUsbBackupSelect.SelectedItem.ToString().Substring(0, 2) + "\\Sources\\boot.wim"))
                            bAlreadyBootable=true;
                         else
                            bAlreadyBootable=false;
@@ -506,13 +509,13 @@ namespace FENBENO
             
             string dtgstr="";
 
-            dtgstr = createNewDTG(mytime);
+            dtgstr = Utils.createNewDTG(mytime);
            
 
 
-                // This splits the target path at the last backslash. For example,
+                // This splits the target path at the last separator. For example,
                 // "E:\Exports\New.wim" gives the folder "E:\Exports" and the file "New.wim".
-                int j = lNewFile.Text.LastIndexOf("\\");
+                int j = lNewFile.Text.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
                 string loc = lNewFile.Text.Substring(0, j);
 
@@ -618,6 +621,13 @@ namespace FENBENO
                 this.tbFriendlyName.Text = "";
                 this.lFileNotFound.Visible=false;
                 this.tcPages.SelectedTab = tpManageBackups;
+                tbExporttext.Visible=true;
+                btnExportCancel.Visible=true;
+                btnExportSave.Visible=true;
+                pbExport.Visible=false;
+                toggleMainButtons(true);
+                AllowMonitorPowerdown();
+                return;
             }
 
             try
@@ -658,7 +668,9 @@ namespace FENBENO
 
                     // This records the export's new DTG in the catalog next to the target file,
                     // the same way a capture does.
-                    Torritix.Utils.Library.Utils.WriteIniSection(loc + "\\catalog.ini","Backups",dtgstr);
+                    StringCollection scCatalog = Utils.getIniSectionRaw(loc + "\\catalog.ini","Backups");
+                    scCatalog.Add(dtgstr);
+                    Utils.writeListToIniFile(loc + "\\catalog.ini","Backups",scCatalog);
                     Torritix.Utils.Library.Utils.WriteIniString(loc + "\\catalog.ini",dtgstr,dtgstr,imgIndex);
                     
                 }
@@ -679,6 +691,7 @@ namespace FENBENO
             Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"Date",date);
             Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"Time",time);
             Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"MediaType","HDD");
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"DvdNumber","0");
             Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"DTG",dtgstr);
             tbExporttext.Visible=true;
             lExportBackupOld.Visible=true;
@@ -795,7 +808,7 @@ namespace FENBENO
                                     delImg.EndInvoke(result);
                                     //update media ini file
                                     
-                                    StringCollection scRemoveImageList = Utils.GetINISection(imageDrive + "\\ResSys.ini","Backups");
+                                    StringCollection scRemoveImageList = Utils.getIniSectionRaw(imageDrive + "\\ResSys.ini","Backups");
                                     foreach(String s in scRemoveImageList)
                                     {
                                         // Entries read as "index=name", so Substring(2) skips the
@@ -904,6 +917,7 @@ namespace FENBENO
                                     key.SetValue("LastBackupName",friendName);
                                     key.SetValue("LastBackupDateTime",date + " " + time);
                                     theDate = date;
+                                    theTime = time;
                                 }
                                 subKeyName2.Close();
                             } 

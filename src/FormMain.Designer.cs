@@ -2602,6 +2602,7 @@ namespace FENBENO {
         private System.Windows.Forms.TabPage tpExportBackup;
         private System.Windows.Forms.TabPage tpDeleteBackup;
         private System.Windows.Forms.TabPage tpRenameBackup;
+        private System.Windows.Forms.TabPage tpSysBackupInfo;
         private System.Windows.Forms.TabPage tpOsMedia;
         private System.Windows.Forms.TabPage tpMediaProgress;
         private System.Windows.Forms.TabPage tpOsComplete;

@@ -7,7 +7,7 @@ using Torritix.WIM.Library;
 using Microsoft.Win32;
 using System.Collections.Specialized;
 using Torritix.Utils;
-using Torritix.Utils.Tools;
+using IMAPI2.Interop;
 
 namespace FENBENO
 {
@@ -31,6 +31,139 @@ namespace FENBENO
         private const int WimCompressNone = 0;
         private const int WimCompressXpress = 1;
         private const int WimCompressLzx = 2;
+
+        private System.ComponentModel.IContainer components = null;
+
+        public int iArg = 0;
+        public string sMainIniFile = "";
+        public string sProgramDir = "";
+        public string sHelpFileDir = "";
+        public string sEnvironmentDir = "";
+        public string sRegistrySubKey = @"SOFTWARE\Torritix\Backup Manager\Backups";
+        public string sWinREDrive = "";
+        public string sRestorePartition = "";
+        public string sImageName = "";
+        public string sLocation = "";
+        public string sFileName = "";
+        public string sImageNumber = "";
+        public string sType = "";
+        public string sTempDir = "";
+        public string sMediaDir = "";
+        public int iDvdNumber = 0;
+        public StringCollection scRegistryBackupList = new StringCollection();
+        public StringCollection scIniBackupList = new StringCollection();
+        public StringCollection scExclusionList = new StringCollection();
+        public StringCollection scCompressExclusionList = new StringCollection();
+        public bool bNoDvdRecorder = false;
+        public bool bAppend = false;
+        public bool bOverWrite = false;
+        public bool bCapture = false;
+        public bool imgaction = false;
+        public bool bScanning = false;
+        public int percent = 0;
+        public long totalsize = 0;
+        public long cursize = 0;
+        public long blocksize = 1048576;
+        public MsftDiscRecorder2 recorder;
+        public bool bMakeBootable = false;
+        public bool bAlreadyBootable = false;
+        public bool bFormatConfirmed = false;
+        public bool bFormatRequired = false;
+
+        public FormMain()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Registers a backup that the recovery side finished, brings the registry up to date
+        /// from the ini's backup list and fills the pages.
+        /// </summary>
+        private void FormMain_Load(object sender, EventArgs e)
+        {
+            sHelpFileDir = sProgramDir + "\\help";
+            sEnvironmentDir = sProgramDir;
+            sRestorePartition = Environment.GetEnvironmentVariable("SystemDrive");
+            sWinREDrive = Utils.getRegistryValue(@"SOFTWARE\Torritix", "WinREDrive");
+
+            if (iArg == 2 && Utils.GetIniString(sMainIniFile, "BackupSystem", "Success").Length != 0)
+            {
+                string sBackup = Utils.GetIniString(sMainIniFile, "BackupSystem", "ImageName");
+                Utils.addBackupToRegistry(sBackup, sMainIniFile, true);
+                if (!Utils.isOnList(Utils.GetINISection(sMainIniFile, "Backups"), sBackup))
+                    Utils.addBackupsImageName(sMainIniFile, sBackup);
+                WritePrivateProfileSection("BackupSystem", null, sMainIniFile);
+            }
+            if (iArg == 2 && Utils.GetIniString(sMainIniFile, "RestoreSystem", "Success").Length != 0)
+            {
+                WritePrivateProfileSection("RestoreSystem", null, sMainIniFile);
+            }
+
+            scIniBackupList = Utils.GetINISection(sMainIniFile, "Backups");
+            Utils.updateRegistryFromIniFile(sMainIniFile, scIniBackupList, sRegistrySubKey);
+            refreshBackupListBoxes();
+            refreshOverviewPage();
+            refreshUsbDrives();
+            refreshDvdDrives();
+
+            gbOS.Visible = hasOsMedia() && Utils.getRegistryValue(@"SOFTWARE\Torritix\Reminder", "OSMEDIA") != "1";
+            gbDiags.Visible = hasDiagnosticsISO() && Utils.getRegistryValue(@"SOFTWARE\Torritix\Reminder", "DIAGS") != "1";
+
+            int iYLoc = mbtnOverview.Location.Y;
+            foreach (Button btn in new Button[] { mbtnOverview, mbtnBackupSystem, mbtnRestoreSystem, mbtnRecoveryTools, mbtnDataBackup })
+            {
+                displayButton(btn, mbtnOverview.Location.X, iYLoc);
+                iYLoc += btn.Height + 12;
+            }
+            toggleMainButtons(true);
+            moveHighlights(mbtnOverview);
+            tcPages.SelectedTab = tpOverview;
+        }
+
+        private void FormMain_Shown(object sender, EventArgs e)
+        {
+            Activate();
+        }
+
+        private void mbtnOverview_Click(object sender, EventArgs e)
+        {
+            refreshOverviewPage();
+            tcPages.SelectedTab = tpOverview;
+            moveHighlights(sender);
+        }
+
+        private void mbtnBackupSystem_Click(object sender, EventArgs e)
+        {
+            tcPages.SelectedTab = tpSystemBackup;
+            moveHighlights(sender);
+        }
+
+        private void mbtnRestoreSystem_Click(object sender, EventArgs e)
+        {
+            tcPages.SelectedTab = tpSystemRestore;
+            moveHighlights(sender);
+        }
+
+        private void mbtnRecoveryTools_Click(object sender, EventArgs e)
+        {
+            tcPages.SelectedTab = tpRecoveryTools;
+            moveHighlights(sender);
+        }
+
+        private void mbtnDataBackup_Click(object sender, EventArgs e)
+        {
+            tcPages.SelectedTab = tpDataOps;
+            moveHighlights(sender);
+        }
+
+        private void picHelp_Click(object sender, EventArgs e)
+        {
+            if (File.Exists(sHelpFileDir + @"\DALDELIO.htm"))
+            {
+                helpProvider1.HelpNamespace = sHelpFileDir + @"\DALDELIO.htm";
+                Help.ShowHelp(this, helpProvider1.HelpNamespace);
+            }
+        }
 
         /// <summary>
         /// The four highlight bars frame the sender. The top bar sits 6 px above the button, the
@@ -131,7 +264,7 @@ namespace FENBENO
         public string getProgramDirectory()
         {
             string filename = System.Windows.Forms.Application.ExecutablePath;
-            int i = filename.LastIndexOf('\\');
+            int i = filename.LastIndexOf(Path.DirectorySeparatorChar);
             string subfilename = filename.Substring(0,i);
             return subfilename;
         }
@@ -618,37 +751,20 @@ namespace FENBENO
 
 
         /// <summary>
-        /// Exact, case-sensitive match against the registry backup names.
+        /// Case-insensitive match against the registry backup names, as registry keys ignore case.
         /// </summary>
         public bool isNameAlreadyUsed(string sName)
         {
             bool bRetval = false;
             foreach (String s in scRegistryBackupList)
             {
-                if (sName.CompareTo(s) == 0)
+                if (string.Compare(sName, s, true) == 0)
                 {
                     bRetval = true;
                     break;
                 }
             }
             return bRetval;
-        }
-	
-
-        /// <summary>
-        /// The parts are joined with no padding or separators. Month 3, day 5, hour 9, minute 7 and
-        /// second 2 add "35972" after the year, so different times can produce the same string.
-        /// </summary>
-        public string createNewDTG(DateTime CurrTime)
-        {
-            string sYear = CurrTime.Year.ToString();
-            string sMonth = CurrTime.Month.ToString();
-            string sDay = CurrTime.Day.ToString();
-            string sHour = CurrTime.Hour.ToString();
-            string sMinute = CurrTime.Minute.ToString();
-            string sSecond = CurrTime.Second.ToString();
-            string sNewDtg = sYear + sMonth + sDay + sHour + sMinute + sSecond;
-            return sNewDtg;
         }
 	
 
@@ -976,11 +1092,11 @@ namespace FENBENO
                     // So notify the user about this and send to the overview screen.
                     System.Windows.Forms.MessageBox.Show("Files necessary for this function are not available: \netfsboot.com or oscdimg.exe", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     gbOS.Visible = false;
-                    Directory.Move(@".\osmedia", @".\osmediabad");
                     if (Directory.Exists(@".\osmedia\I386"))
                         Directory.Move(@".\osmedia\I386", "\\I386");
                     if (Directory.Exists(@".\osmedia\Drivers"))
                         Directory.Move(@".\osmedia\Drivers", "\\Drivers");
+                    Directory.Move(@".\osmedia", @".\osmediabad");
                     toggleMainButtons(true);
                     moveHighlights(mbtnOverview);
                     tcPages.SelectedTab = tpOverview;
@@ -1075,9 +1191,9 @@ namespace FENBENO
                 String sDrive = cbUsbBackupSelect.SelectedItem.ToString().Substring(0, 2);
                 long minSize = getEstimatedWimSpaceRequired("c:");
                 DriveInfo dinfo = new DriveInfo(sDrive);
-                // The estimate is compared with the drive's total size, not its free space. A zero
-                // estimate always passes.
-                if (minSize > dinfo.TotalSize)
+                // The estimate is compared with the drive's free space. A zero estimate always
+                // passes.
+                if (minSize > dinfo.AvailableFreeSpace)
                 {
                     lNotEnoughSpace.Visible = true;
                 }

@@ -9,8 +9,9 @@ namespace Torritix.Utils.Library
 {
    public class Utils
    {
+        // The body goes as bytes: Mono cuts a string argument at its first embedded zero.
         [DllImport("kernel32.dll")]
-        private static extern int WritePrivateProfileSection(string section, string val, string filePath);
+        private static extern int WritePrivateProfileSection(string section, byte[] val, string filePath);
 
         [DllImport("kernel32.dll")]
         private static extern uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, System.Text.StringBuilder lpReturnedString, uint nSize, string lpFileName);
@@ -62,6 +63,82 @@ namespace Torritix.Utils.Library
             int i = pProc.ExitCode;
             pProc.Dispose();
             return i;
+        }
+
+
+        /// <summary>
+        /// appends a time-stamped line to the given log file
+        /// </summary>
+        /// <param name="sLogFile"></param>
+        /// <param name="sText"></param>
+        public static void vWriteLog(string sLogFile, string sText)
+        {
+            try
+            {
+                File.AppendAllText(sLogFile, DateTime.Now.ToString() + " " + sText + "\r\n");
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// returns a byte count as gigabytes rounded to the given decimals, e.g. "12.34 GB"
+        /// </summary>
+        public static string convertBytesToGigs(long lBytes, int iDecimals)
+        {
+            return Math.Round(lBytes / 1073741824.0, iDecimals).ToString() + " GB";
+        }
+
+        /// <summary>
+        /// the image of a system takes about a quarter of its used space (FormMain's estimate)
+        /// </summary>
+        public static long estimateImageSize(long lUsed)
+        {
+            return lUsed / 4;
+        }
+
+        /// <summary>
+        /// minutes a backup of the used space takes, at about 1 GB a minute to a drive and half
+        /// that to DVDs
+        /// </summary>
+        public static string computeEstimatedTime(long lUsed, bool bDVD)
+        {
+            double dMinutes = lUsed / 1073741824.0;
+            if (bDVD)
+            {
+                dMinutes = dMinutes * 2;
+            }
+            return Math.Ceiling(dMinutes).ToString() + " minutes";
+        }
+
+        public static string computeEstimatedSpace(long lUsed, int iDecimals)
+        {
+            return convertBytesToGigs(estimateImageSize(lUsed), iDecimals);
+        }
+
+        /// <summary>
+        /// the number of parts of splitImageSize that the image fills, "0" when under one part
+        /// </summary>
+        public static string computeEstimatedDVD(long lUsed, long lSplitImageSize)
+        {
+            return (estimateImageSize(lUsed) / lSplitImageSize).ToString();
+        }
+
+        /// <summary>
+        /// The parts are joined with no padding or separators. Month 3, day 5, hour 9, minute 7 and
+        /// second 2 add "35972" after the year, so different times can produce the same string.
+        /// </summary>
+        public static string createNewDTG(DateTime CurrTime)
+        {
+            string sYear = CurrTime.Year.ToString();
+            string sMonth = CurrTime.Month.ToString();
+            string sDay = CurrTime.Day.ToString();
+            string sHour = CurrTime.Hour.ToString();
+            string sMinute = CurrTime.Minute.ToString();
+            string sSecond = CurrTime.Second.ToString();
+            string sNewDtg = sYear + sMonth + sDay + sHour + sMinute + sSecond;
+            return sNewDtg;
         }
 
         /// <summary>
@@ -149,11 +226,11 @@ namespace Torritix.Utils.Library
             int j = 1;
             foreach (string s in sc)
             {
-                // Each line of the section maps to numbered keys "1", "2", ... in [Backups],
-                // whatever section was asked for. For example, three lines give lookups of keys 1
-                // to 3, and any empty value is dropped. If no numbered key yields a value, the raw
-                // section lines are returned instead.
-                string sName = GetIniString(fileName, "Backups", j.ToString());
+                // Each "key=value" line of the section is looked up by its key in [Backups],
+                // whatever section was asked for, so numbered entries with gaps all map to their
+                // names; any empty value is dropped. If no key yields a value, the raw section
+                // lines are returned instead.
+                string sName = GetIniString(fileName, "Backups", s.Split('=')[0]);
                 if (sName.Length > 0)
                 {
                     bcs.Add(sName);
@@ -287,7 +364,7 @@ namespace Torritix.Utils.Library
                 sIniString = sIniString + s + '\0';
             }
             sIniString = sIniString + '\0';
-            int i = WritePrivateProfileSection(sIniSection, sIniString, sInifile);
+            int i = WritePrivateProfileSection(sIniSection, Encoding.UTF8.GetBytes(sIniString), sInifile);
             if (i != 0)
             {
                 return true;
@@ -343,7 +420,7 @@ namespace Torritix.Utils.Library
         /// <returns></returns>
         public static int WriteIniSection(string sFileName, string sSection, string sValue)
         {
-            int ret = WritePrivateProfileSection(sSection, sValue, sFileName);
+            int ret = WritePrivateProfileSection(sSection, sValue == null ? null : Encoding.UTF8.GetBytes(sValue + "\0\0"), sFileName);
             return ret;
         }
 
@@ -429,9 +506,8 @@ namespace Torritix.Utils.Library
             string sTempValue2 = "";
             string sValue2 = "";
             // A leading "X:\" drive prefix (three characters) is removed from both values before
-            // comparing, so the same path on a different drive letter still matches. Both checks
-            // test sValue.Length, not sTempValue.Length. Either string shorter than two characters
-            // throws.
+            // comparing, so the same path on a different drive letter still matches. Either string
+            // shorter than two characters throws.
             if (sValue[1] == ':' && sValue.Length > 3)
             {
                 sValue2 = sValue.Substring(3);
@@ -441,7 +517,7 @@ namespace Torritix.Utils.Library
                 sValue2 = sValue;
             }
 
-            if (sTempValue[1] == ':' && sValue.Length > 3)
+            if (sTempValue[1] == ':' && sTempValue.Length > 3)
             {
                 sTempValue2 = sTempValue.Substring(3);
             }
@@ -613,12 +689,10 @@ namespace Torritix.Utils.Library
                     }
                     else if (!regKeyExists("Backups", @"SOFTWARE\Torritix\Backup Manager"))
                     {
-                        // The path is opened relative to rkSw, which is already SOFTWARE\Torritix,
-                        // so it is looked up under itself. A null result goes to the false branch.
-                        Microsoft.Win32.RegistryKey rkBr1 = rkSw.OpenSubKey(@"SOFTWARE\Torritix", true);
+                        Microsoft.Win32.RegistryKey rkBr1 = rkSw.OpenSubKey("Backup Manager", true);
                         if (rkBr1 != null)
                         {
-                            if (!regKeyExists("Backups", @"Backup Manager"))
+                            if (!regKeyExists("Backups", @"SOFTWARE\Torritix\Backup Manager"))
                             {
                                 Microsoft.Win32.RegistryKey rkBupList = rkBr1.CreateSubKey("Backups");
                                 if (rkBupList == null)
@@ -870,9 +944,9 @@ namespace Torritix.Utils.Library
         {
             string sDvdNumberTemp = GetIniString(sMainIniFile, sIniSection, "DvdNumber");
             string sFilenameTemp;
-            // DvdNumber "0" means a single-file image. Any other value, including an empty string,
-            // is treated as a split set.
-            if (sDvdNumberTemp.CompareTo("0") != 0)
+            // DvdNumber "0" or "1" means a single-file image. Any other value, including an empty
+            // string, is treated as a split set.
+            if (sDvdNumberTemp.CompareTo("0") != 0 && sDvdNumberTemp.CompareTo("1") != 0)
             {
                 sFilenameTemp = GetIniString(sMainIniFile, sIniSection, "Filename");
                 // Split-DVD images use the ".swm" extension. This replaces the last four
@@ -1017,10 +1091,8 @@ namespace Torritix.Utils.Library
                                 {
                                     rkSw.SetValue("LastBackupName", sTempName);
                                     rkSw.SetValue("LastBackupDateTime", sDate + " " + sTime);
-                                    // Only the date is carried forward here, so sMaxTime stays
-                                    // "00:00". Later entries on the same day are compared against
-                                    // midnight rather than against the stored time.
                                     sMaxDate = sDate;
+                                    sMaxTime = sTime;
                                 }
                                 rkBup.Close();
                             }
@@ -1229,9 +1301,7 @@ namespace Torritix.Utils.Library
             bool bIsBlank = false;
             string sTempDrive = sDrive + "\\";
             // This holds only with no files and only reserved folder names. GetDirectories returns
-            // full paths such as "E:\System Volume Information", so the bare-name comparisons
-            // never match. A root with only folders is reported blank, while any folder, reserved
-            // or not, still leaves it non-blank by this logic.
+            // full paths such as "E:\System Volume Information", so the bare names are compared.
             string[] sFiles = Directory.GetFiles(sTempDrive, "*");
             string[] sDirectories = Directory.GetDirectories(sTempDrive);
 
@@ -1245,17 +1315,18 @@ namespace Torritix.Utils.Library
                 {
                     foreach (string s in sDirectories)
                     {
-                        if (s.CompareTo("$Recycle.Bin") != 0
-                            && s.CompareTo("System Volume Information") != 0
-                            && s.CompareTo(".") != 0
-                            && s.CompareTo("..") != 0)
-                        {
-                            bIsBlank = true;
-                        }
-                        else
+                        string sName = Path.GetFileName(s);
+                        if (sName.CompareTo("$Recycle.Bin") != 0
+                            && sName.CompareTo("System Volume Information") != 0
+                            && sName.CompareTo(".") != 0
+                            && sName.CompareTo("..") != 0)
                         {
                             bIsBlank = false;
                             break;
+                        }
+                        else
+                        {
+                            bIsBlank = true;
                         }
                     }
                 }

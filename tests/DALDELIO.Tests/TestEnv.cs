@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DALDELIO.Tests
+{
+    /// <summary>
+    /// Each test gets a temp folder as SystemDrive and an empty HKLM\SOFTWARE\Torritix; the
+    /// registry itself lives in one temp MONO_REGISTRY_PATH for the whole run (Mono reads it once).
+    /// Forms run on one UI thread, and their handlers are raised as the designer wires them.
+    /// </summary>
+    public class TestEnv : IDisposable
+    {
+        static readonly string sRegistryDir = Path.Combine(Path.GetTempPath(), "daldelio-reg-" + Guid.NewGuid().ToString("N"));
+        static Thread uiThread;
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> uiQueue = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        public readonly string sRoot;
+        public readonly string sSystemDrive;
+        public readonly string sMainIniFile;
+
+        static TestEnv()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", sRegistryDir);
+            Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+            uiThread = new Thread(() => { foreach (Action a in uiQueue.GetConsumingEnumerable()) a(); });
+            uiThread.IsBackground = true;
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.Start();
+        }
+
+        public TestEnv()
+        {
+            sRoot = Path.Combine(Path.GetTempPath(), "daldelio-" + Guid.NewGuid().ToString("N"));
+            sSystemDrive = Path.Combine(sRoot, "C");
+            Directory.CreateDirectory(sSystemDrive);
+            Environment.SetEnvironmentVariable("SystemDrive", sSystemDrive);
+            sMainIniFile = sSystemDrive + "\\Torritix\\DALDELIO.ini";
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Torritix", false);
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Torritix\Reminder").Close();
+            SetValue(@"SOFTWARE\Torritix", "WinREDrive", "/");
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(sRoot, true); } catch { }
+        }
+
+        public static void SetValue(string sKey, string sName, string sValue)
+        {
+            using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(sKey))
+                rk.SetValue(sName, sValue);
+        }
+
+        public static string GetValue(string sKey, string sName)
+        {
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(sKey))
+                return rk == null ? null : (string)rk.GetValue(sName);
+        }
+
+        /// <summary>runs the action on the UI thread and waits for it, passing on its exception</summary>
+        public static void Ui(Action action)
+        {
+            Exception error = null;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                uiQueue.Add(() => { try { action(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
+                done.WaitOne();
+            }
+            if (error != null)
+                throw new Exception("UI action failed", error);
+        }
+
+        public static T Field<T>(object o, string sName)
+        {
+            return (T)o.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        /// <summary>raises a control's event through its protected OnXxx method, which calls the wired handlers</summary>
+        public static void Raise(object control, string sEvent, EventArgs e)
+        {
+            control.GetType().GetMethod("On" + sEvent, BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        }
+
+        public static void Click(object control)
+        {
+            if (control is LinkLabel)
+                Raise(control, "LinkClicked", new LinkLabelLinkClickedEventArgs(((LinkLabel)control).Links.Count > 0 ? ((LinkLabel)control).Links[0] : new LinkLabel.Link()));
+            else
+                Raise(control, "Click", EventArgs.Empty);
+        }
+    }
+}
