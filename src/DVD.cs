@@ -14,7 +14,7 @@ namespace FENBENO
         /// these calls in try/catch.
         /// </summary>
         [DllImport("shlwapi.dll", EntryPoint = "SHCreateStreamOnFileW", CharSet = CharSet.Unicode, ExactSpelling = true, PreserveSig=false)]
-        private static extern int SHCreateStreamOnFile(string fileName, uint mode, ref IStream stream);
+        private static extern int SHCreateStreamOnFile(string fileName, uint mode, out IStream stream);
         #region Methods
         public static string[] getDvdDevices()
         {
@@ -334,7 +334,7 @@ namespace FENBENO
                     bootOptions.PlatformId = PlatformId.PlatformX86;
                     // Mode 0 is STGM_READ. The boot sector file is only read, and its stream
                     // becomes the El Torito boot image.
-                    SHCreateStreamOnFile(sBootSectorFile, 0, ref dataStream);
+                    SHCreateStreamOnFile(sBootSectorFile, 0, out dataStream);
                     bootOptions.AssignBootImage(dataStream);
                 }
 
@@ -349,7 +349,7 @@ namespace FENBENO
 
                 // Mode 0x1001 is STGM_CREATE | STGM_WRITE, which creates the ISO file or truncates
                 // an existing one and opens it for writing.
-                SHCreateStreamOnFile(sIsoFilePath, 0x1001, ref resultantStream);
+                SHCreateStreamOnFile(sIsoFilePath, 0x1001, out resultantStream);
 
                 // Stat reports the finished image's size in cbSize, so the whole result image is
                 // copied in one CopyTo call.
@@ -458,7 +458,7 @@ namespace FENBENO
             {
                 // Mode 0x20 is STGM_SHARE_DENY_WRITE, which opens the ISO for reading and blocks
                 // other writers while it is burned.
-                hr = SHCreateStreamOnFile(sFileName, 0x20, ref dataStream);
+                hr = SHCreateStreamOnFile(sFileName, 0x20, out dataStream);
                 if (hr < 0)
                 {
                     
@@ -534,7 +534,7 @@ namespace FENBENO
                     bootOptions.Emulation = EmulationType.EmulationNone;
                     bootOptions.Manufacturer = "Microsoft";
                     bootOptions.PlatformId = PlatformId.PlatformX86;
-                    SHCreateStreamOnFile(sBootSectorFile, 0, ref dataStream);
+                    SHCreateStreamOnFile(sBootSectorFile, 0, out dataStream);
                     bootOptions.AssignBootImage(dataStream);
                 }
 

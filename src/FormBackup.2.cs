@@ -10,12 +10,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Security.Principal;
 // Torritix Namespaces
-using Torritix.Backup.NativeMethods;
-using Torritix.ProcessRedirectOutput;
 using Torritix.Utils.Library;
 using Torritix.WIM.Library;
-using Torritix.VSS.Library;
-using FileTransaction;
 using Microsoft.Win32;
 
 namespace FENBENO
@@ -493,7 +489,6 @@ namespace FENBENO
                 // The Backups section of ResSys.ini maps each image index to its backup name; a
                 // later backup with the same index overwrites the key.
                 Utils.WriteIniString(sIniFilePath, "Backups", imageIndex.ToString(), sImageName);
-                Utils.addBackupsImageName(sIniFilePath, sImageName);
             }
             string sExecName = Application.ExecutablePath;
             string subKey = @"SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\RunOnce";
@@ -811,7 +806,7 @@ namespace FENBENO
             string inputFileName = System.Environment.SystemDirectory + "\\shutdown.exe";
             if (File.Exists(inputFileName) == true)
             {
-                Utils.startExternalProcess(inputFileName, "/r", false, false);
+                Utils.startExternalProcess(inputFileName, "/r", true, false);
             }
             else
             {

@@ -18,6 +18,150 @@ namespace FENBENO
 {
     public partial class FormBackup : Form
     {
+        // Set by the caller before ShowDialog (see FormMain's System Backup link).
+        public string sProgramDir = "";
+        public string sHelpFileDir = "";
+        public string sMainIniFile = "";
+        public string sLogFile = "";
+        public string sSystemDrive = "";
+        public string sWinREDrive = "";
+        public string sDvdDir = "";
+        public System.Collections.Specialized.StringCollection scIniBackupList = new System.Collections.Specialized.StringCollection();
+        public string m_clientName = "DALDELIO";
+        public bool m_closeMedia = true;
+        public bool m_ejectMedia = true;
+        // Read by the caller after the wizard closes.
+        public bool bCloseMain = false;
+
+        public System.Collections.Specialized.StringCollection scExclusionList;
+        public System.Collections.Specialized.StringCollection scCompressExclusionList;
+        public string sMediaDir = "", sCurMediaDir = "", sBaseFileName = "", sDestFileName = "", sImageName = "", sAction = "";
+        public string sCaptureDir = "", sDateStr = "", sTimeStr = "", sDvdErrorMessage = "";
+        public int iDvdNumber, iNumDvds, iCurDVD, iSplitCounter, percent;
+        public int blocksize = 1048576;
+        public long filesize, totalsize, cursize, longEstimatedSpaceRequired;
+        public long splitImageSize = 4000000000;
+        public bool bAlreadyBootable, bBluRayInDrive, bDualLayerInDrive, bCapture, bCloseWindow, bDVDCancel, bDVDComplete, bDVDContinue;
+        public bool bDvdError, bFailed, bFormComplete, bFormatConfirmed, bFormatRequired, bMakeBootable, bMediaDamaged, bNextBlank;
+        public bool bScanning, bTempDvdCancel, imgaction;
+        private BurnData m_burnData = new BurnData();
+        private Alphaleonis.Win32.Vss.IVssBackupComponents backupComp;
+        private Guid gSnapshotSet = Guid.Empty;
+        // The designer's texts with their placeholders, kept before the code replaces them.
+        private string sTempBackupCreateText, sTempDvdNumber, sTempDvdLabel, sTempNextBlankText;
+
+        [DllImport("kernel32.dll")]
+        static extern FormMain.EXECUTION_STATE SetThreadExecutionState(FormMain.EXECUTION_STATE esFlags);
+
+        public FormBackup()
+        {
+            InitializeComponent();
+            sTempBackupCreateText = tbProgressNotification.Text;
+            sTempDvdNumber = tbNumDVD.Text;
+            sTempDvdLabel = lDvdLabel.Text;
+            sTempNextBlankText = tbNextBlankText.Text;
+        }
+
+        public void PreventMonitorPowerdown()
+        {
+            SetThreadExecutionState(FormMain.EXECUTION_STATE.ES_CONTINUOUS | FormMain.EXECUTION_STATE.ES_DISPLAY_REQUIRED | FormMain.EXECUTION_STATE.ES_SYSTEM_REQUIRED);
+        }
+
+        public void AllowMonitorPowerdown()
+        {
+            SetThreadExecutionState(FormMain.EXECUTION_STATE.ES_CONTINUOUS);
+        }
+
+        /// <summary>
+        /// Fills comboBackupDVD with the recorders themselves (doBackupToDVD burns to the selected
+        /// item) and reads the media in the first one: no blank disc shows lNoDvdMedia and keeps
+        /// Next disabled; a blank single-layer DVD shows lNoDLDvdMedia.
+        /// </summary>
+        public void refreshDVD_Devices()
+        {
+            comboBackupDVD.Items.Clear();
+            bDualLayerInDrive = false;
+            bBluRayInDrive = false;
+            lNoDvdMedia.Visible = false;
+            lNoDLDvdMedia.Visible = false;
+            String[] dvdDevices = DVD.getDvdDevices();
+            if (dvdDevices != null)
+            {
+                foreach (String str in dvdDevices)
+                {
+                    if (str != null)
+                    {
+                        string[] tokens = str.Split(' ');
+                        comboBackupDVD.Items.Add(DVD.getRecorder(tokens[tokens.Length - 1], tokens[0]));
+                    }
+                }
+            }
+            if (comboBackupDVD.Items.Count == 0)
+            {
+                Utils.vWriteLog(sLogFile, "Backup System: No optical recorders found.");
+                lNoDvdMedia.Visible = true;
+                btnBackupNext.Enabled = false;
+                return;
+            }
+            comboBackupDVD.SelectedIndex = 0;
+            if (bIsMediaIndrive())
+            {
+                string sMediaType = DVD.GetMediaTypeString((MsftDiscRecorder2)comboBackupDVD.SelectedItem);
+                bDualLayerInDrive = sMediaType.Contains("Dual Layer") || sMediaType.EndsWith(" DL");
+                bBluRayInDrive = sMediaType.StartsWith("Blu-ray");
+                lNoDLDvdMedia.Visible = !bDualLayerInDrive && !bBluRayInDrive;
+                btnBackupNext.Enabled = true;
+            }
+            else
+            {
+                lNoDvdMedia.Visible = true;
+                btnBackupNext.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// True when the selected recorder holds blank media.
+        /// </summary>
+        public bool bIsMediaIndrive()
+        {
+            string sMedia;
+            return DVD.isMediaInDrive((MsftDiscRecorder2)comboBackupDVD.SelectedItem, out sMedia);
+        }
+
+        /// <summary>
+        /// Builds the file system image of the current disc's folder (sCurMediaDir) for the media in
+        /// the recorder, always as a new session (the caller passes no multisession interfaces);
+        /// fileSystemImage_Update reports the files as they are added.
+        /// </summary>
+        private bool CreateMediaFileSystem(IDiscRecorder2 recorder, object[] multisessionInterfaces, out IStream dataStream)
+        {
+            MsftFileSystemImage fileSystemImage = null;
+            try
+            {
+                fileSystemImage = new MsftFileSystemImage();
+                fileSystemImage.ChooseImageDefaults(recorder);
+                fileSystemImage.Update += new DFileSystemImage_EventHandler(fileSystemImage_Update);
+                fileSystemImage.Root.AddTree(sCurMediaDir, false);
+                dataStream = fileSystemImage.CreateResultImage().ImageStream;
+            }
+            catch (Exception ex)
+            {
+                Utils.vWriteLog(sLogFile, "BACKUP: Error: Creating the disc image failed: " + ex.Message);
+                bDvdError = true;
+                sDvdErrorMessage = ex.Message;
+                dataStream = null;
+                return false;
+            }
+            finally
+            {
+                if (fileSystemImage != null)
+                {
+                    fileSystemImage.Update -= new DFileSystemImage_EventHandler(fileSystemImage_Update);
+                }
+            }
+            return true;
+        }
+
         /// <summary>
         /// IMAPI2 calls this while it builds the file system image. Updates without a file name are
         /// dropped, and the percentage stays 0 until both sector counts are positive.
@@ -180,7 +324,7 @@ namespace FENBENO
                     string numDvdIni = sDvdDir + "\\media" + "\\ResSys.ini";
                     Utils.WriteIniString(numDvdIni, sImageName, "DvdNumber", iNumDvds.ToString());
                     Utils.WriteIniString(sMainIniFile, sImageName, "DvdNumber", iNumDvds.ToString());
-                    if (iNumDvds > 1)
+                    if (sSwmFiles.Length > 1)
                     {
                         string sFileName = "Backup.swm";
                         Utils.WriteIniString(numDvdIni, sImageName, "Filename", sFileName);
@@ -816,5 +960,32 @@ namespace FENBENO
         {
             Close();
         }
+    }
+
+    public enum BURN_MEDIA_TASK
+    {
+        BURN_MEDIA_TASK_FILE_SYSTEM,
+        BURN_MEDIA_TASK_WRITING
+    }
+
+    /// <summary>
+    /// What the burn worker reports to the UI thread with each progress update.
+    /// </summary>
+    public class BurnData
+    {
+        public string statusMessage;
+        public BURN_MEDIA_TASK task;
+        public string uniqueRecorderId;
+        public int elapsedTime;
+        public int remainingTime;
+        public int totalTime;
+        public IMAPI_FORMAT2_DATA_WRITE_ACTION currentAction;
+        public long startLba;
+        public long sectorCount;
+        public long lastReadLba;
+        public long lastWrittenLba;
+        public long totalSystemBuffer;
+        public long usedSystemBuffer;
+        public long freeSystemBuffer;
     }
 } // end of primary namespace

@@ -533,6 +533,7 @@ namespace FENBENO
                 // WIMExportImage returns zero on failure, and that result is turned into false
                 // below.
                 int res = WimApi.WIMExportImage(imgHandle, newWimHandle, 1);
+                WimApi.WIMUnregisterMessageCallback(IntPtr.Zero, wimMessageCallback);
 
                 WimApi.WIMCloseHandle(imgHandle);
                 WimApi.WIMCloseHandle(newWimHandle);

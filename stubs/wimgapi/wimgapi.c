@@ -2,12 +2,15 @@
  * Callbacks get wimgapi's ids with UTF-8 strings; lParam always points to an intptr_t slot (callers use ref IntPtr).
  * 38009: wParam is the capture root as the caller gave it + the path below it with '\', e.g. "C:\Windows\CSC".
  * 38014 is sent, but a zeroed flag is not honoured: wimlib has no per-file compression choice (it does store
- * raw every chunk that does not shrink, so already-compressed files end up stored). 38015 covers scan errors.
+ * raw every chunk that does not shrink, so already-compressed files end up stored). 38015: wimlib's scan errors
+ * and a file that cannot be opened during the scan (read errors later, while writing, fail the capture).
  * Mount is wimlib's FUSE mount, run in a forked child because wimlib_mount_image daemonizes its process.
  * Capture and export write at once; boot index and deletions are written by WIMCloseHandle on the file.
  * WIM_FLAG_VERIFY: wimlib always checks hashes. The temporary path is only checked: wimlib stages beside the WIM. */
 #include <wimlib.h>
 #include <dirent.h>
+#include <errno.h>
+#include <fcntl.h>
 #include <limits.h>
 #include <signal.h>
 #include <stdint.h>
@@ -20,7 +23,7 @@
 #include <unistd.h>
 
 typedef intptr_t (*CB)(intptr_t, intptr_t, intptr_t *, void *);
-typedef struct H { WIMStruct *wim; struct H *file; int idx, dirty, pct; const char *croot; char mroot[PATH_MAX]; } H;
+typedef struct H { WIMStruct *wim; struct H *file; int idx, dirty, pct, w; const char *croot; char mroot[PATH_MAX]; } H;
 static struct { void *w; CB f; void *u; } cb[16];
 
 /* reads a path the way MONO_IOMAP does: '\' as '/', a missing component matched ignoring case */
@@ -82,6 +85,8 @@ static enum wimlib_progress_status prog(enum wimlib_progress_msg m, union wimlib
 	char w[2 * PATH_MAX];
 	intptr_t l = 0;
 	struct stat st;
+	const char *p;
+	int k;
 	switch (m)
 	{
 	case WIMLIB_PROGRESS_MSG_SCAN_BEGIN: msg(h, 38010, 0, &l); break;
@@ -89,8 +94,15 @@ static enum wimlib_progress_status prog(enum wimlib_progress_msg m, union wimlib
 		if (!h->croot || !wpath(h, i->test_file_exclusion.path, w)) break;
 		l = 1;
 		msg(h, 38009, (intptr_t)w, &l);
+		p = i->test_file_exclusion.path;
 		if (!l) i->test_file_exclusion.will_exclude = true;
-		else if (!lstat(i->test_file_exclusion.path, &st) && S_ISREG(st.st_mode)) msg(h, 38014, (intptr_t)w, &l);
+		else if (!lstat(p, &st) && !S_ISREG(st.st_mode)) ;
+		else if (!lstat(p, &st) && (k = open(p, O_RDONLY)) >= 0 && !close(k)) msg(h, 38014, (intptr_t)w, &l);
+		else
+		{
+			l = errno;
+			i->test_file_exclusion.will_exclude = (uint32_t)msg(h, 38015, (intptr_t)w, &l) == 0xFFFFFFFE;
+		}
 		break;
 	case WIMLIB_PROGRESS_MSG_HANDLE_ERROR:
 		l = i->handle_error.error_code;
@@ -102,7 +114,7 @@ static enum wimlib_progress_status prog(enum wimlib_progress_msg m, union wimlib
 	case WIMLIB_PROGRESS_MSG_SPLIT_END_PART: d = i->split.completed_bytes; t = i->split.total_bytes; break;
 	default: break;
 	}
-	if (t && (int)(d * 100 / t) != h->pct)
+	if (t && (int)(d * 100 / t) > h->pct)
 	{
 		h->pct = d * 100 / t;
 		msg(h, 38008, h->pct, &l);
@@ -140,7 +152,7 @@ void *WIMCreateFile(const char *path, uint32_t acc, uint32_t disp, uint32_t fl, 
 		h->wim = NULL;
 	}
 	else if (disp != 3 && disp != 4) goto fail;
-	if (!ex || wimlib_open_wim(p, w ? WIMLIB_OPEN_FLAG_WRITE_ACCESS : 0, &h->wim)) goto fail;
+	if (!ex || wimlib_open_wim(p, (h->w = w) ? WIMLIB_OPEN_FLAG_WRITE_ACCESS : 0, &h->wim)) goto fail;
 	wimlib_register_progress_function(h->wim, prog, h);
 	return h;
 fail:
@@ -159,7 +171,7 @@ void *WIMCaptureImage(H *h, const char *path, uint32_t fl)
 {
 	size_t n;
 	int r;
-	if (!h || !h->wim || !path) return NULL;
+	if (!h || !h->w || !path) return NULL;
 	h->croot = path;
 	if ((n = strlen(mp(path, h->mroot))) > 1 && h->mroot[n - 1] == '/') h->mroot[n - 1] = 0;
 	h->pct = -1;
@@ -185,7 +197,7 @@ int WIMApplyImage(H *i, const char *path, uint32_t fl)
 int WIMExportImage(H *i, H *d, uint32_t fl)
 {
 	const char *n;
-	if (!i || !i->file || !d || !d->wim) return 0;
+	if (!i || !i->file || !d || !d->w) return 0;
 	n = wimlib_get_image_name(i->file->wim, i->idx);
 	d->pct = -1;
 	return !wimlib_export_image(i->file->wim, i->idx, d->wim, (fl & 1) && wimlib_image_name_in_use(d->wim, n) ? "" : NULL, NULL, 0)
@@ -204,7 +216,7 @@ int WIMSplitFile(H *h, const char *dest, int64_t *size, uint32_t fl)
 int WIMSetBootImage(H *h, uint32_t i)
 {
 	struct wimlib_wim_info w = { .boot_index = i };
-	return h && h->wim && (h->dirty = !wimlib_set_wim_info(h->wim, &w, WIMLIB_CHANGE_BOOT_INDEX));
+	return h && h->w && (h->dirty = !wimlib_set_wim_info(h->wim, &w, WIMLIB_CHANGE_BOOT_INDEX));
 }
 
 uint32_t WIMGetImageCount(H *h)
@@ -214,7 +226,7 @@ uint32_t WIMGetImageCount(H *h)
 
 int WIMDeleteImage(H *h, uint32_t i)
 {
-	return i >= 1 && (int)i <= count(h) && (h->dirty = !wimlib_delete_image(h->wim, i));
+	return i >= 1 && (int)i <= count(h) && h->w && (h->dirty = !wimlib_delete_image(h->wim, i));
 }
 
 int WIMCloseHandle(H *h)
@@ -275,8 +287,13 @@ int WIMMountImage(const char *dir, const char *file, uint32_t i, const char *tmp
 	return p > 0 && waitpid(p, &s, 0) == p && WIFEXITED(s) && !WEXITSTATUS(s);
 }
 
+/* the FUSE daemon unmounts after it answers, so this waits until dir is back on its parent's device */
 int WIMUnmountImage(const char *dir, const char *file, uint32_t i, int commit)
 {
-	char d[PATH_MAX], r[PATH_MAX];
-	return realpath(mp(dir, d), r) && !wimlib_unmount_image(r, commit ? WIMLIB_UNMOUNT_FLAG_COMMIT : 0);
+	char d[PATH_MAX + 4], r[PATH_MAX];
+	struct stat a, b;
+	if (!realpath(mp(dir, d), r) || wimlib_unmount_image(r, commit ? WIMLIB_UNMOUNT_FLAG_COMMIT : 0)) return 0;
+	snprintf(d, sizeof d, "%s/..", r);
+	for (int k = 0; k < 200 && (stat(r, &a) || stat(d, &b) || a.st_dev != b.st_dev); k++) usleep(50000);
+	return 1;
 }

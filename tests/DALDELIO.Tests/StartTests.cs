@@ -115,7 +115,7 @@ namespace DALDELIO.Tests
             {
                 main.sHelpFileDir = Path.Combine(env.sRoot, "nohelp");
                 TestEnv.Click(TestEnv.Field<PictureBox>(main, "picHelp"));
-                main.sHelpFileDir = TestEnv.Field<string>(main, "sProgramDir") + "\\help";
+                main.sHelpFileDir = Path.GetDirectoryName(typeof(FormMain).Assembly.Location) + "\\help";
                 TestEnv.Click(TestEnv.Field<LinkLabel>(main, "llMoreInfo"));
             });
             for (int i = 0; i < 50 && !File.Exists(sMarker); i++)

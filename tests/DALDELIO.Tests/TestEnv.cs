@@ -43,7 +43,7 @@ namespace DALDELIO.Tests
             Environment.SetEnvironmentVariable("SystemDrive", sSystemDrive);
             sMainIniFile = sSystemDrive + "\\Torritix\\DALDELIO.ini";
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Torritix", false);
-            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Torritix\Reminder").Close();
+            SetValue(@"SOFTWARE\Torritix\Reminder", "Initial", "0");
             SetValue(@"SOFTWARE\Torritix", "WinREDrive", "/");
         }
 

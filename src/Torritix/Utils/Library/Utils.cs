@@ -1230,22 +1230,22 @@ namespace Torritix.Utils.Library
             string sCatLoc = "";
             if (sTempLoc.Length == 0)
             {
-                sCatLoc = "Catalog.ini";
+                sCatLoc = "catalog.ini";
             }
             else     //remove drive letter for media types
                 if (sTempLoc[1] == ':' && sTempLoc.Length > 3)
                 {
                     sTempLoc = sTempLoc.Substring(3);
-                    sCatLoc = sTempLoc + "\\Catalog.ini";
+                    sCatLoc = sTempLoc + "\\catalog.ini";
                 }
                 else if (sTempLoc[1] == ':' && sTempLoc.Length <= 3)
                 {
                     sTempLoc = "";
-                    sCatLoc = "Catalog.ini";
+                    sCatLoc = "catalog.ini";
                 }
                 else
                 {
-                    sCatLoc = sTempLoc + "\\Catalog.ini";
+                    sCatLoc = sTempLoc + "\\catalog.ini";
                 }
             DriveInfo[] allDrives = DriveInfo.GetDrives();
             foreach (DriveInfo drive in allDrives)

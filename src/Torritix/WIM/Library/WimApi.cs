@@ -21,49 +21,49 @@ namespace Torritix.WIM.Library
         /// </summary>
         public delegate IntPtr WIMMessageCallback(IntPtr dwMessageId, IntPtr wParam, ref IntPtr lParam, IntPtr lpvUserData);
 
-        [DllImport("wimgapi.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        [DllImport("wimgapi.dll", CharSet = CharSet.Auto)]
         public static extern IntPtr WIMCreateFile(string pszWimPath, uint dwDesiredAccess, int dwCreationDisposition, int dwFlagsAndAttributes, int dwCompressionType, out int pdwCreationResult);
 
-        [DllImport("wimgapi.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        [DllImport("wimgapi.dll", CharSet = CharSet.Auto)]
         public static extern bool WIMSetTemporaryPath(IntPtr hWim, string pszPath);
 
-        [DllImport("wimgapi.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        [DllImport("wimgapi.dll", CharSet = CharSet.Auto)]
         public static extern IntPtr WIMCaptureImage(IntPtr hWim, string pszPath, int dwCaptureFlags);
 
-        [DllImport("wimgapi.dll", SetLastError = true)]
+        [DllImport("wimgapi.dll")]
         public static extern IntPtr WIMLoadImage(IntPtr hWim, int dwImageIndex);
 
-        [DllImport("wimgapi.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        [DllImport("wimgapi.dll", CharSet = CharSet.Auto)]
         public static extern bool WIMApplyImage(IntPtr hImage, string pszPath, int dwApplyFlags);
 
-        [DllImport("wimgapi.dll", SetLastError = true)]
+        [DllImport("wimgapi.dll")]
         public static extern int WIMExportImage(IntPtr hImage, IntPtr hWim, int dwFlags);
 
-        [DllImport("wimgapi.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        [DllImport("wimgapi.dll", CharSet = CharSet.Auto)]
         public static extern int WIMSplitFile(IntPtr hWim, string pszPartPath, out long pliPartSize, int dwFlags);
 
-        [DllImport("wimgapi.dll", SetLastError = true)]
+        [DllImport("wimgapi.dll")]
         public static extern bool WIMSetBootImage(IntPtr hWim, int dwImageIndex);
 
-        [DllImport("wimgapi.dll", SetLastError = true)]
+        [DllImport("wimgapi.dll")]
         public static extern int WIMGetImageCount(IntPtr hWim);
 
-        [DllImport("wimgapi.dll", SetLastError = true)]
+        [DllImport("wimgapi.dll")]
         public static extern bool WIMDeleteImage(IntPtr hWim, int dwImageIndex);
 
-        [DllImport("wimgapi.dll", SetLastError = true)]
+        [DllImport("wimgapi.dll")]
         public static extern bool WIMCloseHandle(IntPtr hObject);
 
-        [DllImport("wimgapi.dll", SetLastError = true)]
+        [DllImport("wimgapi.dll")]
         public static extern uint WIMRegisterMessageCallback(IntPtr hWim, WIMMessageCallback fpMessageProc, IntPtr pvUserData);
 
-        [DllImport("wimgapi.dll", SetLastError = true)]
+        [DllImport("wimgapi.dll")]
         public static extern bool WIMUnregisterMessageCallback(IntPtr hWim, WIMMessageCallback fpMessageProc);
 
-        [DllImport("wimgapi.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        [DllImport("wimgapi.dll", CharSet = CharSet.Auto)]
         public static extern bool WIMMountImage(string pszMountPath, string pszWimFileName, int dwImageIndex, string pszTempPath);
 
-        [DllImport("wimgapi.dll", CharSet = CharSet.Auto, SetLastError = true)]
+        [DllImport("wimgapi.dll", CharSet = CharSet.Auto)]
         public static extern bool WIMUnmountImage(string pszMountPath, string pszWimFileName, int dwImageIndex, bool bCommitChanges);
 
         /// <summary>

@@ -1,0 +1,164 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using IMAPI2.Interop;
+
+namespace FENBENO
+{
+    /// <summary>
+    /// Burns sIsoFileName (an ISO file when bIsoFile, else a folder) to iNumDvds discs in the recorder
+    /// chosen. bAbort stays true unless every disc was written.
+    /// </summary>
+    public partial class FormDvdWizard : Form
+    {
+        public bool bExit = false;
+        public bool bBootable = false;
+        public bool bIsoFile = true;
+        public bool bDeleteIso = false;
+        public bool bAbort = true;
+        public int iNumDvds = 1;
+        public string sProgramDir = "";
+        public string sHelpFileDir = "";
+        public string sIsoFileName = "";
+        public string sMediaType = "";
+        private bool bBurning = false;
+        private bool bCancel = false;
+
+        public FormDvdWizard()
+        {
+            InitializeComponent();
+        }
+
+        private void FormDvdWizard_Load(object sender, EventArgs e)
+        {
+            String[] dvdDevices = DVD.getDvdDevices();
+            if (dvdDevices != null)
+            {
+                foreach (String str in dvdDevices)
+                {
+                    if (str != null)
+                        cbRecorder.Items.Add(str);
+                }
+            }
+            if (cbRecorder.Items.Count > 0)
+            {
+                cbRecorder.SelectedIndex = 0;
+                lStatus.Text = "Insert a blank " + sMediaType + " in the recorder and click Burn.";
+            }
+            else
+            {
+                lStatus.Text = "No disc recorder was found.";
+                btnBurn.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// For each disc: waits until the recorder holds blank media, then burns on a worker while the
+        /// window stays responsive. A failed disc stops the run and Burn can be clicked again.
+        /// </summary>
+        private void btnBurn_Click(object sender, EventArgs e)
+        {
+            // Same recorder lookup as FormMain: first token is the vendor, last token the product.
+            string[] tokens = cbRecorder.SelectedItem.ToString().Split(' ');
+            MsftDiscRecorder2 recorder = DVD.getRecorder(tokens[tokens.Length - 1], tokens[0]);
+            string sBootSectorFile = null;
+            if (bBootable && File.Exists(sProgramDir + "\\etfsboot.com"))
+                sBootSectorFile = sProgramDir + "\\etfsboot.com";
+
+            bBurning = true;
+            bCancel = false;
+            btnBurn.Enabled = false;
+            cbRecorder.Enabled = false;
+            pbBurn.Maximum = iNumDvds;
+            pbBurn.Value = 0;
+            for (int i = 1; i <= iNumDvds; i++)
+            {
+                string sMedia;
+                while (!DVD.isMediaInDrive(recorder, out sMedia))
+                {
+                    lStatus.Text = (sMedia == "BadMedia" ? "The disc in the recorder is damaged. " : "No blank media. ")
+                        + "Insert a blank " + sMediaType + " (disc " + i + " of " + iNumDvds + ").";
+                    Application.DoEvents();
+                    Thread.Sleep(250);
+                    if (bCancel)
+                    {
+                        bBurning = false;
+                        Close();
+                        return;
+                    }
+                }
+
+                lStatus.Text = "Writing disc " + i + " of " + iNumDvds + "...";
+                pbBurn.Style = ProgressBarStyle.Marquee;
+                btnCancel.Enabled = false;
+                Func<bool> burn;
+                if (bIsoFile)
+                    burn = () => DVD.burnISO(sIsoFileName, "", recorder);
+                else
+                    burn = () => DVD.burnDirectory(recorder, sIsoFileName, sBootSectorFile);
+                IAsyncResult R = burn.BeginInvoke(null, null);
+                while (!R.IsCompleted)
+                {
+                    Application.DoEvents();
+                    R.AsyncWaitHandle.WaitOne(100, false);
+                }
+                bool bResult = burn.EndInvoke(R);
+                pbBurn.Style = ProgressBarStyle.Blocks;
+                btnCancel.Enabled = true;
+                if (!bResult)
+                {
+                    // burnISO keeps exclusive access when the write fails; give it back for a retry.
+                    try
+                    {
+                        recorder.ReleaseExclusiveAccess();
+                    }
+                    catch
+                    {
+                    }
+                    lStatus.Text = "Writing disc " + i + " failed.";
+                    bBurning = false;
+                    btnBurn.Enabled = true;
+                    cbRecorder.Enabled = true;
+                    return;
+                }
+                // burnISO ejects the disc itself; burnDirectory leaves it in the drive.
+                if (!bIsoFile)
+                    recorder.EjectMedia();
+                pbBurn.Value = i;
+            }
+
+            bAbort = false;
+            bBurning = false;
+            if (bDeleteIso && bIsoFile && File.Exists(sIsoFileName))
+                File.Delete(sIsoFileName);
+            lStatus.Text = iNumDvds == 1 ? "The disc was created." : "All " + iNumDvds + " discs were created.";
+            btnCancel.Text = "Close";
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// While waiting for media, closing ends the wait (the loop closes the window); while a disc is
+        /// written, the window stays open.
+        /// </summary>
+        private void FormDvdWizard_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (bBurning)
+            {
+                e.Cancel = true;
+                if (btnCancel.Enabled)
+                    bCancel = true;
+            }
+        }
+
+        private void btnHelp_Click(object sender, EventArgs e)
+        {
+            if (File.Exists(sHelpFileDir + "\\DALDELIO.htm") == true)
+                Help.ShowHelp(this, sHelpFileDir + "\\DALDELIO.htm");
+        }
+    }
+}
