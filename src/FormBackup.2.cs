@@ -474,7 +474,9 @@ namespace FENBENO
                 Utils.addBackupsImageName(sMainIniFile, sImageName);
 
                 // add backup values to "selected" ResSys.ini file
-                Utils.WriteIniSection(sImageLocation, "Backups", sDTGValue);
+                StringCollection scCatalog = Utils.getIniSectionRaw(sImageLocation, "Backups");
+                scCatalog.Add(sDTGValue);
+                Utils.writeListToIniFile(sImageLocation, "Backups", scCatalog);
                 // In catalog.ini the date-time group is both section and key, mapping the
                 // timestamp of this backup to its image index in the WIM.
                 Utils.WriteIniString(sImageLocation, sDTGValue, sDTGValue, imageIndex.ToString());

@@ -324,7 +324,7 @@ namespace FENBENO
                     string numDvdIni = sDvdDir + "\\media" + "\\ResSys.ini";
                     Utils.WriteIniString(numDvdIni, sImageName, "DvdNumber", iNumDvds.ToString());
                     Utils.WriteIniString(sMainIniFile, sImageName, "DvdNumber", iNumDvds.ToString());
-                    if (sSwmFiles.Length > 1)
+                    if (iNumDvds > 1)
                     {
                         string sFileName = "Backup.swm";
                         Utils.WriteIniString(numDvdIni, sImageName, "Filename", sFileName);

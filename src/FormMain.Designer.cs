@@ -623,7 +623,7 @@ namespace FENBENO {
             this.helpProvider1.SetShowHelp(this.llBackupSystem, ((bool)(resources.GetObject("llBackupSystem.ShowHelp"))));
             this.helpProvider2.SetShowHelp(this.llBackupSystem, ((bool)(resources.GetObject("llBackupSystem.ShowHelp1"))));
             this.llBackupSystem.TabStop = true;
-            this.llBackupSystem.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llCreateSysBackup_LinkClicked);
+            this.llBackupSystem.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llBackupSystem_LinkClicked);
             // 
             // tbBackupSystemText
             // 

@@ -840,6 +840,37 @@ namespace FENBENO
         }
 	
 
+        /// <summary>
+        /// Opens the backup wizard. When it closes, the main window closes too if the wizard asks
+        /// for it, or else brings its lists up to date from the ini.
+        /// </summary>
+        private void llBackupSystem_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+        {
+            FormBackup formBackup = new FormBackup();
+            formBackup.Location = this.Location;
+            formBackup.sProgramDir = sProgramDir;
+            formBackup.sHelpFileDir = sHelpFileDir;
+            formBackup.sLogFile = sProgramDir + "\\DALDELIO.log";
+            formBackup.sMainIniFile = sMainIniFile;
+            formBackup.sSystemDrive = Environment.GetEnvironmentVariable("SystemDrive");
+            formBackup.sWinREDrive = sWinREDrive;
+            formBackup.sDvdDir = sProgramDir + "\\DVD";
+            formBackup.scIniBackupList = Utils.GetINISection(sMainIniFile, "Backups");
+            formBackup.m_clientName = "DALDELIO";
+            formBackup.m_closeMedia = true;
+            formBackup.m_ejectMedia = true;
+            formBackup.ShowDialog();
+            if (formBackup.bCloseMain)
+            {
+                Close();
+                return;
+            }
+            scIniBackupList = Utils.GetINISection(sMainIniFile, "Backups");
+            Utils.updateRegistryFromIniFile(sMainIniFile, scIniBackupList, sRegistrySubKey);
+            refreshBackupListBoxes();
+            refreshOverviewPage();
+        }
+
         private void llDataBackup_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
             // The form stays hidden while ntbackup runs, assuming startExternalProcess waits for
