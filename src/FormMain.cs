@@ -527,6 +527,9 @@ namespace FENBENO
                 IntPtr imgHandle = WimApi.WIMLoadImage(srcWimHandle, iImageIndex);
                 if (imgHandle == IntPtr.Zero)
                 {
+                    WimApi.WIMUnregisterMessageCallback(IntPtr.Zero, wimMessageCallback);
+                    WimApi.WIMCloseHandle(newWimHandle);
+                    WimApi.WIMCloseHandle(srcWimHandle);
                     return false;
                 }
 

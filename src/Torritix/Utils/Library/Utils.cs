@@ -807,6 +807,7 @@ namespace Torritix.Utils.Library
                             rkBup.SetValue("ImageNumber", sImageNumber);
                             rkBup.SetValue("DvdNumber", sDvdNumber);
                             rkBup.SetValue("DTG", sDTG);
+                            rkBup.Close();
                             // A running maximum starts at the "0/0/0000" seed, so the first
                             // section always wins. Each later section replaces it only if strictly
                             // later, which leaves LastBackupName on the newest backup. A parse

@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using FENBENO;
+using IMAPI2.Interop;
+using Torritix.Utils.Library;
+using Xunit;
+
+namespace DALDELIO.Tests
+{
+    /// <summary>
+    /// J12 through the main window and its wizard, and the recorder rules J12 and J13 rest on (DVD.cs, the
+    /// OS-media link). Recorders are folders under sRoot named in DALDELIO_RECORDERS; sRoot is the current directory.
+    /// </summary>
+    public class DiscTests : IDisposable
+    {
+        readonly TestEnv env = new TestEnv();
+        readonly string sCwd = Environment.CurrentDirectory;
+        FormMain main;
+
+        public DiscTests()
+        {
+            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", null);
+            Directory.CreateDirectory(env.sSystemDrive + "/Torritix");
+            Utils.createIniFile(env.sMainIniFile, new StringCollection(), new StringCollection());
+            Utils.createBaseRegistryKeys();
+            Environment.CurrentDirectory = env.sRoot;
+        }
+
+        public void Dispose()
+        {
+            if (main != null)
+                TestEnv.Ui(() => main.Dispose());
+            Environment.CurrentDirectory = sCwd;
+            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", null);
+            env.Dispose();
+        }
+
+        /// <summary>a recorder folder with vendor V{name} and product P{name}, added to DALDELIO_RECORDERS</summary>
+        string Recorder(string sName, string sMedia, string sState)
+        {
+            string sDir = Path.Combine(env.sRoot, sName);
+            Directory.CreateDirectory(sDir);
+            File.WriteAllText(sDir + "/recorder.txt", "vendor=V" + sName + "\nproduct=P" + sName + "\nmedia=" + sMedia + "\nstate=" + sState + "\n");
+            string s = Environment.GetEnvironmentVariable("DALDELIO_RECORDERS");
+            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", string.IsNullOrEmpty(s) ? sDir : s + ":" + sDir);
+            return sDir;
+        }
+
+        static MsftDiscRecorder2 Get(string sName)
+        {
+            return DVD.getRecorder("P" + sName, "V" + sName);
+        }
+
+        /// <summary>an ISO 9660 image of a one-file folder, made with genisoimage</summary>
+        string MakeIso(string sIso)
+        {
+            string sSrc = Path.Combine(env.sRoot, "isosrc");
+            Directory.CreateDirectory(sSrc);
+            File.WriteAllText(sSrc + "/diag.txt", "diagnostics");
+            Directory.CreateDirectory(Path.GetDirectoryName(sIso));
+            Process p = Process.Start(new ProcessStartInfo("genisoimage", "-quiet -o " + sIso + " " + sSrc) { UseShellExecute = false });
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+            return sIso;
+        }
+
+        static bool BurnIso(string sIso, MsftDiscRecorder2 recorder)
+        {
+            return (bool)typeof(DVD).GetMethod("burnISO", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { sIso, "", recorder });
+        }
+
+        void ShowMain()
+        {
+            TestEnv.Ui(() =>
+            {
+                main = new FormMain();
+                main.sProgramDir = env.sRoot;
+                main.sMainIniFile = env.sMainIniFile;
+                main.Show();
+            });
+        }
+
+        [Fact]
+        public void DiagnosticsCdBurnsDiagsIsoAndSetsTheReminder()
+        {
+            string sRec = Recorder("cd", "CD-R", "blank");
+            string sIso = MakeIso(env.sRoot + "/DIAGS/diags.iso");
+            ShowMain();
+            string sStatus = null;
+            bool bMainHidden = false;
+            TestEnv.Ui(() =>
+            {
+                bool bClicked = false;
+                Stopwatch sw = Stopwatch.StartNew();
+                // the modal wizard is driven from a timer; the clicks run outside its tick, as Mono does not tick a busy timer
+                Timer timer = new Timer();
+                timer.Interval = 100;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (!(f is FormDvdWizard) || !f.Visible)
+                            continue;
+                        if (!bClicked)
+                        {
+                            bClicked = true;
+                            bMainHidden = !main.Visible;
+                            f.BeginInvoke((Action)(() =>
+                            {
+                                TestEnv.Click(TestEnv.Field<Button>(f, "btnBurn"));
+                                sStatus = TestEnv.Field<Label>(f, "lStatus").Text;
+                                TestEnv.Click(TestEnv.Field<Button>(f, "btnCancel"));
+                            }));
+                        }
+                        else if (sw.Elapsed.TotalSeconds > 60)
+                            f.Close();
+                        return;
+                    }
+                };
+                timer.Start();
+                try { TestEnv.Click(TestEnv.Field<LinkLabel>(main, "llCreateDiagsCD")); }
+                finally { timer.Dispose(); }
+                Assert.True(main.Visible);
+            });
+            Assert.True(bMainHidden);
+            Assert.Equal("The disc was created.", sStatus);
+            Assert.Equal(File.ReadAllBytes(sIso), File.ReadAllBytes(sRec + "/disc1.iso"));
+            Assert.True(File.Exists(sIso));
+            Assert.Equal("1", TestEnv.GetValue(@"SOFTWARE\Torritix\Reminder", "DIAGS"));
+        }
+
+        [Fact]
+        public void MediaStateAndTypeAsTheRecorderReportsThem()
+        {
+            Recorder("a", "CD-R", "blank");
+            Recorder("b", "DVD+R DL", "written");
+            Recorder("c", "BD-R", "damaged");
+            Recorder("d", "DVD+R", "none");
+            Assert.Equal(new string[] { "Va  Pa", "Vb  Pb", "Vc  Pc", "Vd  Pd" }, Array.FindAll(DVD.getDvdDevices(), s => s != null));
+            string[,] want = { { "a", "BlankMedia", "CD-R" }, { "b", "NoMedia", "DVD+R Dual Layer" },
+                { "c", "BadMedia", "Blu-ray media" }, { "d", "NoMedia", "Unknown Media Type" } };
+            for (int i = 0; i < want.GetLength(0); i++)
+            {
+                string sRet;
+                Assert.Equal(i == 0, DVD.isMediaInDrive(Get(want[i, 0]), out sRet));
+                Assert.Equal(want[i, 1], sRet);
+                Assert.Equal(want[i, 2], DVD.GetMediaTypeString(Get(want[i, 0])));
+            }
+        }
+
+        [Fact]
+        public void BurnIsoRefusesARecorderAnotherClientHolds()
+        {
+            string sRec = Recorder("cd", "CD-R", "blank");
+            string sIso = MakeIso(env.sRoot + "/diags.iso");
+            MsftDiscRecorder2 other = Get("cd");
+            other.AcquireExclusiveAccess(false, "Other client");
+            Assert.False(BurnIso(sIso, Get("cd")));
+            Assert.False(File.Exists(sRec + "/disc.iso"));
+            string sRet;
+            Assert.True(DVD.isMediaInDrive(Get("cd"), out sRet));
+            other.ReleaseExclusiveAccess();
+            Assert.True(BurnIso(sIso, Get("cd")));
+            Assert.Equal(File.ReadAllBytes(sIso), File.ReadAllBytes(sRec + "/disc1.iso"));
+            GC.KeepAlive(other);
+        }
+
+        [Fact]
+        public void OsMediaLinkShowsOnlyForBlankMedia()
+        {
+            Recorder("blank", "DVD+R", "blank");
+            Recorder("written", "DVD+R", "written");
+            Recorder("empty", "DVD+R", "none");
+            ShowMain();
+            TestEnv.Ui(() =>
+            {
+                TestEnv.Click(TestEnv.Field<LinkLabel>(main, "llCreateOsMedia"));
+                Assert.Same(TestEnv.Field<TabPage>(main, "tpOsMedia"), TestEnv.Field<TabControl>(main, "tcPages").SelectedTab);
+                Assert.True(TestEnv.Field<RadioButton>(main, "rbOsDvd").Checked);
+                ComboBox cbDvdSelectDrive = TestEnv.Field<ComboBox>(main, "cbDvdSelectDrive");
+                LinkLabel llOsMedia = TestEnv.Field<LinkLabel>(main, "llOsMedia");
+                Assert.Equal(3, cbDvdSelectDrive.Items.Count);
+                foreach (int i in new int[] { 1, 0, 2, 0 })
+                {
+                    cbDvdSelectDrive.SelectedIndex = i;
+                    Assert.Equal(i == 0, llOsMedia.Visible);
+                }
+            });
+        }
+    }
+}

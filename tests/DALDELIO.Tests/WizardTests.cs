@@ -1,0 +1,332 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using FENBENO;
+using Torritix.Utils.Library;
+using Xunit;
+
+namespace DALDELIO.Tests
+{
+    /// <summary>J14, J15: the backup wizard driven through its wired handlers, and its rules.</summary>
+    public class WizardTests : IDisposable
+    {
+        readonly TestEnv env = new TestEnv();
+        readonly string sProgramDir;
+
+        public WizardTests()
+        {
+            sProgramDir = Path.Combine(env.sRoot, "prog");
+            Directory.CreateDirectory(sProgramDir);
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "exclusion.ini"), Path.Combine(sProgramDir, "exclusion.ini"));
+            Directory.CreateDirectory(env.sSystemDrive + "/Torritix");
+            File.WriteAllText(env.sMainIniFile, "");
+            File.WriteAllText(env.sSystemDrive + "/keep.txt", "kept");
+            File.WriteAllText(env.sSystemDrive + "/pagefile.sys", "excluded");
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", null);
+            env.Dispose();
+        }
+
+        static string Run(string sFile, string sArgs)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo(sFile, sArgs) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process p = Process.Start(psi))
+            {
+                string sOut = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+                return sOut;
+            }
+        }
+
+        /// <summary>BF.wim (the machine's boot files) made from a tiny folder, as the README says</summary>
+        void MakeBootFiles()
+        {
+            string sBoot = Path.Combine(env.sRoot, "bf");
+            Directory.CreateDirectory(sBoot + "/Boot");
+            Directory.CreateDirectory(sBoot + "/Sources");
+            File.WriteAllText(sBoot + "/bootmgr", "bootmgr");
+            File.WriteAllText(sBoot + "/Boot/BCD", "bcd");
+            File.WriteAllText(sBoot + "/Sources/boot.wim", "boot");
+            Run("wimlib-imagex", "capture " + sBoot + " " + sProgramDir + "/BF.wim");
+        }
+
+        /// <summary>the wizard set up as FormMain's System Backup link sets it up</summary>
+        FormBackup NewWizard()
+        {
+            FormBackup f = new FormBackup();
+            f.sProgramDir = sProgramDir;
+            f.sHelpFileDir = sProgramDir + "\\help";
+            f.sLogFile = sProgramDir + "\\DALDELIO.log";
+            f.sMainIniFile = env.sMainIniFile;
+            f.sSystemDrive = env.sSystemDrive;
+            f.sWinREDrive = "/";
+            f.sDvdDir = sProgramDir + "\\DVD";
+            f.scIniBackupList = Utils.GetINISection(env.sMainIniFile, "Backups");
+            return f;
+        }
+
+        static T F<T>(FormBackup f, string sName)
+        {
+            return TestEnv.Field<T>(f, sName);
+        }
+
+        static TabPage Page(FormBackup f)
+        {
+            return F<TabControl>(f, "tcBackupPages").SelectedTab;
+        }
+
+        /// <summary>shows the wizard modally and runs the steps once it is shown; after two minutes closes its windows and fails</summary>
+        void Wizard(Action<FormBackup> steps)
+        {
+            Task t = Task.Run(() => TestEnv.Ui(() =>
+            {
+                Exception error = null;
+                using (FormBackup f = NewWizard())
+                {
+                    f.Shown += (s, e) =>
+                    {
+                        try { steps(f); }
+                        catch (Exception ex) { error = ex; }
+                        if (f.Visible) f.Close();
+                    };
+                    f.ShowDialog();
+                }
+                if (error != null)
+                    throw error;
+            }));
+            if (!t.Wait(120000))
+            {
+                foreach (Form x in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                    x.BeginInvoke((Action)x.Close);
+                Assert.Fail("the wizard did not finish: " + File.ReadAllText(sProgramDir + "/DALDELIO.log"));
+            }
+        }
+
+        /// <summary>pumps the UI thread until the finish page shows</summary>
+        static void WaitForFinish(FormBackup f)
+        {
+            for (int i = 0; i < 600 && Page(f) != F<TabPage>(f, "tpFinish"); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            Assert.Same(F<TabPage>(f, "tpFinish"), Page(f));
+        }
+
+        /// <summary>
+        /// The external drive is taken from the first two characters of its list entry, so it must be
+        /// a two-character path. "./" with the target as current folder stands for a drive such as /E
+        /// (which would need a mount at /).
+        /// </summary>
+        void BackupToExternal(string sName, bool bAlreadyBootable)
+        {
+            Wizard(f =>
+            {
+                F<TextBox>(f, "tbBackupName").Text = sName;
+                Assert.True(F<GroupBox>(f, "gbChooseStorageLocation").Enabled);
+                F<RadioButton>(f, "rbExternalStorageDevice").Checked = true;
+                ComboBox cb = F<ComboBox>(f, "comboBackupExternal");
+                Assert.True(cb.Enabled);
+                cb.Items.Insert(0, "./" + "  " + "");
+                cb.SelectedIndex = 0;
+                TestEnv.Click(F<Button>(f, "btnBackupNext"));
+                if (!bAlreadyBootable)
+                {
+                    Assert.Same(F<TabPage>(f, "tpFormatConfirm"), Page(f));
+                    Assert.True(F<CheckBox>(f, "chkBootable").Checked);
+                    TestEnv.Click(F<Button>(f, "btnConfirmNext"));
+                }
+                Assert.Same(F<TabPage>(f, "tpRecap"), Page(f));
+                Assert.Equal("External storage device", F<Label>(f, "lMediaType").Text);
+                TestEnv.Click(F<Button>(f, "btnRecapStart"));
+                WaitForFinish(f);
+                Assert.Equal(sName, F<Label>(f, "tbMediaCreated").Text);
+                TestEnv.Click(F<Button>(f, "btnHome"));
+                Assert.False(f.bCloseMain);
+            });
+        }
+
+        [Fact]
+        public void J14BackupsToAnExternalDriveAndAppends()
+        {
+            MakeBootFiles();
+            string sTarget = Path.Combine(env.sRoot, "E");
+            Directory.CreateDirectory(sTarget);
+            File.WriteAllText(sTarget + "/data.txt", "not blank");
+            string sCwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = sTarget;
+            try
+            {
+                BackupToExternal("first", false);
+                Assert.True(File.Exists(sTarget + "/bootmgr"));
+                Assert.True(File.Exists(sTarget + "/Sources/boot.wim"));
+                System.Threading.Thread.Sleep(1100); // the DTG counts whole seconds
+                BackupToExternal("second", true);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = sCwd;
+            }
+            string sWim = sTarget + "/TorritixBackups/Backup.wim";
+            Assert.Matches(@"Image Count:\s+2\n", Run("wimlib-imagex", "info " + sWim));
+            string sFiles = Run("wimlib-imagex", "dir " + sWim + " 1");
+            Assert.Contains("/keep.txt", sFiles);
+            Assert.DoesNotContain("pagefile.sys", sFiles);
+
+            string sCatalog = sTarget + "/TorritixBackups/catalog.ini", sResSys = sTarget + "/ResSys.ini";
+            string[] dtgs = Utils.getIniSectionRaw(sCatalog, "Backups").Cast();
+            Assert.Equal(2, dtgs.Length);
+            Assert.Equal(new[] { "1=first", "2=second" }, Utils.getIniSectionRaw(sResSys, "Backups").Cast());
+            Assert.Equal(new[] { "first", "second" }, Utils.GetINISection(env.sMainIniFile, "Backups").Cast());
+            for (int i = 0; i < 2; i++)
+            {
+                string sName = i == 0 ? "first" : "second";
+                Assert.Equal(dtgs[i], Utils.GetIniString(env.sMainIniFile, sName, "DTG"));
+                Assert.Equal((i + 1).ToString(), Utils.GetIniString(sCatalog, dtgs[i], dtgs[i]));
+                foreach (string sIni in new[] { env.sMainIniFile, sResSys })
+                {
+                    Assert.Equal((i + 1).ToString(), Utils.GetIniString(sIni, sName, "ImageIndex"));
+                    Assert.Equal("HDD", Utils.GetIniString(sIni, sName, "MediaType"));
+                    Assert.Equal("Backup.wim", Utils.GetIniString(sIni, sName, "Filename"));
+                    Assert.EndsWith("TorritixBackups", Utils.GetIniString(sIni, sName, "Location"));
+                }
+            }
+        }
+
+        [Fact]
+        public void J15BurnsASmallBackupToOneDvd()
+        {
+            MakeBootFiles();
+            string sRecorder = Path.Combine(env.sRoot, "rec1");
+            Directory.CreateDirectory(sRecorder);
+            File.WriteAllText(sRecorder + "/recorder.txt", "vendor=TEST\nproduct=DVDRW\nmedia=DVD+R\nstate=blank\n");
+            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", sRecorder);
+            string sMedia = sProgramDir + "/DVD/media";
+            Wizard(f =>
+            {
+                F<TextBox>(f, "tbBackupName").Text = "disc";
+                F<RadioButton>(f, "rbDVD").Checked = true;
+                Assert.Single(F<ComboBox>(f, "comboBackupDVD").Items);
+                Assert.True(F<Label>(f, "lNoDLDvdMedia").Visible);
+                Assert.False(F<Label>(f, "lNoDvdMedia").Visible);
+                Assert.True(F<Button>(f, "btnBackupNext").Enabled);
+                TestEnv.Click(F<Button>(f, "btnBackupNext"));
+                Assert.Same(F<TabPage>(f, "tpRecap"), Page(f));
+                Assert.Equal("1", F<Label>(f, "tbEstDvdNum").Text);
+                TestEnv.Click(F<Button>(f, "btnRecapStart"));
+                WaitForFinish(f);
+                Assert.Equal("disc", F<Label>(f, "tbMediaCreated").Text);
+                Assert.Equal("Disc 1 of 1", F<Label>(f, "labelDvdDiskName").Text);
+                string sResSys = sMedia + "/ResSys.ini";
+                Assert.Equal(new[] { "1=disc" }, Utils.getIniSectionRaw(sResSys, "Backups").Cast());
+                Assert.Equal("1", Utils.GetIniString(sResSys, "disc", "DvdNumber"));
+                Assert.Equal("DVD", Utils.GetIniString(sResSys, "disc", "MediaType"));
+                string sDtg = Utils.GetIniString(env.sMainIniFile, "disc", "DTG");
+                Assert.Equal("1", Utils.GetIniString(sMedia + "/TorritixBackups/catalog.ini", sDtg, sDtg));
+                TestEnv.Click(F<Button>(f, "btnHome"));
+            });
+            Assert.False(Directory.Exists(sProgramDir + "/DVD"));
+            Assert.Equal(new[] { "disc" }, Utils.GetINISection(env.sMainIniFile, "Backups").Cast());
+            Assert.Equal("1", Utils.GetIniString(env.sMainIniFile, "disc", "DvdNumber"));
+            Assert.Equal("DVD", Utils.GetIniString(env.sMainIniFile, "disc", "MediaType"));
+            Assert.Equal("Backup.wim", Utils.GetIniString(env.sMainIniFile, "disc", "Filename"));
+            Assert.Contains("state=blank", File.ReadAllText(sRecorder + "/recorder.txt"));
+            string sFiles = Run("isoinfo", "-J -f -i " + sRecorder + "/disc1.iso");
+            Assert.Contains("/TorritixBackups/Backup.wim", sFiles);
+            Assert.Contains("/ResSys.ini", sFiles);
+            Assert.Contains("/bootmgr", sFiles);
+        }
+
+        [Theory]
+        [InlineData(false, new[] { 1, 2, 3, 4, 5 })]
+        [InlineData(true, new[] { 1, 2, 2, 3, 3 })]
+        public void SplitPartsMoveOnePerDiscOrTwoOnDualLayer(bool bDualLayer, int[] discs)
+        {
+            string sDvdDir = sProgramDir + "/DVD";
+            Directory.CreateDirectory(sDvdDir + "/media/TorritixBackups");
+            File.WriteAllText(sDvdDir + "/media/TorritixBackups/Backup.swm", "1");
+            for (int i = 2; i <= 5; i++)
+                File.WriteAllText(sDvdDir + "/media/TorritixBackups/Backup" + i + ".swm", i.ToString());
+            TestEnv.Ui(() =>
+            {
+                using (FormBackup f = NewWizard())
+                {
+                    f.bDualLayerInDrive = bDualLayer;
+                    f.moveSplitBackupFiles(5);
+                }
+            });
+            Assert.Equal(discs[4], Directory.GetDirectories(sDvdDir, "media*").Length);
+            for (int i = 1; i <= 5; i++)
+            {
+                string sDisc = sDvdDir + "/media" + (discs[i - 1] == 1 ? "" : discs[i - 1].ToString());
+                Assert.Equal(i.ToString(), File.ReadAllText(sDisc + "/TorritixBackups/Backup" + (i == 1 ? "" : i.ToString()) + ".swm"));
+            }
+        }
+
+        [Fact]
+        public void NameOnTheBackupListBlocksTheNextStep()
+        {
+            Utils.addBackupsImageName(env.sMainIniFile, "used");
+            Wizard(f =>
+            {
+                TextBox tb = F<TextBox>(f, "tbBackupName");
+                tb.Text = "used";
+                Assert.True(F<Label>(f, "lMatchName").Visible);
+                Assert.False(F<GroupBox>(f, "gbChooseStorageLocation").Enabled);
+                Assert.False(F<Button>(f, "btnBackupNext").Enabled);
+                tb.Text = "fresh";
+                Assert.False(F<Label>(f, "lMatchName").Visible);
+                Assert.True(F<GroupBox>(f, "gbChooseStorageLocation").Enabled);
+                tb.Text = "";
+                Assert.False(F<GroupBox>(f, "gbChooseStorageLocation").Enabled);
+            });
+        }
+
+        /// <summary>calls the capture callback as wimgapi does; gives back the flag it leaves</summary>
+        static long Message(FormBackup f, int iMessage, string sPath)
+        {
+            IntPtr pPath = Marshal.StringToHGlobalAuto(sPath);
+            try
+            {
+                object[] args = { (IntPtr)iMessage, pPath, (IntPtr)1, IntPtr.Zero };
+                typeof(FormBackup).GetMethod("Callback", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, args);
+                return ((IntPtr)args[2]).ToInt64();
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(pPath);
+            }
+        }
+
+        [Fact]
+        public void CaptureCallbackSkipsExcludedPathsAndStoresListedTypes()
+        {
+            string sIni = sProgramDir + "/exclusion.ini";
+            TestEnv.Ui(() =>
+            {
+                using (FormBackup f = NewWizard())
+                {
+                    f.sCaptureDir = env.sSystemDrive + "\\";
+                    f.scExclusionList = Utils.GetINISection(sIni, "ExclusionList");
+                    f.scCompressExclusionList = Utils.GetINISection(sIni, "CompressionExclusionList");
+                    f.imgaction = true;
+                    Assert.Equal(0, Message(f, 38009, env.sSystemDrive + "\\pagefile.sys"));
+                    Assert.Equal(0, Message(f, 38009, env.sSystemDrive + "\\windows\\csc\\x.dat"));
+                    Assert.Equal(1, Message(f, 38009, env.sSystemDrive + "\\keep.txt"));
+                    Assert.Equal(0, Message(f, 38014, env.sSystemDrive + "\\music\\song.MP3"));
+                    Assert.Equal(1, Message(f, 38014, env.sSystemDrive + "\\keep.txt"));
+                    f.imgaction = false;
+                    Assert.Equal(1, Message(f, 38009, env.sSystemDrive + "\\pagefile.sys"));
+                }
+            });
+        }
+    }
+}
