@@ -18,23 +18,16 @@ namespace DALDELIO.Tests
     public class DiscTests : IDisposable
     {
         readonly TestEnv env = new TestEnv();
-        readonly string sCwd = Environment.CurrentDirectory;
         FormMain main;
 
         public DiscTests()
         {
             Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", null);
-            Directory.CreateDirectory(env.sSystemDrive + "/Torritix");
-            Utils.createIniFile(env.sMainIniFile, new StringCollection(), new StringCollection());
-            Utils.createBaseRegistryKeys();
-            Environment.CurrentDirectory = env.sRoot;
+            env.Install();
         }
 
         public void Dispose()
         {
-            if (main != null)
-                TestEnv.Ui(() => main.Dispose());
-            Environment.CurrentDirectory = sCwd;
             Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", null);
             env.Dispose();
         }
@@ -75,13 +68,7 @@ namespace DALDELIO.Tests
 
         void ShowMain()
         {
-            TestEnv.Ui(() =>
-            {
-                main = new FormMain();
-                main.sProgramDir = env.sRoot;
-                main.sMainIniFile = env.sMainIniFile;
-                main.Show();
-            });
+            main = env.ShowMain(env.sRoot);
         }
 
         [Fact]

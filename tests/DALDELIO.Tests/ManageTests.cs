@@ -20,7 +20,6 @@ namespace DALDELIO.Tests
     {
         const string sBackups = @"SOFTWARE\Torritix\Backup Manager\Backups";
         readonly TestEnv env = new TestEnv();
-        readonly string sCwd = Environment.CurrentDirectory;
         readonly string sDir, sLoc, sWim;
         FormMain main;
 
@@ -30,19 +29,13 @@ namespace DALDELIO.Tests
             sLoc = sDir.Substring(1);
             sWim = sDir + "/Backup.wim";
             Directory.CreateDirectory(sDir);
-            Directory.CreateDirectory(env.sSystemDrive + "/Torritix");
-            Utils.createIniFile(env.sMainIniFile, new StringCollection(), new StringCollection());
-            Utils.createBaseRegistryKeys();
-            Environment.CurrentDirectory = env.sRoot;
+            env.Install();
         }
 
         public void Dispose()
         {
-            if (main != null)
-                TestEnv.Ui(() => main.Dispose());
-            Environment.CurrentDirectory = sCwd;
-            Process.Start("rm", "-rf " + env.sRoot).WaitForExit();  // Mono makes exportImage's "c:\\tmp" with a backslash in its name, which Directory.Delete cannot remove
             env.Dispose();
+            Process.Start("rm", "-rf " + env.sRoot).WaitForExit();  // Mono makes exportImage's "c:\\tmp" with a backslash in its name, which Directory.Delete cannot remove
         }
 
         T F<T>(string sName) { return TestEnv.Field<T>(main, sName); }
@@ -94,13 +87,7 @@ namespace DALDELIO.Tests
         /// <summary>the main window as Program.Main hands it over, shown so that Load fills it from the ini</summary>
         void Show()
         {
-            TestEnv.Ui(() =>
-            {
-                main = new FormMain();
-                main.sProgramDir = Path.GetDirectoryName(typeof(FormMain).Assembly.Location);
-                main.sMainIniFile = env.sMainIniFile;
-                main.Show();
-            });
+            main = env.ShowMain(Path.GetDirectoryName(typeof(FormMain).Assembly.Location));
         }
 
         /// <summary>the exception a handler ended in, unwrapped from the reflection call</summary>
@@ -183,7 +170,8 @@ namespace DALDELIO.Tests
         public void SystemBackupWritesItsRecords()
         {
             TestEnv.SetValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", "Other", "x");
-            Directory.CreateDirectory("/E/TorritixBackups");
+            string sDrive = "/E";
+            Directory.CreateDirectory(sDrive + "/TorritixBackups");
             Show();
             Exception error = null;
             TestEnv.Ui(() =>
@@ -208,10 +196,10 @@ namespace DALDELIO.Tests
             Assert.Equal("HDD", Ini("BackupSystem", "Type"));
             Assert.Equal("sys1", Ini("BackupSystem", "ImageName"));
             Assert.Equal(sDtg, Ini("BackupSystem", "DTG"));
-            Assert.Contains(sDtg, Utils.getIniSectionRaw("/E/TorritixBackups/catalog.ini", "Backups").Cast());
-            Assert.Equal("1", Utils.GetIniString("/E/TorritixBackups/catalog.ini", sDtg, sDtg));
-            Assert.Equal("sys1", Utils.GetIniString("/E/ResSys.ini", "Backups", "1"));
-            Assert.Equal(sDtg, Utils.GetIniString("/E/ResSys.ini", "sys1", "DTG"));
+            Assert.Contains(sDtg, Utils.getIniSectionRaw(sDrive + "/TorritixBackups/catalog.ini", "Backups").Cast());
+            Assert.Equal("1", Utils.GetIniString(sDrive + "/TorritixBackups/catalog.ini", sDtg, sDtg));
+            Assert.Equal("sys1", Utils.GetIniString(sDrive + "/ResSys.ini", "Backups", "1"));
+            Assert.Equal(sDtg, Utils.GetIniString(sDrive + "/ResSys.ini", "sys1", "DTG"));
             Assert.Equal(Application.ExecutablePath, TestEnv.GetValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", "DALDELIO"));
         }
 

@@ -24,6 +24,8 @@ namespace DALDELIO.Tests
         public readonly string sRoot;
         public readonly string sSystemDrive;
         public readonly string sMainIniFile;
+        readonly string sCwd = Environment.CurrentDirectory;
+        public FENBENO.FormMain main;
 
         static TestEnv()
         {
@@ -49,7 +51,33 @@ namespace DALDELIO.Tests
 
         public void Dispose()
         {
+            if (main != null)
+                Ui(() => main.Dispose());
+            Environment.CurrentDirectory = sCwd;
             try { Directory.Delete(sRoot, true); } catch { }
+        }
+
+        /// <summary>what the installer and the splash leave: the main ini, the base keys, the
+        /// current directory (sRoot here)</summary>
+        public void Install()
+        {
+            Directory.CreateDirectory(sSystemDrive + "/Torritix");
+            Torritix.Utils.Library.Utils.createIniFile(sMainIniFile, new System.Collections.Specialized.StringCollection(), new System.Collections.Specialized.StringCollection());
+            Torritix.Utils.Library.Utils.createBaseRegistryKeys();
+            Environment.CurrentDirectory = sRoot;
+        }
+
+        /// <summary>the main window as Program.Main sets it up, shown so that its Load runs</summary>
+        public FENBENO.FormMain ShowMain(string sProgramDir)
+        {
+            Ui(() =>
+            {
+                main = new FENBENO.FormMain();
+                main.sProgramDir = sProgramDir;
+                main.sMainIniFile = sMainIniFile;
+                main.Show();
+            });
+            return main;
         }
 
         public static void SetValue(string sKey, string sName, string sValue)
