@@ -166,11 +166,11 @@ namespace DALDELIO.Tests
             }
         }
 
-        [RunsWhere("/E", "J7 writes to a two-character drive: it needs a stand-in USB drive mounted at /E (README); tests do not mount")]
+        [Fact]
         public void SystemBackupWritesItsRecords()
         {
             TestEnv.SetValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", "Other", "x");
-            string sDrive = "/E";
+            string sDrive = env.MountDrive();
             Directory.CreateDirectory(sDrive + "/TorritixBackups");
             Show();
             Exception error = null;
@@ -181,7 +181,7 @@ namespace DALDELIO.Tests
                 F<RadioButton>("rbUsbBackupSelect").Checked = true;
                 ComboBox cbUsb = F<ComboBox>("cbUsbBackupSelect");
                 foreach (object o in cbUsb.Items)
-                    if (o.ToString().StartsWith("/E"))
+                    if (o.ToString().StartsWith(sDrive))
                         cbUsb.SelectedItem = o;
                 Assert.True(F<Button>("btnStartBackups").Enabled);
                 TestEnv.Click(F<Button>("btnStartBackups"));
@@ -192,7 +192,7 @@ namespace DALDELIO.Tests
             Assert.IsType<Win32Exception>(error);
             string sDtg = Ini("sys1", "DTG");
             Assert.Equal("1", Ini("sys1", "ImageIndex"));
-            Assert.Equal("/E\\TorritixBackups", Ini("sys1", "Location"));
+            Assert.Equal(sDrive + "\\TorritixBackups", Ini("sys1", "Location"));
             Assert.Equal("HDD", Ini("BackupSystem", "Type"));
             Assert.Equal("sys1", Ini("BackupSystem", "ImageName"));
             Assert.Equal(sDtg, Ini("BackupSystem", "DTG"));

@@ -26,6 +26,7 @@ namespace DALDELIO.Tests
         public readonly string sMainIniFile;
         readonly string sCwd = Environment.CurrentDirectory;
         public FENBENO.FormMain main;
+        readonly System.Collections.Generic.List<string> mounts = new System.Collections.Generic.List<string>();
 
         static TestEnv()
         {
@@ -54,6 +55,11 @@ namespace DALDELIO.Tests
             if (main != null)
                 Ui(() => main.Dispose());
             Environment.CurrentDirectory = sCwd;
+            foreach (string sDrive in mounts)
+            {
+                Run("umount", sDrive);
+                Directory.Delete(sDrive);
+            }
             try { Directory.Delete(sRoot, true); } catch { }
         }
 
@@ -78,6 +84,37 @@ namespace DALDELIO.Tests
                 main.Show();
             });
             return main;
+        }
+
+        /// <summary>
+        /// the stand-in USB drive (README): a temp folder bind-mounted at a free two-character path
+        /// such as /E, which DriveInfo.GetDrives() lists; unmounted and removed in Dispose
+        /// </summary>
+        public string MountDrive()
+        {
+            for (char c = 'E'; c <= 'Z'; c++)
+            {
+                string sDrive = "/" + c;
+                if (Directory.Exists(sDrive) || File.Exists(sDrive))
+                    continue;
+                string sFolder = Path.Combine(sRoot, "usb" + c);
+                Directory.CreateDirectory(sFolder);
+                Directory.CreateDirectory(sDrive);
+                mounts.Add(sDrive);
+                Run("mount", "--bind " + sFolder + " " + sDrive);
+                return sDrive;
+            }
+            throw new InvalidOperationException("no free two-character path");
+        }
+
+        static void Run(string sFile, string sArgs)
+        {
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(sFile, sArgs) { UseShellExecute = false }))
+            {
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                    throw new InvalidOperationException(sFile + " " + sArgs + " failed");
+            }
         }
 
         public static void SetValue(string sKey, string sName, string sValue)
