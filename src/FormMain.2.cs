@@ -48,6 +48,8 @@ namespace FENBENO
                 lNotEnoughSpace.Visible=false;
                 btnStartBackups.Enabled=false;
             }
+            else if(rbDvdBackupSelect.Checked)
+                cbDvdBackupSelection_SelectedIndexChanged(sender, e);
             lNotEnoughSpace.Visible=false;
         }
 
@@ -569,7 +571,7 @@ namespace FENBENO
             string sPossibleDrive;
             // A location without a drive letter is resolved by searching the drives for the
             // image's DTG. If nothing is found, the location stays relative.
-            if(location.IndexOf(':')==-1)
+            if(!Utils.isDriveLocation(location))
             {
                 sPossibleDrive = Torritix.Utils.Library.Utils.findImageDrive(imageDtg,location);
                 if(sPossibleDrive.Length > 0)
@@ -736,9 +738,9 @@ namespace FENBENO
                         // The drive prefix is stripped so that the drive can be found again by
                         // DTG. "E:\TorritixBackups" becomes "TorritixBackups", and "E:\" becomes
                         // "".
-                        if(sFileLocation[1] == ':' && sFileLocation.Length > 3)
+                        if(Utils.isDriveLocation(sFileLocation) && sFileLocation.Length > 3)
                             sFileLocation = sFileLocation.Substring(3);
-                        else if(sFileLocation[1] == ':')
+                        else if(Utils.isDriveLocation(sFileLocation))
                             sFileLocation = "";
                         string imageDTG = (string)subKey.GetValue("DTG");
                         string imageDrive = Utils.findImageDrive(imageDTG,sFileLocation);
@@ -813,7 +815,7 @@ namespace FENBENO
                                     {
                                         // Entries read as "index=name", so Substring(2) skips the
                                         // "index=" part when the index is one digit.
-                                        if(s.Substring(2).CompareTo(sActiveBackup)==0)
+                                        if(string.Compare(s.Substring(2), sActiveBackup, true)==0)
                                         {
                                             int iRemoveImageIndex = Convert.ToInt32(s.Substring(0,1));
                                             Torritix.Utils.Library.Utils.WriteIniString(imageDrive + "\\ResSys.ini","Backups",iRemoveImageIndex.ToString(),null);
@@ -896,7 +898,7 @@ namespace FENBENO
                     // When the deleted backup was the last one, LastBackupName and
                     // LastBackupDateTime are rebuilt from the remaining entries, using the latest
                     // date found.
-                    if(sLastBackup.CompareTo("None") != 0 && sLastBackup.CompareTo(sActiveBackup)==0)
+                    if(sLastBackup.CompareTo("None") != 0 && string.Compare(sLastBackup, sActiveBackup, true)==0)
                     {
                         string theDate = "0/0/0000";
                         string theTime = "00:00";

@@ -1224,7 +1224,7 @@ namespace FENBENO
                 // The combo item starts with the drive letter, so the first two characters give
                 // "E:".
                 String sDrive = cbUsbBackupSelect.SelectedItem.ToString().Substring(0, 2);
-                long minSize = getEstimatedWimSpaceRequired("c:");
+                long minSize = getEstimatedWimSpaceRequired(sRestorePartition);
                 DriveInfo dinfo = new DriveInfo(sDrive);
                 // The estimate is compared with the drive's free space. A zero estimate always
                 // passes.
@@ -1335,6 +1335,11 @@ namespace FENBENO
                 {
                     gbLocationChooser.Enabled = true;
                     lMatchName.Visible = false;
+                    btnBackupStart.Enabled = true;
+                    if (rbUsbBackupSelect.Checked)
+                        cbUsbBackupSelect_SelectedIndexChanged(sender, e);
+                    else if (rbDvdBackupSelect.Checked)
+                        cbDvdBackupSelection_SelectedIndexChanged(sender, e);
                 }
                 else
                 {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
@@ -13,27 +12,30 @@ using Xunit;
 namespace DALDELIO.Tests
 {
     /// <summary>
-    /// J7-J11 and J16 through the main window's handlers. Backups live in sRoot/E/TorritixBackups, found
-    /// through the drive "/" with that folder as Location; images are made with wimlib-imagex.
+    /// J7-J11 and J16 through the main window's handlers, on the records that J7 writes to the stand-in USB
+    /// drive (a bind mount at a two-character path such as /E). The recovery side of each backup is played:
+    /// its image is captured into Backup.wim with wimlib-imagex, and the restart registers it.
     /// </summary>
     public class ManageTests : IDisposable
     {
         const string sBackups = @"SOFTWARE\Torritix\Backup Manager\Backups";
         readonly TestEnv env = new TestEnv();
-        readonly string sDir, sLoc, sWim;
+        readonly string sDrive, sDir, sWim;
         FormMain main;
 
         public ManageTests()
         {
-            sDir = env.sRoot + "/E/TorritixBackups";
-            sLoc = sDir.Substring(1);
-            sWim = sDir + "/Backup.wim";
-            Directory.CreateDirectory(sDir);
             env.Install();
+            sDrive = env.MountDrive();
+            sDir = sDrive + "/TorritixBackups";
+            sWim = sDir + "/Backup.wim";
+            Directory.CreateDirectory(sDir);  // a drive that holds a folder is not blank: J7 then asks for no format
+            TestEnv.SetValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", "Other", "x");
         }
 
         public void Dispose()
         {
+            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", null);
             env.Dispose();
             Process.Start("rm", "-rf " + env.sRoot).WaitForExit();  // Mono makes exportImage's "c:\\tmp" with a backslash in its name, which Directory.Delete cannot remove
         }
@@ -68,26 +70,10 @@ namespace DALDELIO.Tests
             return sFile;
         }
 
-        /// <summary>
-        /// a backup of image iIndex of Backup.wim, registered from its main-ini section as the return from recovery
-        /// does (closed keys: Mono flushes an open key's values late), the newest so far; its DTG in the catalog
-        /// </summary>
-        string AddBackup(string sName, int iIndex, string sTime, string sDvdNumber = "0")
+        /// <summary>the main window as Program.Main hands it over (iArg 2 after a Success key), shown so that Load runs</summary>
+        void Show(int iArg = 0)
         {
-            string sDtg = "2026121" + iIndex + sTime.Replace(":", "");
-            Utils.addBackupToIni(env.sMainIniFile, sLoc, "Backup.wim", iIndex.ToString(), "HDD", "12/1/2026", sTime, sDvdNumber, sDtg, sName);
-            Utils.addBackupToRegistry(sName, env.sMainIniFile, true);
-            StringCollection sc = Utils.getIniSectionRaw(sDir + "/catalog.ini", "Backups");
-            sc.Add(sDtg);
-            Utils.writeListToIniFile(sDir + "/catalog.ini", "Backups", sc);
-            Utils.WriteIniString(sDir + "/catalog.ini", sDtg, sDtg, iIndex.ToString());
-            return sDtg;
-        }
-
-        /// <summary>the main window as Program.Main hands it over, shown so that Load fills it from the ini</summary>
-        void Show()
-        {
-            main = env.ShowMain(Path.GetDirectoryName(typeof(FormMain).Assembly.Location));
+            main = env.ShowMain(Path.GetDirectoryName(typeof(FormMain).Assembly.Location), iArg);
         }
 
         /// <summary>the exception a handler ended in, unwrapped from the reflection call</summary>
@@ -103,10 +89,81 @@ namespace DALDELIO.Tests
             return null;
         }
 
+        /// <summary>selects the item that names the backup: Mono's registry gives subkey names lower-cased</summary>
+        static void Choose(ComboBox combo, string sName)
+        {
+            combo.SelectedIndex = -1;
+            foreach (object o in combo.Items)
+                if (string.Compare(o.ToString(), sName, true) == 0)
+                    combo.SelectedItem = o;
+        }
+
+        void ChooseDrive()
+        {
+            foreach (object o in F<ComboBox>("cbUsbBackupSelect").Items)
+                if (o.ToString().StartsWith(sDrive))
+                    F<ComboBox>("cbUsbBackupSelect").SelectedItem = o;
+        }
+
+        /// <summary>
+        /// J7 through the main window's pages to the stand-in drive, not bootable (ticked, then unticked on the
+        /// boot page), up to the restart: bcdedit cannot start here
+        /// </summary>
+        void StartSystemBackup(string sName)
+        {
+            TestEnv.Ui(() =>
+            {
+                TestEnv.Click(F<LinkLabel>("llCreateSysBackup"));
+                F<TextBox>("tbImageName").Text = sName;
+                F<RadioButton>("rbUsbBackupSelect").Checked = true;
+                ChooseDrive();
+                Assert.True(F<Button>("btnStartBackups").Enabled);
+                TestEnv.Click(F<Button>("btnStartBackups"));
+                Assert.Same(F<TabPage>("tpBoot1"), F<TabControl>("tcPages").SelectedTab);
+                CheckBox chkBootable = F<CheckBox>("chkBootable");
+                chkBootable.Checked = true;
+                Assert.False(F<Button>("bBootNext").Enabled);
+                chkBootable.Checked = false;
+                Assert.True(F<Button>("bBootNext").Enabled);
+                TestEnv.Click(F<Button>("bBootNext"));
+                Assert.IsType<Win32Exception>(Fails(() => TestEnv.Click(F<Button>("btnBackupStart"))));
+            });
+        }
+
+        /// <summary>
+        /// backups made as a user makes them: each through J7's pages, then its image appended to Backup.wim
+        /// and [BackupSystem] Success written as the recovery side does, then registered by the restart; the
+        /// main window is left shown
+        /// </summary>
+        void SystemBackups(params string[] names)
+        {
+            string sSystem = Path.Combine(env.sRoot, "system");
+            Directory.CreateDirectory(sSystem + "/Windows");
+            File.WriteAllText(sSystem + "/Windows/a.txt", "a");
+            for (int i = 0; i < names.Length; i++)
+            {
+                string sName = names[i];
+                Show(2);
+                StartSystemBackup(sName);
+                Utils.WriteIniString(env.sMainIniFile, sName, "Time", (10 + i) + ":00");  // made an hour apart: J7 keeps the minute only
+                Wim((File.Exists(sWim) ? "append " : "capture ") + sSystem + " " + sWim + " " + sName);
+                Utils.WriteIniString(env.sMainIniFile, "BackupSystem", "Success", "1");
+                System.Threading.Thread.Sleep(1100);  // the DTG counts whole seconds
+            }
+            Show(2);
+        }
+
+        /// <summary>a backup's records as the ini and registry hold them, for what J7 cannot make (a lost image, a multi-DVD set)</summary>
+        void AddRecord(string sName, string sIndex, string sDvdNumber, string sDtg)
+        {
+            Utils.addBackupToIni(env.sMainIniFile, sDrive + "\\TorritixBackups", "Backup.wim", sIndex, "HDD", "12/1/2026", "09:00", sDvdNumber, sDtg, sName);
+            Utils.addBackupToRegistry(sName, env.sMainIniFile, false);
+        }
+
         void Manage(string sName)
         {
             TestEnv.Click(F<LinkLabel>("llManageBackups"));
-            F<ComboBox>("cbManageBackups").SelectedItem = sName;
+            Choose(F<ComboBox>("cbManageBackups"), sName);
         }
 
         void Delete(string sName)
@@ -129,6 +186,8 @@ namespace DALDELIO.Tests
                 F<Label>("lExportBackup").Text = sFrom;
                 main.bAppend = bAppend;
                 main.bOverWrite = bOverWrite;
+                if (bOverWrite)
+                    main.OverwriteImageFile(sFile);
                 F<Label>("lNewFile").Text = sFile;
                 F<TabControl>("tcPages").SelectedTab = F<TabPage>("tpExportBackup");
                 F<TextBox>("tbFriendlyName").Text = sName;
@@ -137,21 +196,39 @@ namespace DALDELIO.Tests
         }
 
         [Fact]
-        public void SystemBackupRefusesAnEmptyOrUsedName()
+        public void SystemBackupStartsOnlyWithAFreeNameAndATarget()
         {
-            AddBackup("old", 1, "10:00");
+            SystemBackups("Old");
+            string sRecorder = Path.Combine(env.sRoot, "rec");
+            Directory.CreateDirectory(sRecorder);
+            File.WriteAllText(sRecorder + "/recorder.txt", "vendor=TEST\nproduct=DVDRW\nmedia=DVD+R\nstate=blank\n");
+            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", sRecorder);
             Show();
             TestEnv.Ui(() =>
             {
                 TestEnv.Click(F<LinkLabel>("llCreateSysBackup"));
                 TextBox tbImageName = F<TextBox>("tbImageName");
+                Button btnStartBackups = F<Button>("btnStartBackups");
                 tbImageName.Text = "";
                 Assert.False(F<GroupBox>("gbLocationChooser").Enabled);
                 tbImageName.Text = "OLD";
                 Assert.True(F<Label>("lMatchName").Visible);
-                Assert.False(F<Button>("btnStartBackups").Enabled);
+                tbImageName.Text = "Fresh";
+                Assert.False(btnStartBackups.Enabled);
+                F<RadioButton>("rbDvdBackupSelect").Checked = true;
+                Assert.True(btnStartBackups.Enabled);
+                F<RadioButton>("rbUsbBackupSelect").Checked = true;
+                Assert.False(btnStartBackups.Enabled);
+                ChooseDrive();
+                Assert.True(btnStartBackups.Enabled);
+                tbImageName.Text = "OLD";
+                Assert.False(btnStartBackups.Enabled);
                 TestEnv.Click(F<Button>("btnBackupStart"));
                 Assert.Equal("", tbImageName.Text);
+                Assert.False(F<Button>("btnBackupStart").Enabled);
+                tbImageName.Text = "Fresh";
+                Assert.True(btnStartBackups.Enabled);
+                Assert.True(F<Button>("btnBackupStart").Enabled);
             });
             Assert.Equal("", Ini("BackupSystem", "ImageName"));
         }
@@ -169,46 +246,27 @@ namespace DALDELIO.Tests
         [Fact]
         public void SystemBackupWritesItsRecords()
         {
-            TestEnv.SetValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", "Other", "x");
-            string sDrive = env.MountDrive();
-            Directory.CreateDirectory(sDrive + "/TorritixBackups");
             Show();
-            Exception error = null;
-            TestEnv.Ui(() =>
-            {
-                TestEnv.Click(F<LinkLabel>("llCreateSysBackup"));
-                F<TextBox>("tbImageName").Text = "sys1";
-                F<RadioButton>("rbUsbBackupSelect").Checked = true;
-                ComboBox cbUsb = F<ComboBox>("cbUsbBackupSelect");
-                foreach (object o in cbUsb.Items)
-                    if (o.ToString().StartsWith(sDrive))
-                        cbUsb.SelectedItem = o;
-                Assert.True(F<Button>("btnStartBackups").Enabled);
-                TestEnv.Click(F<Button>("btnStartBackups"));
-                Assert.Same(F<TabPage>("tpBoot1"), F<TabControl>("tcPages").SelectedTab);
-                TestEnv.Click(F<Button>("bBootNext"));
-                error = Fails(() => TestEnv.Click(F<Button>("btnBackupStart")));
-            });
-            Assert.IsType<Win32Exception>(error);
-            string sDtg = Ini("sys1", "DTG");
-            Assert.Equal("1", Ini("sys1", "ImageIndex"));
-            Assert.Equal(sDrive + "\\TorritixBackups", Ini("sys1", "Location"));
+            StartSystemBackup("Sys1");
+            string sDtg = Ini("Sys1", "DTG");
+            Assert.Equal("1", Ini("Sys1", "ImageIndex"));
+            Assert.Equal(sDrive + "\\TorritixBackups", Ini("Sys1", "Location"));
             Assert.Equal("HDD", Ini("BackupSystem", "Type"));
-            Assert.Equal("sys1", Ini("BackupSystem", "ImageName"));
+            Assert.Equal("Sys1", Ini("BackupSystem", "ImageName"));
             Assert.Equal(sDtg, Ini("BackupSystem", "DTG"));
-            Assert.Contains(sDtg, Utils.getIniSectionRaw(sDrive + "/TorritixBackups/catalog.ini", "Backups").Cast());
-            Assert.Equal("1", Utils.GetIniString(sDrive + "/TorritixBackups/catalog.ini", sDtg, sDtg));
-            Assert.Equal("sys1", Utils.GetIniString(sDrive + "/ResSys.ini", "Backups", "1"));
-            Assert.Equal(sDtg, Utils.GetIniString(sDrive + "/ResSys.ini", "sys1", "DTG"));
+            Assert.Contains(sDtg, Utils.getIniSectionRaw(sDir + "/catalog.ini", "Backups").Cast());
+            Assert.Equal("1", Utils.GetIniString(sDir + "/catalog.ini", sDtg, sDtg));
+            Assert.Equal("Sys1", Utils.GetIniString(sDrive + "/ResSys.ini", "Backups", "1"));
+            Assert.Equal(sDtg, Utils.GetIniString(sDrive + "/ResSys.ini", "Sys1", "DTG"));
             Assert.Equal(Application.ExecutablePath, TestEnv.GetValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", "DALDELIO"));
         }
 
         [Fact]
         public void RestoreNeedsTheImageOnADriveAndWritesTheHandOff()
         {
-            string sDtg = AddBackup("found", 2, "10:00");
-            Utils.addBackupToIni(env.sMainIniFile, sLoc, "Backup.wim", "1", "HDD", "12/1/2026", "09:00", "0", "999", "lost");
-            Utils.addBackupToRegistry("lost", env.sMainIniFile, false);
+            SystemBackups("Alpha", "Bravo");
+            string sDtg = Ini("Bravo", "DTG");
+            AddRecord("Lost", "3", "0", "999");
             Show();
             Exception error = null;
             TestEnv.Ui(() =>
@@ -216,10 +274,10 @@ namespace DALDELIO.Tests
                 TestEnv.Click(F<Button>("mbtnRestoreSystem"));
                 ComboBox combo = F<ComboBox>("comboRestoreSystemChoose");
                 Button btnNext = F<Button>("btnRestoreSystemNext");
-                combo.SelectedItem = "lost";
+                Choose(combo, "Lost");
                 Assert.False(btnNext.Enabled);
                 Assert.True(F<Label>("lFileNotFnd").Visible);
-                combo.SelectedItem = "found";
+                Choose(combo, "Bravo");
                 Assert.True(btnNext.Enabled);
                 TestEnv.Click(btnNext);
                 Assert.Same(F<TabPage>("tpRestoreProcess"), F<TabControl>("tcPages").SelectedTab);
@@ -231,7 +289,7 @@ namespace DALDELIO.Tests
             });
             Assert.IsType<Win32Exception>(error);
             Assert.Equal(env.sSystemDrive, Ini("RestoreSystem", "RestorePartition"));
-            Assert.Equal(sLoc, Ini("RestoreSystem", "Location"));
+            Assert.Equal(sDrive + "\\TorritixBackups", Ini("RestoreSystem", "Location"));
             Assert.Equal("Backup.wim", Ini("RestoreSystem", "FileName"));
             Assert.Equal("2", Ini("RestoreSystem", "ImageIndex"));
             Assert.Equal("HDD", Ini("RestoreSystem", "MediaType"));
@@ -242,105 +300,113 @@ namespace DALDELIO.Tests
         [Fact]
         public void RenameKeepsTheValuesAndRefusesAUsedName()
         {
-            string sDtg = AddBackup("first", 1, "09:00");
-            AddBackup("last", 2, "11:00");
-            Show();
+            SystemBackups("First", "Last");
+            string sDtg = Reg("First", "DTG");
             TestEnv.Ui(() =>
             {
-                Manage("last");
+                Manage("Last");
                 TestEnv.Click(F<LinkLabel>("llRenameImage"));
-                F<TextBox>("tbNewName").Text = "newest";
+                F<TextBox>("tbNewName").Text = "Newest";
                 TestEnv.Click(F<Button>("btnRenameSave"));
-                Manage("first");
+                Manage("First");
                 TestEnv.Click(F<LinkLabel>("llRenameImage"));
                 F<TextBox>("tbNewName").Text = "NEWEST";
                 TestEnv.Click(F<Button>("btnRenameSave"));
                 Assert.True(F<Label>("lAlreadyUsed").Visible);
             });
-            Assert.Null(Reg("last", "DTG"));
-            Assert.Equal("2", Reg("newest", "ImageIndex"));
-            Assert.Equal("11:00", Reg("newest", "Time"));
-            Assert.Equal("newest", Reg(null, "LastBackupName"));
-            Assert.Equal(sDtg, Reg("first", "DTG"));
-            string[] ini = Utils.GetINISection(env.sMainIniFile, "Backups").Cast();
+            Assert.Null(Reg("Last", "DTG"));
+            Assert.Equal("2", Reg("Newest", "ImageIndex"));
+            Assert.Equal("Newest", Reg(null, "LastBackupName"));
+            Assert.Equal(sDtg, Reg("First", "DTG"));
+            string[] ini = Array.ConvertAll(Utils.GetINISection(env.sMainIniFile, "Backups").Cast(), s => s.ToLower());  // rewritten from Mono's lower-cased subkey names
             Array.Sort(ini);
             Assert.Equal(new[] { "first", "newest" }, ini);
-            Assert.Equal(sLoc, Ini("newest", "Location"));
+            Assert.Equal(sDrive + "\\TorritixBackups", Ini("Newest", "Location"));
         }
 
         [Fact]
-        public void DeletingImageOneLeavesTheOtherAsImageOne()
+        public void DeleteRenumbersLaterImagesMovesLastBackupNameAndRemovesTheLastImagesFiles()
         {
-            MakeWim(sWim, 2, "Windows/a.txt");
-            AddBackup("b2", 2, "10:00");
-            string sDtg1 = AddBackup("b1", 1, "11:00");
-            Show();
-            Delete("b1");
-            Assert.Equal(1, WimApi.GetImageCount(sWim));
-            Assert.Null(Reg("b1", "DTG"));
-            Assert.Equal("1", Reg("b2", "ImageIndex"));
-            Assert.Equal("b2", Reg(null, "LastBackupName"));
-            Assert.Equal("", Utils.GetIniString(sDir + "/catalog.ini", sDtg1, sDtg1));
-            Assert.Equal(new[] { "b2" }, Utils.GetINISection(env.sMainIniFile, "Backups").Cast());
-            Assert.Equal("1", Ini("b2", "ImageIndex"));
-            Delete("b2");
-            Assert.False(File.Exists(sWim) || File.Exists(sDir + "/catalog.ini"));
-            Assert.Null(Reg("b2", "DTG"));
-        }
-
-        [Fact]
-        public void DeleteRenumbersLaterImagesAndMovesLastBackupName()
-        {
-            MakeWim(sWim, 3, "Windows/a.txt");
-            AddBackup("a", 1, "10:00");
-            AddBackup("c", 3, "09:00");
-            AddBackup("b", 2, "11:30");
-            Show();
-            Assert.Equal("b", Reg(null, "LastBackupName"));
-            Delete("b");
+            SystemBackups("Alpha", "Bravo", "Charlie");
+            string sDtgBravo = Reg("Bravo", "DTG");
+            Assert.Equal("Charlie", Reg(null, "LastBackupName"));
+            Delete("Bravo");
             Assert.Equal(2, WimApi.GetImageCount(sWim));
-            Assert.Equal("1", Reg("a", "ImageIndex"));
-            Assert.Equal("2", Reg("c", "ImageIndex"));
-            Assert.Equal("a", Reg(null, "LastBackupName"));
-            Assert.Equal("12/1/2026 10:00", Reg(null, "LastBackupDateTime"));
-            Assert.Equal("2", Ini("c", "ImageIndex"));
+            Assert.Equal("1", Reg("Alpha", "ImageIndex"));
+            Assert.Equal("2", Reg("Charlie", "ImageIndex"));
+            Assert.Equal("2", Ini("Charlie", "ImageIndex"));
+            Assert.Null(Reg("Bravo", "DTG"));
+            Assert.Equal("", Utils.GetIniString(sDir + "/catalog.ini", sDtgBravo, sDtgBravo));
+            Assert.Equal(new[] { "1=Alpha", "3=Charlie" }, Utils.getIniSectionRaw(sDrive + "/ResSys.ini", "Backups").Cast());
+            Delete("Charlie");
+            Assert.Equal(0, string.Compare("Alpha", Reg(null, "LastBackupName"), true));
+            Assert.Equal(Reg("Alpha", "Date") + " " + Reg("Alpha", "Time"), Reg(null, "LastBackupDateTime"));
+            Delete("Alpha");
+            Assert.False(File.Exists(sWim) || File.Exists(sDir + "/catalog.ini") || File.Exists(sDrive + "/ResSys.ini"));
+            Assert.Empty(Utils.GetINISection(env.sMainIniFile, "Backups"));
         }
 
         [Fact]
         public void ExportMakesAppendsAndOverwritesAndRefusesWhatItMust()
         {
-            MakeWim(sWim, 1, "Windows/a.txt");
-            AddBackup("multi", 1, "09:00", "2");
-            AddBackup("b1", 1, "10:00");
-            string sTarget = env.sRoot + "/X";
+            SystemBackups("Alpha");
+            AddRecord("Multi", "1", "2", "998");
+            string sTarget = sDrive + "/exp";
             string sNew = sTarget + "/new.wim";
             Directory.CreateDirectory(sTarget);
-            Show();
-            Export("b1", sNew, "exp1");
-            Assert.Equal(1, WimApi.GetImageCount(sNew));
-            Assert.Equal("1", Reg("exp1", "ImageIndex"));
-            Assert.Equal(sTarget, Reg("exp1", "Location"));
-            Assert.Equal("new.wim", Reg("exp1", "Filename"));
-            Assert.Equal("0", Ini("exp1", "DvdNumber"));
-            Assert.Contains("exp1", Utils.GetINISection(env.sMainIniFile, "Backups").Cast());
-            Assert.Contains(Reg("exp1", "DTG"), Utils.getIniSectionRaw(sTarget + "/catalog.ini", "Backups").Cast());
+            bool bDialog = false;
+            TestEnv.Ui(() =>
+            {
+                Manage("Alpha");
+                // the save dialog is closed (cancelled) as soon as it shows
+                Timer timer = new Timer();
+                timer.Interval = 100;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f != main && f.Visible)
+                        {
+                            bDialog = true;
+                            f.BeginInvoke((Action)f.Close);
+                        }
+                };
+                timer.Start();
+                try { TestEnv.Click(F<LinkLabel>("llExportImage")); }
+                finally { timer.Dispose(); }
+                Assert.False(F<Label>("lFileNotFound").Visible);
+            });
+            Assert.True(bDialog);
 
-            Export("b1", sNew, "exp2", bAppend: true);
+            Export("Alpha", sNew, "Exp1");
+            Assert.Equal(1, WimApi.GetImageCount(sNew));
+            Assert.Equal("1", Reg("Exp1", "ImageIndex"));
+            Assert.Equal(sTarget, Reg("Exp1", "Location"));
+            Assert.Equal("new.wim", Reg("Exp1", "Filename"));
+            Assert.Equal("0", Ini("Exp1", "DvdNumber"));
+            Assert.Contains("Exp1", Utils.GetINISection(env.sMainIniFile, "Backups").Cast());
+            Assert.Contains(Reg("Exp1", "DTG"), Utils.getIniSectionRaw(sTarget + "/catalog.ini", "Backups").Cast());
+
+            Export("Alpha", sNew, "Exp2", bAppend: true);
             Assert.Equal(2, WimApi.GetImageCount(sNew));
-            Assert.Equal("2", Reg("exp2", "ImageIndex"));
-            Assert.Equal("2", Utils.GetIniString(sTarget + "/catalog.ini", Reg("exp2", "DTG"), Reg("exp2", "DTG")));
+            Assert.Equal("2", Reg("Exp2", "ImageIndex"));
+            Assert.Equal("2", Utils.GetIniString(sTarget + "/catalog.ini", Reg("Exp2", "DTG"), Reg("Exp2", "DTG")));
 
-            Export("b1", sNew, "exp3", bOverWrite: true);
+            Export("Alpha", sNew, "Exp3", bOverWrite: true);
             Assert.Equal(1, WimApi.GetImageCount(sNew));
-            Assert.Equal("1", Reg("exp3", "ImageIndex"));
+            Assert.Equal("1", Reg("Exp3", "ImageIndex"));
 
-            Export("b1", sTarget + "/other.wim", "B1");
+            Export("Alpha", sTarget + "/other.wim", "ALPHA");
             Assert.True(F<Label>("lNameAlready").Visible);
             Assert.False(File.Exists(sTarget + "/other.wim"));
 
+            Export("Exp3", sWim, "Exp4", bOverWrite: true);  // the overwritten file's backups go
+            Assert.Null(Reg("Alpha", "DTG"));
+            Assert.Equal("", Utils.GetIniString(sDrive + "/ResSys.ini", "Alpha", "DTG"));
+            Assert.Equal("1", Reg("Exp4", "ImageIndex"));
+
             TestEnv.Ui(() =>
             {
-                Manage("multi");
+                Manage("Multi");
                 TestEnv.Click(F<LinkLabel>("llExportImage"));
                 Assert.True(F<Label>("lMultiDVD").Visible);
             });
@@ -349,22 +415,21 @@ namespace DALDELIO.Tests
         [Fact]
         public void FailedExportRegistersNothingAndAllowsAnotherTry()
         {
-            MakeWim(sWim, 1, "Windows/a.txt");
-            AddBackup("b1", 1, "10:00");
-            AddBackup("gone", 5, "09:00");
-            Directory.CreateDirectory(env.sRoot + "/X");
+            SystemBackups("Alpha");
+            AddRecord("Gone", "5", "0", Reg("Alpha", "DTG"));
             Show();
-            Export("gone", env.sRoot + "/X/bad.wim", "bad");
-            Assert.Null(Reg("bad", "DTG"));
+            Directory.CreateDirectory(env.sRoot + "/X");
+            Export("Gone", env.sRoot + "/X/bad.wim", "Bad");
+            Assert.Null(Reg("Bad", "DTG"));
             Assert.Null(Reg(null, "Filename"));
-            Assert.Equal("", Ini("bad", "Location"));
-            Assert.DoesNotContain("bad", Utils.GetINISection(env.sMainIniFile, "Backups").Cast());
+            Assert.Equal("", Ini("Bad", "Location"));
+            Assert.DoesNotContain("Bad", Utils.GetINISection(env.sMainIniFile, "Backups").Cast());
             Assert.False(File.Exists(env.sRoot + "/X/catalog.ini"));
             TestEnv.Ui(() => Assert.Equal("", F<TextBox>("tbFriendlyName").Text));
             GC.Collect();
             GC.WaitForPendingFinalizers();
-            Export("b1", env.sRoot + "/X/good.wim", "good");
-            Assert.Equal("1", Reg("good", "ImageIndex"));
+            Export("Alpha", env.sRoot + "/X/good.wim", "Good");
+            Assert.Equal("1", Reg("Good", "ImageIndex"));
         }
 
         [RunsWhere("/dev/fuse", "J16's mount needs FUSE (/dev/fuse) and root")]

@@ -73,12 +73,15 @@ namespace DALDELIO.Tests
             Environment.CurrentDirectory = sRoot;
         }
 
-        /// <summary>the main window as Program.Main sets it up, shown so that its Load runs</summary>
-        public FENBENO.FormMain ShowMain(string sProgramDir)
+        /// <summary>the main window as Program.Main sets it up (the last one closed), shown so that its Load runs</summary>
+        public FENBENO.FormMain ShowMain(string sProgramDir, int iArg = 0)
         {
             Ui(() =>
             {
+                if (main != null)
+                    main.Dispose();
                 main = new FENBENO.FormMain();
+                main.iArg = iArg;
                 main.sProgramDir = sProgramDir;
                 main.sMainIniFile = sMainIniFile;
                 main.Show();

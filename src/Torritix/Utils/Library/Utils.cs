@@ -508,7 +508,7 @@ namespace Torritix.Utils.Library
             // A leading "X:\" drive prefix (three characters) is removed from both values before
             // comparing, so the same path on a different drive letter still matches. Either string
             // shorter than two characters throws.
-            if (sValue[1] == ':' && sValue.Length > 3)
+            if (isDriveLocation(sValue) && sValue.Length > 3)
             {
                 sValue2 = sValue.Substring(3);
             }
@@ -517,7 +517,7 @@ namespace Torritix.Utils.Library
                 sValue2 = sValue;
             }
 
-            if (sTempValue[1] == ':' && sTempValue.Length > 3)
+            if (isDriveLocation(sTempValue) && sTempValue.Length > 3)
             {
                 sTempValue2 = sTempValue.Substring(3);
             }
@@ -1220,6 +1220,15 @@ namespace Torritix.Utils.Library
             return sDvdDrive;
         }
         /// <summary>
+        /// true when a location starts with its drive: "E:" on Windows, or a drive that is a mount
+        /// at a two-character path such as "/E" (Mono lists mounts as drives; Windows paths never
+        /// start with '/')
+        /// </summary>
+        public static bool isDriveLocation(string sLoc)
+        {
+            return sLoc[1] == ':' || sLoc[0] == '/';
+        }
+        /// <summary>
         /// will find an image in an image location and return the partition that it is on
         /// </summary>
         /// <param name="scArgs"></param>
@@ -1234,12 +1243,12 @@ namespace Torritix.Utils.Library
                 sCatLoc = "catalog.ini";
             }
             else     //remove drive letter for media types
-                if (sTempLoc[1] == ':' && sTempLoc.Length > 3)
+                if (isDriveLocation(sTempLoc) && sTempLoc.Length > 3)
                 {
                     sTempLoc = sTempLoc.Substring(3);
                     sCatLoc = sTempLoc + "\\catalog.ini";
                 }
-                else if (sTempLoc[1] == ':' && sTempLoc.Length <= 3)
+                else if (isDriveLocation(sTempLoc) && sTempLoc.Length <= 3)
                 {
                     sTempLoc = "";
                     sCatLoc = "catalog.ini";
@@ -1251,9 +1260,9 @@ namespace Torritix.Utils.Library
             DriveInfo[] allDrives = DriveInfo.GetDrives();
             foreach (DriveInfo drive in allDrives)
             {
-                if (File.Exists(drive.RootDirectory.ToString() + sCatLoc))
+                if (File.Exists(Path.Combine(drive.RootDirectory.ToString(), sCatLoc)))
                 {
-                    if (isImageAtLocation(drive.RootDirectory.ToString() + sCatLoc, sImageCode))
+                    if (isImageAtLocation(Path.Combine(drive.RootDirectory.ToString(), sCatLoc), sImageCode))
                     {
                         sDefaultDriveLetter = drive.RootDirectory.ToString();
                         break;
