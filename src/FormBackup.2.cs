@@ -72,6 +72,9 @@ namespace FENBENO
                 }
                 else
                 {
+                    // Each pass decides afresh: a choice made for another drive is not kept.
+                    bFormatConfirmed = false;
+                    bAlreadyBootable = false;
                     // The first two characters of the list entry are taken as the drive, such as
                     // "E:".
                     if (Utils.isExternalDiskBlank(comboBackupExternal.SelectedItem.ToString().Substring(0, 2)))
@@ -812,13 +815,15 @@ namespace FENBENO
             }
             else
             {
-                Application.Exit();
+                bCloseMain = true;
+                this.Close();
             }
         }
 
         private void btnRestartLater_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            bCloseMain = true;
+            this.Close();
         }
 
         /// <summary>

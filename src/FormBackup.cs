@@ -74,11 +74,12 @@ namespace FENBENO
 
         /// <summary>
         /// Fills comboBackupDVD with the recorders themselves (doBackupToDVD burns to the selected
-        /// item) and reads the media in the first one: no blank disc shows lNoDvdMedia and keeps
-        /// Next disabled; a blank single-layer DVD shows lNoDLDvdMedia.
+        /// item) and reads the media in the one picked (the first at first): no blank disc shows
+        /// lNoDvdMedia and keeps Next disabled; a blank single-layer DVD shows lNoDLDvdMedia.
         /// </summary>
         public void refreshDVD_Devices()
         {
+            int iSelected = comboBackupDVD.SelectedIndex;
             comboBackupDVD.Items.Clear();
             bDualLayerInDrive = false;
             bBluRayInDrive = false;
@@ -103,7 +104,7 @@ namespace FENBENO
                 btnBackupNext.Enabled = false;
                 return;
             }
-            comboBackupDVD.SelectedIndex = 0;
+            comboBackupDVD.SelectedIndex = Math.Max(0, Math.Min(iSelected, comboBackupDVD.Items.Count - 1));
             if (bIsMediaIndrive())
             {
                 string sMediaType = DVD.GetMediaTypeString((MsftDiscRecorder2)comboBackupDVD.SelectedItem);
@@ -903,6 +904,7 @@ namespace FENBENO
                 else
                 {
                     gbChooseStorageLocation.Enabled = true;
+                    btnBackupNext.Enabled = !lNoDvdMedia.Visible;
                     lMatchName.Visible = false;
                 }
             }

@@ -394,7 +394,9 @@ namespace IMAPI2.Interop
                     p.UsedSystemBuffer = (int)(l - 2048L * p.LastWrittenLba);
                     p.FreeSystemBuffer = p.TotalSystemBuffer - p.UsedSystemBuffer;
                     p.LastReadLba = p.LastWrittenLba = (int)((l + 2047) / 2048);
-                    vRaise(p, IMAPI_FORMAT2_DATA_WRITE_ACTION.IMAPI_FORMAT2_DATA_WRITE_ACTION_WRITING_DATA, sw);
+                    // at a recorder's pace: at the start of the writing, then about once a second
+                    if (p.CurrentAction != IMAPI_FORMAT2_DATA_WRITE_ACTION.IMAPI_FORMAT2_DATA_WRITE_ACTION_WRITING_DATA || (int)sw.Elapsed.TotalSeconds > p.ElapsedTime)
+                        vRaise(p, IMAPI_FORMAT2_DATA_WRITE_ACTION.IMAPI_FORMAT2_DATA_WRITE_ACTION_WRITING_DATA, sw);
                     if (bCancel)
                     {
                         r.Set("state", "damaged");

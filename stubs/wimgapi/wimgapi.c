@@ -282,7 +282,7 @@ int WIMMountImage(const char *dir, const char *file, uint32_t i, const char *tmp
 		for (int k = 3; k < 1024; k++) close(k);
 		for (int k = 1; k < NSIG; k++) signal(k, SIG_DFL);
 		_exit(wimlib_open_wim(f, WIMLIB_OPEN_FLAG_WRITE_ACCESS, &w)
-			|| wimlib_mount_image(w, i, r, WIMLIB_MOUNT_FLAG_READWRITE, !stat(t, &st) && S_ISDIR(st.st_mode) ? t : NULL));
+			|| wimlib_mount_image(w, i, r, WIMLIB_MOUNT_FLAG_READWRITE | WIMLIB_MOUNT_FLAG_UNIX_DATA, !stat(t, &st) && S_ISDIR(st.st_mode) ? t : NULL));
 	}
 	return p > 0 && waitpid(p, &s, 0) == p && WIFEXITED(s) && !WEXITSTATUS(s);
 }

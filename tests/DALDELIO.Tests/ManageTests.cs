@@ -373,7 +373,8 @@ namespace DALDELIO.Tests
             string sBootWim = MakeWim(env.sSystemDrive + "/boot.wim", 1, "Tools/t.txt", "Windows/System32/s.txt", "Sources/x.txt");
             Directory.CreateDirectory(".\\mnt");
             Assert.True(Utils.mountWIM(".\\mnt", sBootWim, ".\\tmp"));
-            File.WriteAllText(".\\mnt\\Tools\\tool.exe", "tool");
+            File.WriteAllText("tool.exe", "tool");
+            new FileInfo("tool.exe").CopyTo(".\\mnt\\Tools\\tool.exe", true);
             Assert.True(Utils.unmountWIM(".\\mnt", null, true));
             Assert.Contains("/Tools/tool.exe", Wim("dir " + sBootWim + " 1"));
         }

@@ -124,9 +124,10 @@ namespace DALDELIO.Tests
         /// <summary>
         /// The external drive is taken from the first two characters of its list entry, so it must be
         /// a two-character path. "./" with the target as current folder stands for a drive such as /E
-        /// (which would need a mount at /).
+        /// (which would need a mount at /). With sTriedFirst, Reformat is ticked for that drive first,
+        /// then Back; the finish page's Restart later ends the program as Close DALDELIO does.
         /// </summary>
-        void BackupToExternal(string sName, bool bAlreadyBootable)
+        void BackupToExternal(string sName, bool bAlreadyBootable, string sTriedFirst = null)
         {
             Wizard(f =>
             {
@@ -135,6 +136,16 @@ namespace DALDELIO.Tests
                 F<RadioButton>(f, "rbExternalStorageDevice").Checked = true;
                 ComboBox cb = F<ComboBox>(f, "comboBackupExternal");
                 Assert.True(cb.Enabled);
+                if (sTriedFirst != null)
+                {
+                    cb.Items.Insert(0, sTriedFirst + "  ");
+                    cb.SelectedIndex = 0;
+                    TestEnv.Click(F<Button>(f, "btnBackupNext"));
+                    Assert.Same(F<TabPage>(f, "tpFormatConfirm"), Page(f));
+                    F<CheckBox>(f, "chkReformatConfirm").Checked = true;
+                    TestEnv.Click(F<Button>(f, "btnConfirmNext"));
+                    TestEnv.Click(F<Button>(f, "btnRecapBack"));
+                }
                 cb.Items.Insert(0, "./" + "  " + "");
                 cb.SelectedIndex = 0;
                 TestEnv.Click(F<Button>(f, "btnBackupNext"));
@@ -149,8 +160,9 @@ namespace DALDELIO.Tests
                 TestEnv.Click(F<Button>(f, "btnRecapStart"));
                 WaitForFinish(f);
                 Assert.Equal(sName, F<Label>(f, "tbMediaCreated").Text);
-                TestEnv.Click(F<Button>(f, "btnHome"));
-                Assert.False(f.bCloseMain);
+                TestEnv.Click(F<Button>(f, sTriedFirst == null ? "btnHome" : "btnRestartLater"));
+                Assert.Equal(sTriedFirst != null, f.bCloseMain);
+                Assert.False(f.Visible);
             });
         }
 
@@ -161,6 +173,8 @@ namespace DALDELIO.Tests
             string sTarget = Path.Combine(env.sRoot, "E");
             Directory.CreateDirectory(sTarget);
             File.WriteAllText(sTarget + "/data.txt", "not blank");
+            string sOther = env.MountDrive();
+            File.WriteAllText(sOther + "/data.txt", "not blank");
             string sCwd = Environment.CurrentDirectory;
             Environment.CurrentDirectory = sTarget;
             try
@@ -169,7 +183,7 @@ namespace DALDELIO.Tests
                 Assert.True(File.Exists(sTarget + "/bootmgr"));
                 Assert.True(File.Exists(sTarget + "/Sources/boot.wim"));
                 System.Threading.Thread.Sleep(1100); // the DTG counts whole seconds
-                BackupToExternal("second", true);
+                BackupToExternal("second", true, sOther);
             }
             finally
             {
@@ -205,16 +219,20 @@ namespace DALDELIO.Tests
         public void J15BurnsASmallBackupToOneDvd()
         {
             MakeBootFiles();
-            string sRecorder = Path.Combine(env.sRoot, "rec1");
+            string sRecorder = Path.Combine(env.sRoot, "rec1"), sFirst = Path.Combine(env.sRoot, "rec0");
             Directory.CreateDirectory(sRecorder);
+            Directory.CreateDirectory(sFirst);
+            File.WriteAllText(sFirst + "/recorder.txt", "vendor=OTHER\nproduct=DVDROM\nmedia=DVD+R\nstate=written\n");
             File.WriteAllText(sRecorder + "/recorder.txt", "vendor=TEST\nproduct=DVDRW\nmedia=DVD+R\nstate=blank\n");
-            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", sRecorder);
+            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", sFirst + ":" + sRecorder);
             string sMedia = sProgramDir + "/DVD/media";
             Wizard(f =>
             {
                 F<TextBox>(f, "tbBackupName").Text = "disc";
                 F<RadioButton>(f, "rbDVD").Checked = true;
-                Assert.Single(F<ComboBox>(f, "comboBackupDVD").Items);
+                Assert.False(F<Button>(f, "btnBackupNext").Enabled);
+                F<ComboBox>(f, "comboBackupDVD").SelectedIndex = 1; // the blank disc is in the second recorder
+                TestEnv.Click(F<Button>(f, "btnDvdRefresh"));
                 Assert.True(F<Label>(f, "lNoDLDvdMedia").Visible);
                 Assert.False(F<Label>(f, "lNoDvdMedia").Visible);
                 Assert.True(F<Button>(f, "btnBackupNext").Enabled);
@@ -285,6 +303,10 @@ namespace DALDELIO.Tests
                 tb.Text = "fresh";
                 Assert.False(F<Label>(f, "lMatchName").Visible);
                 Assert.True(F<GroupBox>(f, "gbChooseStorageLocation").Enabled);
+                Assert.True(F<Button>(f, "btnBackupNext").Enabled);
+                F<RadioButton>(f, "rbDVD").Checked = true;
+                tb.Text = "fresh2"; // no recorder: Next stays off
+                Assert.False(F<Button>(f, "btnBackupNext").Enabled);
                 tb.Text = "";
                 Assert.False(F<GroupBox>(f, "gbChooseStorageLocation").Enabled);
             });
