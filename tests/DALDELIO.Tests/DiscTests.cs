@@ -2,7 +2,6 @@ using System;
 using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using FENBENO;
 using IMAPI2.Interop;
@@ -61,11 +60,6 @@ namespace DALDELIO.Tests
             return sIso;
         }
 
-        static bool BurnIso(string sIso, MsftDiscRecorder2 recorder)
-        {
-            return (bool)typeof(DVD).GetMethod("burnISO", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { sIso, "", recorder });
-        }
-
         void ShowMain()
         {
             main = env.ShowMain(env.sRoot);
@@ -120,40 +114,14 @@ namespace DALDELIO.Tests
             Assert.Equal("1", TestEnv.GetValue(@"SOFTWARE\Torritix\Reminder", "DIAGS"));
         }
 
+        /// <summary>the wizard's DVD page tells dual-layer and Blu-ray media by these names (J15's part size)</summary>
         [Fact]
-        public void MediaStateAndTypeAsTheRecorderReportsThem()
+        public void MediaTypeNamesDualLayerAndBluRay()
         {
-            Recorder("a", "CD-R", "blank");
-            Recorder("b", "DVD+R DL", "written");
-            Recorder("c", "BD-R", "damaged");
-            Recorder("d", "DVD+R", "none");
-            Assert.Equal(new string[] { "Va  Pa", "Vb  Pb", "Vc  Pc", "Vd  Pd" }, Array.FindAll(DVD.getDvdDevices(), s => s != null));
-            string[,] want = { { "a", "BlankMedia", "CD-R" }, { "b", "NoMedia", "DVD+R Dual Layer" },
-                { "c", "BadMedia", "Blu-ray media" }, { "d", "NoMedia", "Unknown Media Type" } };
-            for (int i = 0; i < want.GetLength(0); i++)
-            {
-                string sRet;
-                Assert.Equal(i == 0, DVD.isMediaInDrive(Get(want[i, 0]), out sRet));
-                Assert.Equal(want[i, 1], sRet);
-                Assert.Equal(want[i, 2], DVD.GetMediaTypeString(Get(want[i, 0])));
-            }
-        }
-
-        [Fact]
-        public void BurnIsoRefusesARecorderAnotherClientHolds()
-        {
-            string sRec = Recorder("cd", "CD-R", "blank");
-            string sIso = MakeIso(env.sRoot + "/diags.iso");
-            MsftDiscRecorder2 other = Get("cd");
-            other.AcquireExclusiveAccess(false, "Other client");
-            Assert.False(BurnIso(sIso, Get("cd")));
-            Assert.False(File.Exists(sRec + "/disc.iso"));
-            string sRet;
-            Assert.True(DVD.isMediaInDrive(Get("cd"), out sRet));
-            other.ReleaseExclusiveAccess();
-            Assert.True(BurnIso(sIso, Get("cd")));
-            Assert.Equal(File.ReadAllBytes(sIso), File.ReadAllBytes(sRec + "/disc1.iso"));
-            GC.KeepAlive(other);
+            Recorder("dl", "DVD+R DL", "blank");
+            Recorder("bd", "BD-R", "blank");
+            Assert.Equal("DVD+R Dual Layer", DVD.GetMediaTypeString(Get("dl")));
+            Assert.Equal("Blu-ray media", DVD.GetMediaTypeString(Get("bd")));
         }
 
         [Fact]

@@ -12,7 +12,7 @@ namespace DALDELIO.Tests
 {
     /// <summary>
     /// Each test gets a temp folder as SystemDrive and an empty HKLM\SOFTWARE\Torritix; the
-    /// registry itself lives in one temp MONO_REGISTRY_PATH for the whole run (Mono reads it once).
+    /// registry itself lives in one temp MONO_REGISTRY_PATH for the whole run (Mono reads it once), removed at its end.
     /// Forms run on one UI thread, and their handlers are raised as the designer wires them.
     /// </summary>
     public class TestEnv : IDisposable
@@ -32,6 +32,7 @@ namespace DALDELIO.Tests
         {
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", sRegistryDir);
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Directory.Delete(sRegistryDir, true);
             uiThread = new Thread(() => { foreach (Action a in uiQueue.GetConsumingEnumerable()) a(); });
             uiThread.IsBackground = true;
             uiThread.SetApartmentState(ApartmentState.STA);

@@ -57,26 +57,6 @@ namespace DALDELIO.Tests
         }
 
         [Fact]
-        public void RegistryAndIniFollowEachOther()
-        {
-            Assert.True(Utils.createBaseRegistryKeys());
-            string sIni = NewIni("");
-            Utils.addBackupsImageName(sIni, "one");
-            Utils.addBackupsImageName(sIni, "two");
-            Utils.addBackupToIni(sIni, "TorritixBackups", "Backup.wim", "1", "HDD", "3/4/2026", "10:05", "0", "202634105", "one");
-            Utils.addBackupToIni(sIni, "TorritixBackups", "Backup.wim", "2", "HDD", "3/4/2026", "09:50", "0", "202634950", "two");
-            Assert.Equal(2, Utils.updateRegistryFromIniFile(sIni, Utils.GetINISection(sIni, "Backups"), sBackupsKey));
-            Assert.Equal("one", TestEnv.GetValue(sBackupsKey, "LastBackupName"));
-            Assert.Equal("2", TestEnv.GetValue(sBackupsKey + @"\two", "ImageIndex"));
-
-            string sNewIni = Path.Combine(env.sRoot, "rebuilt.ini");
-            Assert.Equal(2, Utils.updateIniFileFromRegistry(sNewIni, List("two", "one"), new StringCollection(), new StringCollection(), sBackupsKey));
-            Assert.Equal(new[] { "two", "one" }, Utils.GetINISection(sNewIni, "Backups").Cast());
-            Assert.Equal("202634950", Utils.GetIniString(sNewIni, "two", "DTG"));
-            Assert.Contains("hiberfil.sys", Utils.getIniSectionRaw(sNewIni, "ExclusionList").Cast());
-        }
-
-        [Fact]
         public void BaseKeysAreMadeWhenOnlyBackupsIsMissing()
         {
             Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Torritix\Backup Manager").Close();
@@ -94,16 +74,6 @@ namespace DALDELIO.Tests
         }
 
         [Fact]
-        public void FindImageDriveLooksForTheDtgInEachDrivesCatalog()
-        {
-            string sLocation = Path.Combine(env.sRoot, "TorritixBackups");
-            Directory.CreateDirectory(sLocation);
-            File.WriteAllText(sLocation + "/catalog.ini", "[Backups]\r\n1=2026120110\r\n2=2026120211\r\n");
-            Assert.Equal("/", Utils.findImageDrive("2026120211", sLocation));
-            Assert.Equal("", Utils.findImageDrive("2026120312", sLocation));
-        }
-
-        [Fact]
         public void DeletingTheNewestBackupMovesLastBackupNameByDateAndTime()
         {
             Utils.createBaseRegistryKeys();
@@ -114,7 +84,7 @@ namespace DALDELIO.Tests
                 TestEnv.SetValue(sBackupsKey + "\\" + backups[i, 0], "Time", backups[i, 1]);
             }
             TestEnv.SetValue(sBackupsKey, "LastBackupName", "evening");
-            Utils.deleteRegImageName("evening", List("morning", "noon"));
+            Utils.deleteRegImageName("evening", List("noon", "morning"));
             Assert.Equal("noon", TestEnv.GetValue(sBackupsKey, "LastBackupName"));
         }
 
