@@ -7,8 +7,8 @@ using IMAPI2.Interop;
 namespace FENBENO
 {
     /// <summary>
-    /// Burns sIsoFileName (an ISO file when bIsoFile, else a folder) to iNumDvds discs in the recorder
-    /// chosen. bAbort stays true unless every disc was written.
+    /// Burns the ISO file sIsoFileName to a disc in the recorder chosen. bAbort stays true unless the
+    /// disc was written.
     /// </summary>
     public partial class FormDvdWizard : Form
     {
@@ -54,85 +54,69 @@ namespace FENBENO
         }
 
         /// <summary>
-        /// For each disc: waits until the recorder holds blank media, then burns on a worker while the
-        /// window stays responsive. A failed disc stops the run and Burn can be clicked again.
+        /// Waits until the recorder holds blank media, then burns the ISO on a worker while the window
+        /// stays responsive. A failed burn can be retried with Burn.
         /// </summary>
         private void btnBurn_Click(object sender, EventArgs e)
         {
             // Same recorder lookup as FormMain: first token is the vendor, last token the product.
             string[] tokens = cbRecorder.SelectedItem.ToString().Split(' ');
             MsftDiscRecorder2 recorder = DVD.getRecorder(tokens[tokens.Length - 1], tokens[0]);
-            string sBootSectorFile = null;
-            if (bBootable && File.Exists(sProgramDir + "\\etfsboot.com"))
-                sBootSectorFile = sProgramDir + "\\etfsboot.com";
 
             bBurning = true;
             bCancel = false;
             btnBurn.Enabled = false;
             cbRecorder.Enabled = false;
-            pbBurn.Maximum = iNumDvds;
-            pbBurn.Value = 0;
-            for (int i = 1; i <= iNumDvds; i++)
+            string sMedia;
+            while (!DVD.isMediaInDrive(recorder, out sMedia))
             {
-                string sMedia;
-                while (!DVD.isMediaInDrive(recorder, out sMedia))
+                lStatus.Text = (sMedia == "BadMedia" ? "The disc in the recorder is damaged. " : "No blank media. ")
+                    + "Insert a blank " + sMediaType + ".";
+                Application.DoEvents();
+                Thread.Sleep(250);
+                if (bCancel)
                 {
-                    lStatus.Text = (sMedia == "BadMedia" ? "The disc in the recorder is damaged. " : "No blank media. ")
-                        + "Insert a blank " + sMediaType + " (disc " + i + " of " + iNumDvds + ").";
-                    Application.DoEvents();
-                    Thread.Sleep(250);
-                    if (bCancel)
-                    {
-                        bBurning = false;
-                        Close();
-                        return;
-                    }
-                }
-
-                lStatus.Text = "Writing disc " + i + " of " + iNumDvds + "...";
-                pbBurn.Style = ProgressBarStyle.Marquee;
-                btnCancel.Enabled = false;
-                Func<bool> burn;
-                if (bIsoFile)
-                    burn = () => DVD.burnISO(sIsoFileName, "", recorder);
-                else
-                    burn = () => DVD.burnDirectory(recorder, sIsoFileName, sBootSectorFile);
-                IAsyncResult R = burn.BeginInvoke(null, null);
-                while (!R.IsCompleted)
-                {
-                    Application.DoEvents();
-                    R.AsyncWaitHandle.WaitOne(100, false);
-                }
-                bool bResult = burn.EndInvoke(R);
-                pbBurn.Style = ProgressBarStyle.Blocks;
-                btnCancel.Enabled = true;
-                if (!bResult)
-                {
-                    // burnISO keeps exclusive access when the write fails; give it back for a retry.
-                    try
-                    {
-                        recorder.ReleaseExclusiveAccess();
-                    }
-                    catch
-                    {
-                    }
-                    lStatus.Text = "Writing disc " + i + " failed.";
                     bBurning = false;
-                    btnBurn.Enabled = true;
-                    cbRecorder.Enabled = true;
+                    Close();
                     return;
                 }
-                // burnISO ejects the disc itself; burnDirectory leaves it in the drive.
-                if (!bIsoFile)
-                    recorder.EjectMedia();
-                pbBurn.Value = i;
+            }
+
+            lStatus.Text = "Writing the disc...";
+            pbBurn.Style = ProgressBarStyle.Marquee;
+            btnCancel.Enabled = false;
+            BurnISO bWorker = new BurnISO(DVD.burnISO);
+            IAsyncResult R = bWorker.BeginInvoke(sIsoFileName, "", recorder, null, null);
+            while (!R.IsCompleted)
+            {
+                Application.DoEvents();
+                R.AsyncWaitHandle.WaitOne(100, false);
+            }
+            bool bResult = bWorker.EndInvoke(R);
+            pbBurn.Style = ProgressBarStyle.Blocks;
+            btnCancel.Enabled = true;
+            bBurning = false;
+            if (!bResult)
+            {
+                // burnISO keeps exclusive access when the write fails; give it back for a retry.
+                try
+                {
+                    recorder.ReleaseExclusiveAccess();
+                }
+                catch
+                {
+                }
+                lStatus.Text = "Writing the disc failed.";
+                btnBurn.Enabled = true;
+                cbRecorder.Enabled = true;
+                return;
             }
 
             bAbort = false;
-            bBurning = false;
-            if (bDeleteIso && bIsoFile && File.Exists(sIsoFileName))
+            if (bDeleteIso && File.Exists(sIsoFileName))
                 File.Delete(sIsoFileName);
-            lStatus.Text = iNumDvds == 1 ? "The disc was created." : "All " + iNumDvds + " discs were created.";
+            pbBurn.Value = pbBurn.Maximum;
+            lStatus.Text = "The disc was created.";
             btnCancel.Text = "Close";
         }
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Alphaleonis.Win32.Vss
 {
-    public enum VssBackupType { Undefined = 0, Full = 1, Incremental = 2, Differential = 3, Log = 4, Copy = 5, Other = 6 }
+    public enum VssBackupType { Full = 1 }
 
     public interface IVssAsync : IDisposable
     {
@@ -32,11 +32,7 @@ namespace Alphaleonis.Win32.Vss
 
     public class VssSnapshotProperties
     {
-        public Guid SnapshotId { get; internal set; }
-        public Guid SnapshotSetId { get; internal set; }
-        public string OriginalVolumeName { get; internal set; }
         public string SnapshotDeviceObject { get; internal set; }
-        public DateTime CreationTimestamp { get; internal set; }
     }
 
     public static class VssUtils
@@ -64,66 +60,38 @@ namespace Alphaleonis.Win32.Vss
 
     internal class VssBackupComponents : IVssBackupComponents
     {
-        Guid gSet = Guid.Empty;
-        bool bInitialized, bPrepared;
         readonly Dictionary<Guid, VssSnapshotProperties> snapshots = new Dictionary<Guid, VssSnapshotProperties>();
 
-        public void InitializeForBackup(string bstrXml) { bInitialized = true; }
+        public void InitializeForBackup(string bstrXml) { }
 
-        public void SetBackupState(bool selectComponents, bool backupBootableSystemState, VssBackupType backupType, bool partialFileSupport)
-        {
-            Check(bInitialized, "InitializeForBackup");
-        }
+        public void SetBackupState(bool selectComponents, bool backupBootableSystemState, VssBackupType backupType, bool partialFileSupport) { }
 
-        public IVssAsync GatherWriterMetadata()
-        {
-            Check(bInitialized, "InitializeForBackup");
-            return new VssAsync();
-        }
+        public IVssAsync GatherWriterMetadata() { return new VssAsync(); }
 
-        public Guid StartSnapshotSet()
-        {
-            Check(bInitialized, "InitializeForBackup");
-            gSet = Guid.NewGuid();
-            return gSet;
-        }
+        public Guid StartSnapshotSet() { return Guid.NewGuid(); }
 
         /// <summary>The volume must be an existing folder; its snapshot is that folder.</summary>
         public Guid AddToSnapshotSet(string volumeName, Guid providerId)
         {
-            Check(gSet != Guid.Empty, "StartSnapshotSet");
             string sDir = volumeName.Replace('\\', '/');
             if (!System.IO.Directory.Exists(sDir))
                 throw new ArgumentException("Volume not found: " + volumeName);
             string sDevice = sDir.TrimEnd('/');
             VssSnapshotProperties p = new VssSnapshotProperties();
-            p.SnapshotId = Guid.NewGuid();
-            p.SnapshotSetId = gSet;
-            p.OriginalVolumeName = volumeName;
             p.SnapshotDeviceObject = sDevice.Length > 0 ? sDevice : "/";
-            snapshots[p.SnapshotId] = p;
-            return p.SnapshotId;
+            Guid gId = Guid.NewGuid();
+            snapshots[gId] = p;
+            return gId;
         }
 
-        public IVssAsync PrepareForBackup()
-        {
-            Check(gSet != Guid.Empty, "StartSnapshotSet");
-            bPrepared = true;
-            return new VssAsync();
-        }
+        public IVssAsync PrepareForBackup() { return new VssAsync(); }
 
-        public IVssAsync DoSnapshotSet()
-        {
-            Check(bPrepared, "PrepareForBackup");
-            foreach (VssSnapshotProperties p in snapshots.Values)
-                p.CreationTimestamp = DateTime.Now;
-            return new VssAsync();
-        }
+        public IVssAsync DoSnapshotSet() { return new VssAsync(); }
 
         public VssSnapshotProperties GetSnapshotProperties(Guid snapshotId)
         {
             VssSnapshotProperties p;
-            if (!snapshots.TryGetValue(snapshotId, out p) || p.CreationTimestamp == DateTime.MinValue)
+            if (!snapshots.TryGetValue(snapshotId, out p))
                 throw new ArgumentException("No such snapshot: " + snapshotId);
             return p;
         }
@@ -134,11 +102,5 @@ namespace Alphaleonis.Win32.Vss
         }
 
         public void Dispose() { snapshots.Clear(); }
-
-        static void Check(bool bDone, string sStep)
-        {
-            if (!bDone)
-                throw new InvalidOperationException(sStep + " has not been called.");
-        }
     }
 }

@@ -149,9 +149,8 @@ namespace IMAPI2.Interop
 
     public class MsftDiscRecorder2Class : MsftDiscRecorder2
     {
-        internal const int E_FAIL = unchecked((int)0x80004005), E_CANCELLED = unchecked((int)0xC0AA0002),
-            E_NOT_INITIALIZED = unchecked((int)0xC0AA0003), E_NO_MEDIA = unchecked((int)0xC0AA0202),
-            E_MEDIA_INCOMPATIBLE = unchecked((int)0xC0AA0203), E_IMAGE_SIZE_LIMIT = unchecked((int)0xC0AAB120);
+        // callers only pass the code on, so every failure is the plain E_FAIL
+        internal const int E_FAIL = unchecked((int)0x80004005), E_CANCELLED = E_FAIL;
         // media= names, in IMAPI_MEDIA_PHYSICAL_TYPE order from 1, and their capacity in 2048-byte sectors
         static readonly string[] saMedia = { "CD-ROM", "CD-R", "CD-RW", "DVD-ROM", "DVD-RAM", "DVD+R", "DVD+RW", "DVD+R DL",
             "DVD-R", "DVD-RW", "DVD-R DL", "DISK", "DVD+RW DL", "HD DVD-ROM", "HD DVD-R", "HD DVD-RAM", "BD-ROM", "BD-R", "BD-RE" };
@@ -168,7 +167,7 @@ namespace IMAPI2.Interop
             get
             {
                 if (sDir == null)
-                    throw Fail(E_NOT_INITIALIZED, "The recorder is not initialized.");
+                    throw Fail(E_FAIL, "The recorder is not initialized.");
                 return sDir;
             }
         }
@@ -203,7 +202,7 @@ namespace IMAPI2.Interop
         {
             string s = Get("state").ToLowerInvariant();
             if (s != "blank" && s != "written" && s != "damaged")
-                throw Fail(E_NO_MEDIA, "There is no media in the recorder.");
+                throw Fail(E_FAIL, "There is no media in the recorder.");
             return s;
         }
 
@@ -220,7 +219,7 @@ namespace IMAPI2.Interop
         public void InitializeDiscRecorder(string recorderUniqueId)
         {
             if (!File.Exists(Path.Combine(recorderUniqueId, "recorder.txt")))
-                throw Fail(E_NOT_INITIALIZED, "No recorder " + recorderUniqueId);
+                throw Fail(E_FAIL, "No recorder " + recorderUniqueId);
             sDir = recorderUniqueId;
         }
 
@@ -330,7 +329,7 @@ namespace IMAPI2.Interop
             get
             {
                 if (rec == null)
-                    throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_NOT_INITIALIZED, "No recorder is set.");
+                    throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_FAIL, "No recorder is set.");
                 return rec;
             }
         }
@@ -375,14 +374,14 @@ namespace IMAPI2.Interop
         {
             MsftDiscRecorder2Class r = Rec;
             if (r.State() != "blank")
-                throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_MEDIA_INCOMPATIBLE, "The media in the recorder is not blank.");
+                throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_FAIL, "The media in the recorder is not blank.");
             System.Runtime.InteropServices.ComTypes.STATSTG st;
             data.Stat(out st, 1);
             WriteProgress p = new WriteProgress();
             p.SectorCount = (int)((st.cbSize + 2047) / 2048);
             p.TotalSystemBuffer = 1 << 20;
             if (p.SectorCount > r.FreeSectors())
-                throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_MEDIA_INCOMPATIBLE, "The data does not fit on the media.");
+                throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_FAIL, "The data does not fit on the media.");
             bCancel = false;
             Stopwatch sw = Stopwatch.StartNew();
             vRaise(p, IMAPI_FORMAT2_DATA_WRITE_ACTION.IMAPI_FORMAT2_DATA_WRITE_ACTION_VALIDATING_MEDIA, sw);
@@ -442,7 +441,7 @@ namespace IMAPI2.Interop
         {
             MsftDiscRecorder2Class r = (MsftDiscRecorder2Class)discRecorder;
             if (r.State() != "blank")
-                throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_MEDIA_INCOMPATIBLE, "The media in the recorder is not blank.");
+                throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_FAIL, "The media in the recorder is not blank.");
             FreeMediaBlocks = r.FreeSectors();
         }
 
@@ -518,7 +517,7 @@ namespace IMAPI2.Interop
             if (FreeMediaBlocks > 0 && new FileInfo(sIso).Length / 2048 > FreeMediaBlocks)
             {
                 File.Delete(sIso);
-                throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_IMAGE_SIZE_LIMIT, "The image is larger than FreeMediaBlocks.");
+                throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_FAIL, "The image is larger than FreeMediaBlocks.");
             }
             // STGM_READ | STGM_DELETEONRELEASE
             int hr = SHCreateStreamOnFileW(sIso, 0x04000000, out streamImage);

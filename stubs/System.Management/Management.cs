@@ -9,96 +9,60 @@ namespace System.Management
 {
     public class ObjectQuery
     {
-        public ObjectQuery() { }
         public ObjectQuery(string query) { QueryString = query; }
         public string QueryString { get; set; }
     }
 
     public class ManagementObjectSearcher
     {
-        public ManagementObjectSearcher() { }
-        public ManagementObjectSearcher(string queryString) { Query = new ObjectQuery(queryString); }
         public ObjectQuery Query { get; set; }
 
-        /// <summary>Answers "SELECT ... FROM Win32_LogicalDisk [WHERE DeviceID = "E:"]"; "E:" is the mount at /E.</summary>
+        /// <summary>Answers "SELECT ... FROM Win32_LogicalDisk WHERE DeviceID = "E:""; "E:" is the mount at /E.</summary>
         public ManagementObjectCollection Get()
         {
-            Match m = Regex.Match(Query.QueryString, "FROM\\s+Win32_LogicalDisk(?:\\s+WHERE\\s+DeviceID\\s*=\\s*[\"'](.*)[\"'])?\\s*$", RegexOptions.IgnoreCase);
-            if (!m.Success)
-                throw new ManagementException("Invalid query");
-            string sWanted = null;
-            if (m.Groups[1].Success)
-            {
-                sWanted = m.Groups[1].Value.TrimEnd(':');
-                if (!sWanted.StartsWith("/"))
-                    sWanted = "/" + sWanted;
-            }
+            string sWanted = Regex.Match(Query.QueryString, "DeviceID\\s*=\\s*[\"'](.*)[\"']").Groups[1].Value.TrimEnd(':');
+            if (!sWanted.StartsWith("/"))
+                sWanted = "/" + sWanted;
             ManagementObjectCollection result = new ManagementObjectCollection();
-            List<string> seen = new List<string>();
             foreach (string[] mount in ManagementObject.Mounts())
             {
-                if ((sWanted == null || mount[1] == sWanted) && !seen.Contains(mount[1]))
+                if (mount[1] == sWanted)
                 {
-                    seen.Add(mount[1]);
                     result.Add(new ManagementObject("Win32_LogicalDisk", mount[1]));
+                    break;
                 }
             }
             return result;
         }
     }
 
-    public class ManagementException : SystemException
-    {
-        public ManagementException(string message) : base(message) { }
-    }
-
     public class PropertyData
     {
-        internal PropertyData(string name, object value) { Name = name; Value = value; }
-        public string Name { get; private set; }
         public object Value { get; set; }
     }
 
-    public class PropertyDataCollection : IEnumerable
+    public class PropertyDataCollection
     {
-        readonly Dictionary<string, PropertyData> props = new Dictionary<string, PropertyData>(StringComparer.OrdinalIgnoreCase);
-        internal void Add(string name, object value) { props[name] = new PropertyData(name, value); }
-        public PropertyData this[string propertyName]
-        {
-            get
-            {
-                PropertyData p;
-                if (!props.TryGetValue(propertyName, out p))
-                    throw new ManagementException("Not found");
-                return p;
-            }
-        }
-        public int Count { get { return props.Count; } }
-        public IEnumerator GetEnumerator() { return props.Values.GetEnumerator(); }
-    }
-
-    public class ManagementBaseObject
-    {
-        readonly PropertyDataCollection properties = new PropertyDataCollection();
-        public PropertyDataCollection Properties { get { return properties; } }
-        public object this[string propertyName] { get { return properties[propertyName].Value; } }
+        internal readonly Dictionary<string, PropertyData> props = new Dictionary<string, PropertyData>();
+        public PropertyData this[string propertyName] { get { return props[propertyName]; } }
     }
 
     /// <summary>Win32_LogicalDisk (a mount point), Win32_DiskPartition (the device mounted there),
     /// Win32_DiskDrive (the whole disk under /sys/block and its model).</summary>
-    public class ManagementObject : ManagementBaseObject
+    public class ManagementObject
     {
         readonly string sClass, sKey;
+        readonly PropertyDataCollection properties = new PropertyDataCollection();
+        public PropertyDataCollection Properties { get { return properties; } }
 
         internal ManagementObject(string className, string key)
         {
             sClass = className;
             sKey = key;
-            Properties.Add("DeviceID", key);
             if (className == "Win32_DiskDrive")
             {
                 string sModel = "/sys/block/" + key + "/device/model";
-                Properties.Add("Model", File.Exists(sModel) ? File.ReadAllText(sModel).Trim() : "");
+                properties.props["Model"] = new PropertyData { Value = File.Exists(sModel) ? File.ReadAllText(sModel).Trim() : "" };
             }
         }
 
@@ -152,9 +116,8 @@ namespace System.Management
 
     public class ManagementObjectCollection : IEnumerable
     {
-        readonly List<ManagementBaseObject> items = new List<ManagementBaseObject>();
-        internal void Add(ManagementBaseObject o) { items.Add(o); }
-        public int Count { get { return items.Count; } }
+        readonly List<ManagementObject> items = new List<ManagementObject>();
+        internal void Add(ManagementObject o) { items.Add(o); }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 }

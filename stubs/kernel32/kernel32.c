@@ -197,23 +197,8 @@ unsigned GetPrivateProfileString(const char *app, const char *key, const char *d
     int at, end, i;
     size_t len = 0;
     const char *s = NULL;
-    char *b = NULL;
-    unsigned t = 0;
     if (!size) return 0;
     load(file, &p);
-    if (!app || !key)
-    {
-        /* no section: the section names; no key: the section's key names */
-        at = app ? find(&p, app, &end) : -1;
-        if (!app) end = p.n;
-        else if (at < 0) end = 0;
-        for (i = at + 1; i < end; i++)
-            if ((s = app ? keyof(p.l[i], &len) : head(p.l[i], &len))) add(&b, &t, s, len, 1);
-        unload(&p);
-        t = block(buf, size, b, t);
-        free(b);
-        return t;
-    }
     if ((at = find(&p, app, &end)) >= 0 && (i = findkey(&p, at, end, key)) >= 0) s = valof(p.l[i], &len);
     else len = strlen(s = def ? def : "");
     if (len > size - 1) len = size - 1;
@@ -249,13 +234,6 @@ int GetPrivateProfileSection(const char *app, char *buf, int size, const char *f
     t = block(buf, size < 0 ? 0 : size, b, t);
     free(b);
     return t;
-}
-
-int GetPrivateProfileIntA(const char *app, const char *key, int def, const char *file)
-{
-    char v[64];
-    if (!GetPrivateProfileString(app, key, "", v, sizeof v, file)) return def;
-    return (int)strtol(v, NULL, 10);
 }
 
 /* appends a [app] header at the end when the section is missing */

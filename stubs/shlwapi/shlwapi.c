@@ -175,7 +175,7 @@ static HRESULT sStat(Stream *p, STATSTG *pstat, uint32_t flag)
     return S_OK;
 }
 
-static HRESULT sClone(Stream *p, Stream **ppstm);
+static HRESULT sClone(Stream *p, Stream **ppstm) { return STG_E_INVALIDFUNCTION; }
 
 static const StreamVtbl vtbl = { sQueryInterface, sAddRef, sRelease, sRead, sWrite, sSeek, sSetSize, sCopyTo,
                                  sCommit, sRevert, sLockRegion, sLockRegion, sStat, sClone };
@@ -200,20 +200,6 @@ static HRESULT hrOpen(char *sPath, WCHAR *wName, uint32_t mode, Stream **ppstm)
     p->wName = wName;
     *ppstm = p;
     return S_OK;
-}
-
-static HRESULT sClone(Stream *p, Stream **ppstm)
-{
-    size_t n = 0;
-    WCHAR *w;
-    HRESULT hr;
-    while (p->wName[n]) n++;
-    w = malloc((n + 1) * 2);
-    memcpy(w, p->wName, (n + 1) * 2);
-    hr = hrOpen(strdup(p->sPath), w, p->mode & ~(STGM_CREATE | STGM_DELETEONRELEASE), ppstm);
-    if (hr == S_OK)
-        lseek((*ppstm)->fd, lseek(p->fd, 0, SEEK_CUR), SEEK_SET);
-    return hr;
 }
 
 /* Turns a UTF-16 Windows path into a UTF-8 path of this machine. */
