@@ -150,7 +150,7 @@ namespace IMAPI2.Interop
     public class MsftDiscRecorder2Class : MsftDiscRecorder2
     {
         // callers only pass the code on, so every failure is the plain E_FAIL
-        internal const int E_FAIL = unchecked((int)0x80004005), E_CANCELLED = E_FAIL;
+        internal const int E_FAIL = unchecked((int)0x80004005);
         // media= names, in IMAPI_MEDIA_PHYSICAL_TYPE order from 1, and their capacity in 2048-byte sectors
         static readonly string[] saMedia = { "CD-ROM", "CD-R", "CD-RW", "DVD-ROM", "DVD-RAM", "DVD+R", "DVD+RW", "DVD+R DL",
             "DVD-R", "DVD-RW", "DVD-R DL", "DISK", "DVD+RW DL", "HD DVD-ROM", "HD DVD-R", "HD DVD-RAM", "BD-ROM", "BD-R", "BD-RE" };
@@ -399,7 +399,7 @@ namespace IMAPI2.Interop
                     if (bCancel)
                     {
                         r.Set("state", "damaged");
-                        throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_CANCELLED, "The write was cancelled.");
+                        throw MsftDiscRecorder2Class.Fail(MsftDiscRecorder2Class.E_FAIL, "The write was cancelled.");
                     }
                 });
             r.Set("state", "written");

@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using FENBENO;
 using IMAPI2.Interop;
-using Torritix.Utils.Library;
 using Xunit;
 
 namespace DALDELIO.Tests

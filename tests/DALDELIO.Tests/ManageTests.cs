@@ -233,16 +233,6 @@ namespace DALDELIO.Tests
             Assert.Equal("", Ini("BackupSystem", "ImageName"));
         }
 
-        /// <summary>a fact that runs only where sPath is a mounted drive or an existing file</summary>
-        public class RunsWhereAttribute : FactAttribute
-        {
-            public RunsWhereAttribute(string sPath, string sSkip)
-            {
-                if (!File.Exists(sPath) && Array.Find(DriveInfo.GetDrives(), d => d.Name.TrimEnd('/') == sPath) == null)
-                    Skip = sSkip;
-            }
-        }
-
         [Fact]
         public void SystemBackupWritesItsRecords()
         {
@@ -432,7 +422,7 @@ namespace DALDELIO.Tests
             Assert.Equal("1", Reg("Good", "ImageIndex"));
         }
 
-        [RunsWhere("/dev/fuse", "J16's mount needs FUSE (/dev/fuse) and root")]
+        [Fact]
         public void FirstRunMountCopyAndCommit()
         {
             string sBootWim = MakeWim(env.sSystemDrive + "/boot.wim", 1, "Tools/t.txt", "Windows/System32/s.txt", "Sources/x.txt");
