@@ -1231,6 +1231,7 @@ namespace FENBENO
                 if (minSize > dinfo.AvailableFreeSpace)
                 {
                     lNotEnoughSpace.Visible = true;
+                    btnStartBackups.Enabled = false;
                 }
                 else
                 {

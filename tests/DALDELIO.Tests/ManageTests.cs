@@ -166,6 +166,17 @@ namespace DALDELIO.Tests
             Choose(F<ComboBox>("cbManageBackups"), sName);
         }
 
+        void Rename(string sName, string sNewName)
+        {
+            TestEnv.Ui(() =>
+            {
+                Manage(sName);
+                TestEnv.Click(F<LinkLabel>("llRenameImage"));
+                F<TextBox>("tbNewName").Text = sNewName;
+                TestEnv.Click(F<Button>("btnRenameSave"));
+            });
+        }
+
         void Delete(string sName)
         {
             TestEnv.Ui(() =>
@@ -292,18 +303,9 @@ namespace DALDELIO.Tests
         {
             SystemBackups("First", "Last");
             string sDtg = Reg("First", "DTG");
-            TestEnv.Ui(() =>
-            {
-                Manage("Last");
-                TestEnv.Click(F<LinkLabel>("llRenameImage"));
-                F<TextBox>("tbNewName").Text = "Newest";
-                TestEnv.Click(F<Button>("btnRenameSave"));
-                Manage("First");
-                TestEnv.Click(F<LinkLabel>("llRenameImage"));
-                F<TextBox>("tbNewName").Text = "NEWEST";
-                TestEnv.Click(F<Button>("btnRenameSave"));
-                Assert.True(F<Label>("lAlreadyUsed").Visible);
-            });
+            Rename("Last", "Newest");
+            Rename("First", "NEWEST");
+            TestEnv.Ui(() => Assert.True(F<Label>("lAlreadyUsed").Visible));
             Assert.Null(Reg("Last", "DTG"));
             Assert.Equal("2", Reg("Newest", "ImageIndex"));
             Assert.Equal("Newest", Reg(null, "LastBackupName"));
@@ -339,7 +341,7 @@ namespace DALDELIO.Tests
         [Fact]
         public void ExportMakesAppendsAndOverwritesAndRefusesWhatItMust()
         {
-            SystemBackups("Alpha");
+            SystemBackups("Alpha", "Bravo", "Charlie");
             AddRecord("Multi", "1", "2", "998");
             string sTarget = sDrive + "/exp";
             string sNew = sTarget + "/new.wim";
@@ -385,13 +387,23 @@ namespace DALDELIO.Tests
             Assert.Equal(1, WimApi.GetImageCount(sNew));
             Assert.Equal("1", Reg("Exp3", "ImageIndex"));
 
+            File.Copy(sNew, sDrive + "/root.wim");
+            Export("Alpha", sDrive + "/root.wim", "Root", bOverWrite: true);  // a file straight under the drive root
+            Assert.Equal(1, WimApi.GetImageCount(sDrive + "/root.wim"));
+
             Export("Alpha", sTarget + "/other.wim", "ALPHA");
             Assert.True(F<Label>("lNameAlready").Visible);
             Assert.False(File.Exists(sTarget + "/other.wim"));
 
-            Export("Exp3", sWim, "Exp4", bOverWrite: true);  // the overwritten file's backups go
-            Assert.Null(Reg("Alpha", "DTG"));
-            Assert.Equal("", Utils.GetIniString(sDrive + "/ResSys.ini", "Alpha", "DTG"));
+            // the overwritten file's backups go, also one renamed since (ResSys.ini keeps its old name) and
+            // one that the registry gives lower-cased as LastBackupName (after Charlie's delete)
+            Rename("Alpha", "AlphaR");
+            Delete("Charlie");
+            Export("Exp3", sWim, "Exp4", bOverWrite: true);
+            Assert.Null(Reg("Bravo", "DTG"));
+            Assert.Empty(Utils.getIniSectionRaw(sDrive + "/ResSys.ini", "Backups").Cast());
+            Assert.NotEqual(0, string.Compare("Bravo", Reg(null, "LastBackupName"), true));
+            Assert.DoesNotContain("bravo", Array.ConvertAll(Utils.GetINISection(env.sMainIniFile, "Backups").Cast(), n => n.ToLower()));
             Assert.Equal("1", Reg("Exp4", "ImageIndex"));
 
             TestEnv.Ui(() =>

@@ -506,8 +506,8 @@ namespace Torritix.Utils.Library
             string sTempValue2 = "";
             string sValue2 = "";
             // A leading "X:\" drive prefix (three characters) is removed from both values before
-            // comparing, so the same path on a different drive letter still matches. Either string
-            // shorter than two characters throws.
+            // comparing, so the same path on a different drive letter still matches. A location of
+            // "" is the drive root.
             if (isDriveLocation(sValue) && sValue.Length > 3)
             {
                 sValue2 = sValue.Substring(3);
@@ -562,7 +562,7 @@ namespace Torritix.Utils.Library
                 {
                     sValue = s;
                 }
-                if (sValue.CompareTo(sName) == 0)
+                if (string.Compare(sValue, sName, true) == 0)
                 {
                     // A null value tells WritePrivateProfileString to delete the key. The
                     // remaining keys are not renumbered, which leaves a gap.
@@ -1059,18 +1059,18 @@ namespace Torritix.Utils.Library
             Microsoft.Win32.RegistryKey rkSw = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\\Torritix\\Backup Manager\\Backups", true);
             if (rkSw != null)
             {
-                // DeleteSubKeyTree throws if sName has no subkey, and nothing here catches it. The
+                // A name with no subkey (renamed since) is passed over, and the rest goes on. The
                 // deleted entry is removed before the search below, so it can no longer be chosen
                 // as the newest, provided it is no longer in scRegistryBackupList or its key is
                 // gone.
-                rkSw.DeleteSubKeyTree(sName);
+                rkSw.DeleteSubKeyTree(sName, false);
                 // "None" is the fallback when no LastBackupName value exists, and it also marks
                 // "no recent backup". If the deleted image was the newest and no other entry
                 // remains, LastBackupName keeps the deleted name.
                 string sLastBackupName = (string)rkSw.GetValue("LastBackupName", "None");
                 if (sLastBackupName.CompareTo("None") != 0)
                 {
-                    if (sLastBackupName.CompareTo(sName) == 0)  //need to find a new recent image since we deleted this one
+                    if (string.Compare(sLastBackupName, sName, true) == 0)  //need to find a new recent image since we deleted this one
                     {
                         string sMaxDate = "0/0/0000";
                         string sMaxTime = "00:00";
@@ -1226,7 +1226,7 @@ namespace Torritix.Utils.Library
         /// </summary>
         public static bool isDriveLocation(string sLoc)
         {
-            return sLoc[1] == ':' || sLoc[0] == '/';
+            return sLoc.Length > 1 && (sLoc[1] == ':' || sLoc[0] == '/');
         }
         /// <summary>
         /// will find an image in an image location and return the partition that it is on
