@@ -535,6 +535,10 @@ namespace FENBENO
                 return;
             }
             
+            // The target's backups are unregistered only now that the export goes ahead, so a
+            // Cancel after Overwrite leaves them in place.
+            if(System.IO.File.Exists(lNewFile.Text.ToString()) == true && bOverWrite==true)
+                OverwriteImageFile(lNewFile.Text.ToString());
             
             try
             {
@@ -682,11 +686,7 @@ namespace FENBENO
             }
 
 
-            scIniBackupList = Torritix.Utils.Library.Utils.GetINISection(sMainIniFile,"Backups");
-            // The next Backups key is the current entry count plus one. With 4 entries, the new
-            // name goes under key "5".
-            int iCount = scIniBackupList.Count + 1;
-            Utils.WriteIniString(sMainIniFile,"Backups",iCount.ToString(),tbFriendlyName.Text.ToString()); 
+            Utils.addBackupsImageName(sMainIniFile,tbFriendlyName.Text.ToString());
             Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"Filename",file2);
             Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"Location",loc);
             Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"ImageIndex",imgIndex);

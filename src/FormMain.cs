@@ -946,7 +946,6 @@ namespace FENBENO
                                     {
                                         bOverWrite = true;
                                         bAppend = false;
-                                        OverwriteImageFile(saveDlg.FileName);
                                     }
                                     else if (dlgRes == DialogResult.Cancel)
                                     {

@@ -188,19 +188,50 @@ namespace DALDELIO.Tests
             });
         }
 
-        /// <summary>llExportImage's save dialog cannot be driven: this sets what the handler sets after it</summary>
+        /// <summary>
+        /// clicks llExportImage with its save dialog answered: with sFile, or closed when sFile is null; the question
+        /// that an existing file raises gets dlgAnswer (OK appends, No overwrites)
+        /// </summary>
+        void PickExportFile(string sFile, DialogResult dlgAnswer)
+        {
+            bool bDialog = false;
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    if (f is FormUIAppend)
+                        f.DialogResult = dlgAnswer;
+                    else if (f != main && f.Visible)
+                    {
+                        bDialog = true;
+                        Control cName = null, cSave = null;
+                        foreach (Control c in f.Controls)
+                            if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                                cName = c;  // Mono's file name box
+                            else if (c is Button && c.Text == "Save")
+                                cSave = c;
+                        if (sFile == null)
+                            f.Close();
+                        else
+                        {
+                            cName.Text = sFile;
+                            ((Button)cSave).PerformClick();
+                        }
+                    }
+            };
+            timer.Start();
+            try { TestEnv.Click(F<LinkLabel>("llExportImage")); }
+            finally { timer.Dispose(); }
+            Assert.True(bDialog);
+        }
+
         void Export(string sFrom, string sFile, string sName, bool bAppend = false, bool bOverWrite = false)
         {
             TestEnv.Ui(() =>
             {
                 Manage(sFrom);
-                F<Label>("lExportBackup").Text = sFrom;
-                main.bAppend = bAppend;
-                main.bOverWrite = bOverWrite;
-                if (bOverWrite)
-                    main.OverwriteImageFile(sFile);
-                F<Label>("lNewFile").Text = sFile;
-                F<TabControl>("tcPages").SelectedTab = F<TabPage>("tpExportBackup");
+                PickExportFile(sFile, bAppend ? DialogResult.OK : bOverWrite ? DialogResult.No : DialogResult.Cancel);
                 F<TextBox>("tbFriendlyName").Text = sName;
                 TestEnv.Click(F<Button>("btnExportSave"));
             });
@@ -346,28 +377,12 @@ namespace DALDELIO.Tests
             string sTarget = sDrive + "/exp";
             string sNew = sTarget + "/new.wim";
             Directory.CreateDirectory(sTarget);
-            bool bDialog = false;
             TestEnv.Ui(() =>
             {
                 Manage("Alpha");
-                // the save dialog is closed (cancelled) as soon as it shows
-                Timer timer = new Timer();
-                timer.Interval = 100;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                        if (f != main && f.Visible)
-                        {
-                            bDialog = true;
-                            f.BeginInvoke((Action)f.Close);
-                        }
-                };
-                timer.Start();
-                try { TestEnv.Click(F<LinkLabel>("llExportImage")); }
-                finally { timer.Dispose(); }
+                PickExportFile(null, DialogResult.Cancel);
                 Assert.False(F<Label>("lFileNotFound").Visible);
             });
-            Assert.True(bDialog);
 
             Export("Alpha", sNew, "Exp1");
             Assert.Equal(1, WimApi.GetImageCount(sNew));
@@ -399,12 +414,22 @@ namespace DALDELIO.Tests
             // one that the registry gives lower-cased as LastBackupName (after Charlie's delete)
             Rename("Alpha", "AlphaR");
             Delete("Charlie");
+            TestEnv.Ui(() =>  // Overwrite answered, then the export page's Cancel: Backup.wim's backups stay registered
+            {
+                Manage("Bravo");
+                PickExportFile(sWim, DialogResult.No);
+                TestEnv.Click(F<Button>("btnExportCancel"));
+            });
+            Assert.Equal("2", Reg("Bravo", "ImageIndex"));
             Export("Exp3", sWim, "Exp4", bOverWrite: true);
             Assert.Null(Reg("Bravo", "DTG"));
             Assert.Empty(Utils.getIniSectionRaw(sDrive + "/ResSys.ini", "Backups").Cast());
             Assert.NotEqual(0, string.Compare("Bravo", Reg(null, "LastBackupName"), true));
             Assert.DoesNotContain("bravo", Array.ConvertAll(Utils.GetINISection(env.sMainIniFile, "Backups").Cast(), n => n.ToLower()));
             Assert.Equal("1", Reg("Exp4", "ImageIndex"));
+            string[] names = Utils.GetINISection(env.sMainIniFile, "Backups").Cast();  // the overwrite left gaps in the keys
+            Export("Exp4", sNew, "Exp5", bAppend: true);
+            Assert.Equal(names.Length + 1, Utils.GetINISection(env.sMainIniFile, "Backups").Count);
 
             TestEnv.Ui(() =>
             {

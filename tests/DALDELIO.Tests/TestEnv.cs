@@ -32,6 +32,9 @@ namespace DALDELIO.Tests
         {
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", sRegistryDir);
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+            // Mono's file dialog opens on the Desktop when its last folder (kept in ~/.mono) is gone, and stops at a
+            // message box when that does not exist either
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Directory.CreateDirectory(Path.Combine(sRegistryDir, "Desktop")).FullName);
             AppDomain.CurrentDomain.DomainUnload += (s, e) => Directory.Delete(sRegistryDir, true);
             uiThread = new Thread(() => { foreach (Action a in uiQueue.GetConsumingEnumerable()) a(); });
             uiThread.IsBackground = true;
