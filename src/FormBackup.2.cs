@@ -607,8 +607,9 @@ namespace FENBENO
             {
             }
             // A missing image file after the worker finishes covers both errors and a cancelled
-            // capture; the catalog entries written before the capture are rolled back.
-            if (File.Exists(fullImagePath) == false)
+            // capture, and bFailed a capture that failed on a file already there; the catalog
+            // entries written before the capture are rolled back.
+            if (File.Exists(fullImagePath) == false || bFailed == true)
             {
                 // error was created or no image file written (could be capture was cancelled), do not create progress file
                 Utils.deleteBackupsImageName(sMainIniFile, sImageName);
@@ -965,6 +966,7 @@ namespace FENBENO
                 cursize = 0;
                 // here copy the all
                 FileStream outfile = new FileStream(destFile, FileMode.Create);
+                using (outfile)
                 using (FileStream infile = new FileStream(srcFile, FileMode.Open))
                 {
                     byte[] buf = new byte[blocksize];

@@ -76,8 +76,8 @@ namespace FENBENO {
                             scExclusionList.Add(sProgramDir.Substring(3) + @"\VSS");
                             scExclusionList.Add(sProgramDir.Substring(3) + @"\tmp");
 
-                            // The temp folder lives on the system drive and is deleted at the end
-                            // of captureImage.
+                            // The temp folder lives on the system drive; captureImage removes it
+                            // at its end when it made it.
                             captureImage(captureSnapshotDir, sLocFileName, sSystemDrive + @"\tmp");
 
                             // delete snapshot
@@ -117,7 +117,7 @@ namespace FENBENO {
             }
 
             // validate file
-            if (!File.Exists(sLocFileName)) {
+            if (bFailed || !File.Exists(sLocFileName)) {
 
                 Utils.vWriteLog(sLogFile, "BACKUP: Failed to capture system image.");
                 return false;
@@ -161,11 +161,16 @@ namespace FENBENO {
             // later WIM calls.
             if (hWim == IntPtr.Zero) {
                 WimApi.WIMUnregisterMessageCallback(IntPtr.Zero, RegisterCallback);
+                // The file could not be opened: an earlier Backup.wim there must not pass as this
+                // capture.
+                bFailed = true;
                 return;
             }
 
+            bool bTmpCreated = false;
             if (!System.IO.Directory.Exists(sTmpDir)) {
                 System.IO.Directory.CreateDirectory(sTmpDir);
+                bTmpCreated = true;
             }
 
             // Set temp directory
@@ -180,6 +185,9 @@ namespace FENBENO {
                     WimApi.WIMSetBootImage(hWim, imageIndex);
                 }
             }
+            else {
+                bFailed = true;
+            }
 
             // Cleanup
             WimApi.WIMUnregisterMessageCallback(IntPtr.Zero, RegisterCallback);
@@ -187,9 +195,10 @@ namespace FENBENO {
             WimApi.WIMCloseHandle(hImage);
             WimApi.WIMCloseHandle(hWim);
 
-            // This recursive delete removes the whole temp folder, including anything that was
-            // already in it.
-            System.IO.Directory.Delete(sTmpDir, true);
+            // Only a temp folder made here is removed; one that was already there keeps its files.
+            if (bTmpCreated) {
+                System.IO.Directory.Delete(sTmpDir, true);
+            }
 
             return;
 
@@ -242,7 +251,7 @@ namespace FENBENO {
                     if (bCapture) {
                         filebeingimaged = Marshal.PtrToStringAuto(wParam);
                         Utils.vWriteLog(sLogFile, "Error imaging file: " + filebeingimaged.ToString());
-                        return (IntPtr)4294967294L;
+                        return (IntPtr)unchecked((int)4294967294L);
                     }
                     break;
                 default:
@@ -346,8 +355,10 @@ namespace FENBENO {
                 return;
             }
 
+            bool bTmpCreated = false;
             if (!System.IO.Directory.Exists(tempDir)) {
                 System.IO.Directory.CreateDirectory(tempDir);
+                bTmpCreated = true;
             }
 
             // Set temp directory
@@ -366,8 +377,11 @@ namespace FENBENO {
             WimApi.WIMUnregisterMessageCallback(IntPtr.Zero, RegisterCallback);
             WimApi.WIMCloseHandle(hImage);
             WimApi.WIMCloseHandle(hWim);
-            // This deletes the same tmp folder on the system drive that captureImage uses.
-            System.IO.Directory.Delete(tempDir, true);
+            // The same tmp folder on the system drive that captureImage uses, removed only when
+            // made here.
+            if (bTmpCreated) {
+                System.IO.Directory.Delete(tempDir, true);
+            }
 
             return;
 

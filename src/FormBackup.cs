@@ -404,6 +404,12 @@ namespace FENBENO
                             Application.DoEvents();
                             Thread.Sleep(100);
                         }
+                        if (bDVDCancel == true)
+                        {
+                            // A cancelled burn writes no further disc.
+                            AllowMonitorPowerdown();
+                            break;
+                        }
                         if (bDvdError == false)
                         {
                             Utils.vWriteLog(sLogFile, "BACKUP: Optical media Write #" + iCurDVD.ToString() + " of " + iNumDvds.ToString() + " Completed.");
@@ -563,6 +569,7 @@ namespace FENBENO
                 {
                     if (WimApi.WIMSplitFile(wimFileHandle, sDestFile, out chunkSize, 0) == 0)
                     {
+                        WimApi.WIMCloseHandle(wimFileHandle);
                         bDvdError = true;
                         bFailed = true;
                         Utils.vWriteLog(sLogFile, "Split: Split file error.");
@@ -850,13 +857,10 @@ namespace FENBENO
 
         private void backgroundBackupWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // bDVDComplete is set only when the burn was not cancelled. A cancelled burn closes
-            // the form instead, and the polling loop in doBackupToDVD never sees the completion.
-            if (bDVDCancel == false)
-            {
-                bDVDComplete = true;
-            }
-            else
+            // bDVDComplete ends the polling loop in doBackupToDVD, also after a cancel, which
+            // closes the form as well.
+            bDVDComplete = true;
+            if (bDVDCancel == true)
             {
                 bCloseWindow = true;
                 this.Close();

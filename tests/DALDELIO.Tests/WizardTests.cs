@@ -175,6 +175,8 @@ namespace DALDELIO.Tests
             File.WriteAllText(sTarget + "/data.txt", "not blank");
             string sOther = env.MountDrive();
             File.WriteAllText(sOther + "/data.txt", "not blank");
+            Directory.CreateDirectory(env.sSystemDrive + "/tmp");
+            File.WriteAllText(env.sSystemDrive + "/tmp/notes.txt", "the user's");  // the temp folder of the boot files and the capture
             string sCwd = Environment.CurrentDirectory;
             Environment.CurrentDirectory = sTarget;
             try
@@ -189,6 +191,7 @@ namespace DALDELIO.Tests
             {
                 Environment.CurrentDirectory = sCwd;
             }
+            Assert.True(File.Exists(env.sSystemDrive + "/tmp/notes.txt"));
             string sWim = sTarget + "/TorritixBackups/Backup.wim";
             Assert.Matches(@"Image Count:\s+2\n", Run("wimlib-imagex", "info " + sWim));
             string sFiles = Run("wimlib-imagex", "dir " + sWim + " 1");
@@ -213,6 +216,49 @@ namespace DALDELIO.Tests
                     Assert.EndsWith("TorritixBackups", Utils.GetIniString(sIni, sName, "Location"));
                 }
             }
+        }
+
+        [Fact]
+        public void BackupToADriveThatTurnedReadOnlyFails()
+        {
+            string sDrive = env.MountDrive();
+            foreach (string sFile in new[] { "/bootmgr", "/Boot/BCD", "/Sources/boot.wim" })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(sDrive + sFile));
+                File.WriteAllText(sDrive + sFile, "boot");
+            }
+            Directory.CreateDirectory(sDrive + "/TorritixBackups");
+            Run("wimlib-imagex", "capture " + env.sSystemDrive + " " + sDrive + "/TorritixBackups/Backup.wim");
+            Run("mount", "-o remount,ro,bind " + sDrive);  // an earlier backup on a drive that is now write-protected
+            int iError = 0;
+            Wizard(f =>
+            {
+                F<TextBox>(f, "tbBackupName").Text = "late";
+                F<RadioButton>(f, "rbExternalStorageDevice").Checked = true;
+                F<ComboBox>(f, "comboBackupExternal").Items.Insert(0, sDrive + "  ");
+                F<ComboBox>(f, "comboBackupExternal").SelectedIndex = 0;
+                TestEnv.Click(F<Button>(f, "btnBackupNext"));
+                Assert.Same(F<TabPage>(f, "tpRecap"), Page(f));
+                Timer timer = new Timer();
+                timer.Interval = 100;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form x in Application.OpenForms)
+                        if (x is FormUIError && x.Visible)
+                        {
+                            iError = ((FormUIError)x).iErrorCode;
+                            x.Close();
+                            return;
+                        }
+                };
+                timer.Start();
+                try { TestEnv.Click(F<Button>(f, "btnRecapStart")); }
+                finally { timer.Dispose(); }
+                Assert.NotSame(F<TabPage>(f, "tpFinish"), Page(f));
+            });
+            Assert.Equal(4, iError);
+            Assert.Empty(Utils.GetINISection(env.sMainIniFile, "Backups"));
+            Assert.Matches(@"Image Count:\s+1\n", Run("wimlib-imagex", "info " + sDrive + "/TorritixBackups/Backup.wim"));
         }
 
         [Fact]
