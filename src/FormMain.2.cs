@@ -174,6 +174,8 @@ namespace FENBENO
                         System.Windows.Forms.Application.DoEvents();
                         resultWim.AsyncWaitHandle.WaitOne(100, false);
                     }
+                    // EndInvoke passes on a failure of the apply, before anything is recorded.
+                    appWim.EndInvoke(resultWim);
                 }
                 tbActionBF.Visible = false;
                 tbBootFilesText.Visible = false;
@@ -203,6 +205,7 @@ namespace FENBENO
                         System.Windows.Forms.Application.DoEvents();
                         result.AsyncWaitHandle.WaitOne(200, false);
                     }
+                    copyIt.EndInvoke(result);
                 }
 
                 tbActionCreateBootWIM.Visible = false;
@@ -813,11 +816,11 @@ namespace FENBENO
                                     StringCollection scRemoveImageList = Utils.getIniSectionRaw(imageDrive + "\\ResSys.ini","Backups");
                                     foreach(String s in scRemoveImageList)
                                     {
-                                        // Entries read as "index=name", so Substring(2) skips the
-                                        // "index=" part when the index is one digit.
-                                        if(string.Compare(s.Substring(2), sActiveBackup, true)==0)
+                                        // Entries read as "index=name"; the index can have more
+                                        // than one digit.
+                                        if(string.Compare(s.Substring(s.IndexOf('=') + 1), sActiveBackup, true)==0)
                                         {
-                                            int iRemoveImageIndex = Convert.ToInt32(s.Substring(0,1));
+                                            int iRemoveImageIndex = Convert.ToInt32(s.Substring(0,s.IndexOf('=')));
                                             Torritix.Utils.Library.Utils.WriteIniString(imageDrive + "\\ResSys.ini","Backups",iRemoveImageIndex.ToString(),null);
                                         }
                                     }
@@ -905,6 +908,8 @@ namespace FENBENO
                         string date = "";
                         string time = "";
                         string friendName = "";
+                        // With no backup left, none is the last.
+                        key.SetValue("LastBackupName","None");
 
                         foreach(string subKeyName in scRegistryBackupList)
                         {

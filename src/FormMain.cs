@@ -389,7 +389,7 @@ namespace FENBENO
                     if (bCapture == true)
                     {
                         String test3 = Marshal.PtrToStringUni(wParam);
-                        return (IntPtr)WimMsgSkipError;
+                        return (IntPtr)unchecked((int)WimMsgSkipError);
                     }
                     break;
                 default:
@@ -1040,14 +1040,18 @@ namespace FENBENO
             DirectoryInfo dInfo = new DirectoryInfo(@".\osmedia");
             Utils.calculateDirectorySize(dInfo, true);
 
-            // Prepare the recorder for the selected drive
-            String drive = cbDvdSelectDrive.SelectedItem.ToString();
-            // Combo items are separated by spaces. The first token is the drive letter and the
-            // last token is the letter that DVD.getRecorder expects for WMI.
-            string[] tokens = drive.Split(' ');
-            string sDriveLetter = tokens[0];
-            string sWmiDriveLetterSingle = tokens[tokens.Length - 1];
-            recorder = DVD.getRecorder(sWmiDriveLetterSingle, sDriveLetter);
+            // Prepare the recorder for the selected drive; a USB drive has none
+            recorder = null;
+            if (rbOsDvd.Checked)
+            {
+                String drive = cbDvdSelectDrive.SelectedItem.ToString();
+                // Combo items are separated by spaces. The first token is the drive letter and the
+                // last token is the letter that DVD.getRecorder expects for WMI.
+                string[] tokens = drive.Split(' ');
+                string sDriveLetter = tokens[0];
+                string sWmiDriveLetterSingle = tokens[tokens.Length - 1];
+                recorder = DVD.getRecorder(sWmiDriveLetterSingle, sDriveLetter);
+            }
             
 
             if (recorder != null)
@@ -1141,8 +1145,14 @@ namespace FENBENO
             // move the Drivers folder back
             if (Directory.Exists(@".\osmedia\Drivers"))
                 Directory.Move(@".\osmedia\Drivers", "\\Drivers");
-            // This point is also reached when no recorder was found, and the reminder is still
-            // set.
+            // This point is also reached when no recorder was found: nothing was burned.
+            if (recorder == null)
+            {
+                System.Windows.Forms.MessageBox.Show("Media creation failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                toggleMainButtons(true);
+                this.tcPages.SelectedTab = this.tpOsMedia;
+                return;
+            }
             Utils.setRegistryValue(@"SOFTWARE\Torritix\Reminder", "OSMEDIA", "1");
                 
             gbOS.Visible = false;
@@ -1235,9 +1245,9 @@ namespace FENBENO
                 else
                 {
                     lNotEnoughSpace.Visible = false;
-                    // Start is enabled only once a name has been entered. tbImageName_TextChanged
-                    // handles the other order.
-                    if (tbImageName.Text.Length > 0)
+                    // Start is enabled only once a name has been entered that no backup uses.
+                    // tbImageName_TextChanged handles the other order.
+                    if (tbImageName.Text.Length > 0 && !Utils.isOnList(scRegistryBackupList, tbImageName.Text))
                         btnStartBackups.Enabled = true;
                 }
             }
@@ -1247,7 +1257,7 @@ namespace FENBENO
         // validate location when the DVD selection is changed
         private void cbDvdBackupSelection_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if ((cbDvdBackupSelection.SelectedIndex != -1) && (tbImageName.Text.Length > 0))
+            if ((cbDvdBackupSelection.SelectedIndex != -1) && (tbImageName.Text.Length > 0) && !Utils.isOnList(scRegistryBackupList, tbImageName.Text))
                 btnStartBackups.Enabled = true;
         }
 	

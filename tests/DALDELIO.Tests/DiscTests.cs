@@ -123,6 +123,42 @@ namespace DALDELIO.Tests
         }
 
         [Fact]
+        public void OsMediaToAUsbDriveIsNotRecordedAsMade()
+        {
+            string sDrive = env.MountDrive();
+            Directory.CreateDirectory(env.sRoot + "/osmedia");
+            ShowMain();
+            string sError = null;
+            TestEnv.Ui(() =>
+            {
+                TestEnv.Click(TestEnv.Field<LinkLabel>(main, "llCreateOsMedia"));
+                Assert.True(TestEnv.Field<RadioButton>(main, "rbOsUsb").Checked);  // no recorder
+                ComboBox cbUsbSelectDrive = TestEnv.Field<ComboBox>(main, "cbUsbSelectDrive");
+                foreach (object o in cbUsbSelectDrive.Items)
+                    if (o.ToString().StartsWith(sDrive))
+                        cbUsbSelectDrive.SelectedItem = o;
+                Timer timer = new Timer();
+                timer.Interval = 100;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f != main && f.Visible)
+                        {
+                            sError = f.Text;
+                            f.Close();
+                            return;
+                        }
+                };
+                timer.Start();
+                try { TestEnv.Click(TestEnv.Field<LinkLabel>(main, "llOsMedia")); }
+                finally { timer.Dispose(); }
+                Assert.Same(TestEnv.Field<TabPage>(main, "tpOsMedia"), TestEnv.Field<TabControl>(main, "tcPages").SelectedTab);
+            });
+            Assert.Equal("Error", sError);
+            Assert.Null(TestEnv.GetValue(@"SOFTWARE\Torritix\Reminder", "OSMEDIA"));
+        }
+
+        [Fact]
         public void OsMediaLinkShowsOnlyForBlankMedia()
         {
             Recorder("blank", "DVD+R", "blank");

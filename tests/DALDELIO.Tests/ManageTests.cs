@@ -265,6 +265,10 @@ namespace DALDELIO.Tests
                 Assert.True(btnStartBackups.Enabled);
                 tbImageName.Text = "OLD";
                 Assert.False(btnStartBackups.Enabled);
+                F<RadioButton>("rbDvdBackupSelect").Checked = true;  // another target chosen after the used name
+                Assert.False(btnStartBackups.Enabled);
+                F<RadioButton>("rbUsbBackupSelect").Checked = true;
+                Assert.False(btnStartBackups.Enabled);
                 TestEnv.Click(F<Button>("btnBackupStart"));
                 Assert.Equal("", tbImageName.Text);
                 Assert.False(F<Button>("btnBackupStart").Enabled);
