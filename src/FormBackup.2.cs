@@ -812,7 +812,7 @@ namespace FENBENO
             string inputFileName = System.Environment.SystemDirectory + "\\shutdown.exe";
             if (File.Exists(inputFileName) == true)
             {
-                Utils.startExternalProcess(inputFileName, "/r", true, false);
+                Utils.startExternalProcess(inputFileName, "/r", false, false);
             }
             else
             {

@@ -54,6 +54,9 @@ namespace DALDELIO.Tests
             Utils.deleteIniImageName(sIni, "alpha");
             Assert.Equal("", Utils.GetIniString(sIni, "alpha", "Date"));
             Assert.False(Utils.addBackupsImageName(Path.Combine(env.sRoot, "none.ini"), "x"));
+            string sTen = NewIni("[Backups]\r\n9=iota\r\n10=kappa\r\n");
+            Utils.deleteBackupsImageName(sTen, "kappa");
+            Assert.Equal(new[] { "9=iota" }, Utils.getIniSectionRaw(sTen, "Backups").Cast());
         }
 
         [Fact]
@@ -86,6 +89,19 @@ namespace DALDELIO.Tests
             TestEnv.SetValue(sBackupsKey, "LastBackupName", "evening");
             Utils.deleteRegImageName("evening", List("noon", "morning"));
             Assert.Equal("noon", TestEnv.GetValue(sBackupsKey, "LastBackupName"));
+            Utils.deleteRegImageName("noon", List("morning"));
+            Utils.deleteRegImageName("morning", List());
+            Assert.Equal("None", TestEnv.GetValue(sBackupsKey, "LastBackupName"));
+        }
+
+        /// <summary>oscdimg (J13) and the first run's tools (J16) are started hidden and waited for</summary>
+        [Fact]
+        public void ExternalProcessOutlastsMuchOutputAndNeedNotBeWaitedFor()
+        {
+            System.Threading.Tasks.Task<int> t = System.Threading.Tasks.Task.Run(() => Utils.startExternalProcess("seq", "1 300000", true, true));
+            Assert.True(t.Wait(30000));
+            Assert.Equal(0, t.Result);
+            Assert.Equal(0, Utils.startExternalProcess("sleep", "2", false, false));
         }
 
         [Fact]

@@ -52,15 +52,19 @@ namespace Torritix.Utils.Library
                 qProc.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
             }
             System.Diagnostics.Process pProc = System.Diagnostics.Process.Start(qProc);
+            if (bHidden)
+            {
+                // The redirected output is read as it comes, so a process that writes a lot does
+                // not block on a full pipe.
+                pProc.BeginOutputReadLine();
+                pProc.BeginErrorReadLine();
+            }
             if (bWait)
             {
                 pProc.WaitForExit();
             }
-            // ExitCode is only valid once the process has exited. With bWait false it throws
-            // InvalidOperationException while the process is still running. When bHidden is set,
-            // redirected output is never read, so a process that writes a lot can block on a full
-            // pipe.
-            int i = pProc.ExitCode;
+            // ExitCode is only valid once the process has exited, so without the wait it is 0.
+            int i = bWait ? pProc.ExitCode : 0;
             pProc.Dispose();
             return i;
         }
@@ -324,10 +328,13 @@ namespace Torritix.Utils.Library
         {
             try
             {
-                // This clears and refills the caller's collections with the built-in defaults
-                // before writing them. A failure of either section write is not checked, and only
-                // the existence of the file decides the result.
-                fillInExclusionLists(scExclusionList, scCompressExclusionList);
+                // The caller's collections are written as they are; when both are empty they are
+                // first filled with the built-in defaults. A failure of either section write is not
+                // checked, and only the existence of the file decides the result.
+                if (scExclusionList.Count == 0 && scCompressExclusionList.Count == 0)
+                {
+                    fillInExclusionLists(scExclusionList, scCompressExclusionList);
+                }
                 writeListToIniFile(sIniFile, "ExclusionList", scExclusionList);
                 writeListToIniFile(sIniFile, "CompressionExclusionList", scCompressExclusionList);
                 if (File.Exists(sIniFile))
@@ -550,13 +557,13 @@ namespace Torritix.Utils.Library
             {
                 string sValue = "";
                 string sKey = "";
-                // This uses the same one-character key assumption as getBackupListFromIni. If the
-                // line has no '=' at index 1, sKey stays empty, and the delete call passes an
-                // empty key name. Only the first matching entry is removed.
-                if (s[1] == '=')
+                // The key is what stands before the first '=', one digit or more. If the line has
+                // no '=', sKey stays empty, and the delete call passes an empty key name. Only the
+                // first matching entry is removed.
+                if (s.IndexOf('=') > 0)
                 {
-                    sValue = s.Substring(2);
-                    sKey = s.Substring(0, 1);
+                    sValue = s.Substring(s.IndexOf('=') + 1);
+                    sKey = s.Substring(0, s.IndexOf('='));
                 }
                 else
                 {
@@ -750,6 +757,7 @@ namespace Torritix.Utils.Library
                         return false;
                     }
                     rkSub.Close();
+                    rkSw.Close();
                 }
                 catch
                 {
@@ -852,8 +860,8 @@ namespace Torritix.Utils.Library
             int dwCount = 0;
             if (File.Exists(sInifile))
             {
-                // The catalog is rebuilt from scratch. Existing exclusion list contents are
-                // cleared and replaced with the defaults inside createIniFile.
+                // The catalog is rebuilt from scratch. createIniFile writes the exclusion lists
+                // given, or the defaults when both are empty.
                 File.Delete(sInifile);
             }
             if (createIniFile(sInifile, scExclusionList, scCompressExclusionList))
@@ -976,8 +984,8 @@ namespace Torritix.Utils.Library
             {
                 Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sSubKeyName, true);
 
-                // A missing Backups key leaves rk null, which throws here. The exception is
-                // swallowed, and the method returns true whether or not anything was written.
+                // A missing Backups key leaves rk null, which throws here, and the method returns
+                // false.
                 Microsoft.Win32.RegistryKey rkBup = rk.CreateSubKey(sIniSection); 
                 if (rkBup != null)
                 {
@@ -1000,6 +1008,7 @@ namespace Torritix.Utils.Library
             }
             catch
             {
+                return false;
             }
             return true;
         }
@@ -1028,10 +1037,12 @@ namespace Torritix.Utils.Library
                         if (rkTemp != null)
                         {
                             string sCheckName = (string)rkTemp.GetValue("Class");
-                            if (sCheckName.CompareTo("SCSIAdapter") == 0)
+                            // A class key without a Class value is passed over.
+                            if (string.Compare(sCheckName, "SCSIAdapter") == 0)
                             {
                                 scTemp.Add(s);
                             }
+                            rkTemp.Close();
                         }
                     }
                     rk.Close();
@@ -1066,7 +1077,7 @@ namespace Torritix.Utils.Library
                 rkSw.DeleteSubKeyTree(sName, false);
                 // "None" is the fallback when no LastBackupName value exists, and it also marks
                 // "no recent backup". If the deleted image was the newest and no other entry
-                // remains, LastBackupName keeps the deleted name.
+                // remains, LastBackupName becomes "None".
                 string sLastBackupName = (string)rkSw.GetValue("LastBackupName", "None");
                 if (sLastBackupName.CompareTo("None") != 0)
                 {
@@ -1077,6 +1088,7 @@ namespace Torritix.Utils.Library
                         string sDate = "";
                         string sTime = "";
                         string sTempName = "";
+                        rkSw.SetValue("LastBackupName", "None");
                         foreach (string sItem in scRegistryBackupList)
                         {
                             Microsoft.Win32.RegistryKey rkBup = rkSw.OpenSubKey(sItem);
