@@ -10,10 +10,9 @@ namespace FENBENO
     public class DVD
     {
         /// <summary>
-        /// With PreserveSig=false, a failing HRESULT surfaces as a COMException, so callers wrap
-        /// these calls in try/catch.
+        /// Returns the HRESULT: a negative value is a failure, and the stream is then null.
         /// </summary>
-        [DllImport("shlwapi.dll", EntryPoint = "SHCreateStreamOnFileW", CharSet = CharSet.Unicode, ExactSpelling = true, PreserveSig=false)]
+        [DllImport("shlwapi.dll", EntryPoint = "SHCreateStreamOnFileW", CharSet = CharSet.Unicode, ExactSpelling = true, PreserveSig=true)]
         private static extern int SHCreateStreamOnFile(string fileName, uint mode, out IStream stream);
         #region Methods
         public static string[] getDvdDevices()
@@ -322,9 +321,6 @@ namespace FENBENO
                     File.Delete(sIsoFilePath);
 
                 fsi = new MsftFileSystemImageClass();
-                // Capping the image at the given block count makes CreateResultImage fail when the
-                // folder would not fit on the target disc.
-                fsi.FreeMediaBlocks = totalfreeblocks;
 
                 if (sBootSectorFile != null)
                 {
@@ -338,11 +334,19 @@ namespace FENBENO
                     bootOptions.AssignBootImage(dataStream);
                 }
 
-                fsi.BootImageOptions = bootOptions;
-                fsi.BootImageOptions.Emulation = EmulationType.EmulationNone;
+                // Boot options are set only when a boot sector file was given.
+                if (bootOptions != null)
+                {
+                    fsi.BootImageOptions = bootOptions;
+                    fsi.BootImageOptions.Emulation = EmulationType.EmulationNone;
+                }
                 // Picks the file systems and limits that suit the media currently in the recorder,
                 // so the drive needs a disc inserted.
                 fsi.ChooseImageDefaults(recorder);
+                // Capping the image at the given block count makes CreateResultImage fail when the
+                // folder would not fit on the target disc. ChooseImageDefaults sets the media's own
+                // count, so the cap comes after it.
+                fsi.FreeMediaBlocks = totalfreeblocks;
                 fsi.Root.AddTree(sFolder, false);
                 IFileSystemImageResult result = fsi.CreateResultImage();
                 IStream resultStream = result.ImageStream;
@@ -431,7 +435,8 @@ namespace FENBENO
 
 
             // Disables media change notification so Windows does not react to the disc while it is
-            // written. It is turned back on only after a successful write.
+            // written. It is turned back on after the write, and the drive given back, also when the
+            // burn fails.
             discRecorder.DisableMcn();
             bStopMediaChangeNotification = true;
 
@@ -445,6 +450,8 @@ namespace FENBENO
             }
             catch
             {
+                discRecorder.EnableMcn();
+                discRecorder.ReleaseExclusiveAccess();
                 return false;   
             }
 
@@ -461,7 +468,8 @@ namespace FENBENO
                 hr = SHCreateStreamOnFile(sFileName, 0x20, out dataStream);
                 if (hr < 0)
                 {
-                    
+                    discRecorder.EnableMcn();
+                    discRecorder.ReleaseExclusiveAccess();
                     return false;
                 }
             }
@@ -477,6 +485,8 @@ namespace FENBENO
             }
             catch
             {
+                discRecorder.EnableMcn();
+                discRecorder.ReleaseExclusiveAccess();
                 return false;
             }
 
@@ -514,6 +524,8 @@ namespace FENBENO
                 }
                 catch
                 {
+                    // Another client holds the drive, so nothing is burned.
+                    return false;
                 }
 
                 discFormatData.Recorder.DisableMcn();
@@ -589,7 +601,15 @@ namespace FENBENO
             }
             catch
             {
-                
+                // The drive is given back, and the boot stream released, when the image or the
+                // write fails.
+                if (bStopMediaChangeNotification == true)
+                {
+                    recorder.EnableMcn();
+                    recorder.ReleaseExclusiveAccess();
+                }
+                if (dataStream != null) Marshal.ReleaseComObject(dataStream);
+                if (bootOptions != null) Marshal.ReleaseComObject(bootOptions);
                 return false;
 
             }

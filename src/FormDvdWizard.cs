@@ -98,14 +98,6 @@ namespace FENBENO
             bBurning = false;
             if (!bResult)
             {
-                // burnISO keeps exclusive access when the write fails; give it back for a retry.
-                try
-                {
-                    recorder.ReleaseExclusiveAccess();
-                }
-                catch
-                {
-                }
                 lStatus.Text = "Writing the disc failed.";
                 btnBurn.Enabled = true;
                 cbRecorder.Enabled = true;

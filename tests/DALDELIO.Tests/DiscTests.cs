@@ -69,7 +69,7 @@ namespace DALDELIO.Tests
             string sRec = Recorder("cd", "CD-R", "blank");
             string sIso = MakeIso(env.sRoot + "/DIAGS/diags.iso");
             ShowMain();
-            string sStatus = null;
+            string sStatus = null, sFailed = null;
             bool bMainHidden = false;
             TestEnv.Ui(() =>
             {
@@ -90,6 +90,10 @@ namespace DALDELIO.Tests
                             bMainHidden = !main.Visible;
                             f.BeginInvoke((Action)(() =>
                             {
+                                File.Move(sIso, sIso + ".away");  // a first try without the ISO fails, and the drive is free for the next
+                                TestEnv.Click(TestEnv.Field<Button>(f, "btnBurn"));
+                                sFailed = TestEnv.Field<Label>(f, "lStatus").Text;
+                                File.Move(sIso + ".away", sIso);
                                 TestEnv.Click(TestEnv.Field<Button>(f, "btnBurn"));
                                 sStatus = TestEnv.Field<Label>(f, "lStatus").Text;
                                 TestEnv.Click(TestEnv.Field<Button>(f, "btnCancel"));
@@ -106,6 +110,7 @@ namespace DALDELIO.Tests
                 Assert.True(main.Visible);
             });
             Assert.True(bMainHidden);
+            Assert.Equal("Writing the disc failed.", sFailed);
             Assert.Equal("The disc was created.", sStatus);
             Assert.Equal(File.ReadAllBytes(sIso), File.ReadAllBytes(sRec + "/disc1.iso"));
             Assert.True(File.Exists(sIso));
