@@ -125,6 +125,7 @@ namespace FENBENO
         public bool mountAndModifyIni(string sMountPoint, string sMountWim, string sIniFile, string sAppPath)
         {
             System.Boolean bReturn = false;
+            bool bMounted = false;
 
             if (!System.IO.Directory.Exists(sMountPoint))
             {
@@ -164,6 +165,7 @@ namespace FENBENO
 
                 if (Torritix.Utils.Library.Utils.mountWIM(sMountPoint, sMountWim, sTempDir))
                 {
+                    bMounted = true;
                     if (!System.IO.Directory.Exists(sMountPoint + "\\Tools"))
                     {
                         System.IO.Directory.CreateDirectory(sMountPoint + "\\Tools");
@@ -190,6 +192,7 @@ namespace FENBENO
                         // The first-run flag is cleared only after the WinRE folder was found and
                         // copied, so a missing folder makes the next start try again.
                         Utils.setRegistryValue("SOFTWARE\\Torritix\\Reminder", "Initial", "0");
+                        bReturn = true;
 
                     }
 
@@ -210,6 +213,12 @@ namespace FENBENO
             }
             catch
             {
+                // A failure after the mount, such as a copy that fails, unmounts the image
+                // unchanged.
+                if (bMounted)
+                {
+                    Utils.unmountWIM(sMountPoint, sMountWim, false);
+                }
                 bReturn = false;
             }
             return bReturn;
