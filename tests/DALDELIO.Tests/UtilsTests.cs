@@ -98,9 +98,12 @@ namespace DALDELIO.Tests
         [Fact]
         public void ExternalProcessOutlastsMuchOutputAndNeedNotBeWaitedFor()
         {
-            System.Threading.Tasks.Task<int> t = System.Threading.Tasks.Task.Run(() => Utils.startExternalProcess("seq", "1 300000", true, true));
-            Assert.True(t.Wait(30000));
-            Assert.Equal(0, t.Result);
+            int iExit = -1;
+            System.Threading.Thread th = new System.Threading.Thread(() => iExit = Utils.startExternalProcess("seq", "1 300000", true, true));
+            th.IsBackground = true;
+            th.Start();
+            Assert.True(th.Join(30000));
+            Assert.Equal(0, iExit);
             Assert.Equal(0, Utils.startExternalProcess("sleep", "2", false, false));
         }
 
