@@ -133,7 +133,7 @@ namespace DALDELIO.Tests
             string sDrive = env.MountDrive();
             Directory.CreateDirectory(env.sRoot + "/osmedia");
             ShowMain();
-            string sError = null;
+            Form box = null;
             TestEnv.Ui(() =>
             {
                 TestEnv.Click(TestEnv.Field<LinkLabel>(main, "llCreateOsMedia"));
@@ -142,24 +142,11 @@ namespace DALDELIO.Tests
                 foreach (object o in cbUsbSelectDrive.Items)
                     if (o.ToString().StartsWith(sDrive))
                         cbUsbSelectDrive.SelectedItem = o;
-                Timer timer = new Timer();
-                timer.Interval = 100;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                        if (f != main && f.Visible)
-                        {
-                            sError = f.Text;
-                            f.Close();
-                            return;
-                        }
-                };
-                timer.Start();
-                try { TestEnv.Click(TestEnv.Field<LinkLabel>(main, "llOsMedia")); }
-                finally { timer.Dispose(); }
+                box = TestEnv.ClickPastDialog(TestEnv.Field<LinkLabel>(main, "llOsMedia"), main);
                 Assert.Same(TestEnv.Field<TabPage>(main, "tpOsMedia"), TestEnv.Field<TabControl>(main, "tcPages").SelectedTab);
             });
-            Assert.Equal("Error", sError);
+            Assert.NotNull(box);
+            Assert.Equal("Error", box.Text);
             Assert.Null(TestEnv.GetValue(@"SOFTWARE\Torritix\Reminder", "OSMEDIA"));
         }
 

@@ -167,5 +167,28 @@ namespace DALDELIO.Tests
             else
                 Raise(control, "Click", EventArgs.Empty);
         }
+
+        /// <summary>clicks the control while a timer closes the first window other than skip that shows (the
+        /// box the click raises); gives that window, or null</summary>
+        public static Form ClickPastDialog(object control, Form skip)
+        {
+            Form shown = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f != skip && f.Visible && shown == null)
+                    {
+                        shown = f;
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            try { Click(control); }
+            finally { timer.Dispose(); }
+            return shown;
+        }
     }
 }

@@ -230,7 +230,6 @@ namespace DALDELIO.Tests
             Directory.CreateDirectory(sDrive + "/TorritixBackups");
             Run("wimlib-imagex", "capture " + env.sSystemDrive + " " + sDrive + "/TorritixBackups/Backup.wim");
             Run("mount", "-o remount,ro,bind " + sDrive);  // an earlier backup on a drive that is now write-protected
-            int iError = 0;
             Wizard(f =>
             {
                 F<TextBox>(f, "tbBackupName").Text = "late";
@@ -239,24 +238,10 @@ namespace DALDELIO.Tests
                 F<ComboBox>(f, "comboBackupExternal").SelectedIndex = 0;
                 TestEnv.Click(F<Button>(f, "btnBackupNext"));
                 Assert.Same(F<TabPage>(f, "tpRecap"), Page(f));
-                Timer timer = new Timer();
-                timer.Interval = 100;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form x in Application.OpenForms)
-                        if (x is FormUIError && x.Visible)
-                        {
-                            iError = ((FormUIError)x).iErrorCode;
-                            x.Close();
-                            return;
-                        }
-                };
-                timer.Start();
-                try { TestEnv.Click(F<Button>(f, "btnRecapStart")); }
-                finally { timer.Dispose(); }
+                FormUIError error = Assert.IsType<FormUIError>(TestEnv.ClickPastDialog(F<Button>(f, "btnRecapStart"), f));
+                Assert.Equal(4, error.iErrorCode);
                 Assert.NotSame(F<TabPage>(f, "tpFinish"), Page(f));
             });
-            Assert.Equal(4, iError);
             Assert.Empty(Utils.GetINISection(env.sMainIniFile, "Backups"));
             Assert.Matches(@"Image Count:\s+1\n", Run("wimlib-imagex", "info " + sDrive + "/TorritixBackups/Backup.wim"));
         }
