@@ -141,20 +141,20 @@ namespace FENBENO {
             WimApi.WIMMessageCallback RegisterCallback = Callback;
             WimApi.WIMRegisterMessageCallback(IntPtr.Zero, RegisterCallback, IntPtr.Zero);
 
-            // "append" selects a different creation flag from every other action.
+            // "append" opens the existing file; every other action creates it anew.
             if (sAction.CompareTo("append") == 0) {
-                flags = 3;
+                flags = WimApi.WIM_OPEN_EXISTING;
             }
             else {
-                flags = 2;
+                flags = WimApi.WIM_CREATE_ALWAYS;
             }
 
             // Create the file
             IntPtr hWim = WimApi.WIMCreateFile(wimname, 
-                                               1073741824, 
+                                               WimApi.WIM_GENERIC_WRITE, 
                                                flags,
-                                               2, 
-                                               2, 
+                                               WimApi.WIM_FLAG_VERIFY, 
+                                               WimApi.WIM_COMPRESS_LZX, 
                                                out hr);
 
             // The callback must be unregistered on every exit path, or it stays registered for
@@ -217,7 +217,7 @@ namespace FENBENO {
 
                 // The path check runs only while imgaction is set, which doShadowCopy sets before
                 // capture. Without it the exclusion list would not be consulted.
-                case 38009:
+                case FormMain.WimMsgProcess:
                     if (imgaction) {
                         filebeingimaged = Marshal.PtrToStringAuto(wParam);
                         if (isOnList(scExclusionList, filebeingimaged)) {
@@ -225,12 +225,12 @@ namespace FENBENO {
                         }
                     }
                     break;
-                case 38010:
+                case FormMain.WimMsgScanning:
                     bScanning = true;
                     break;
                 // A positive wParam is stored as the percent and clears bScanning. Zero or less
                 // keeps the scanning state on.
-                case 38008:
+                case FormMain.WimMsgProgress:
                     percent = wParam.ToInt32();
                     if (percent > 0) {
                         bScanning = false;
@@ -239,7 +239,7 @@ namespace FENBENO {
                         bScanning = true;
                     }
                     break;
-                case 38014:
+                case FormMain.WimMsgCompress:
                     filebeingimaged = Marshal.PtrToStringAuto(wParam);
                     if (!compressFile(filebeingimaged)) {
                         lParam = IntPtr.Zero;
@@ -247,11 +247,11 @@ namespace FENBENO {
                     break;
                 // Only when bCapture is set does this case log the file and return a non-zero
                 // value instead of zero.
-                case 38015:
+                case FormMain.WimMsgError:
                     if (bCapture) {
                         filebeingimaged = Marshal.PtrToStringAuto(wParam);
                         Utils.vWriteLog(sLogFile, "Error imaging file: " + filebeingimaged.ToString());
-                        return (IntPtr)unchecked((int)4294967294L);
+                        return (IntPtr)unchecked((int)FormMain.WimMsgSkipError);
                     }
                     break;
                 default:
@@ -348,7 +348,7 @@ namespace FENBENO {
             WimApi.WIMRegisterMessageCallback(IntPtr.Zero, RegisterCallback, IntPtr.Zero);
 
             // Open the file
-            hWim = WimApi.WIMCreateFile(wimname, 2147483648, 3, 2, 0, out hr);
+            hWim = WimApi.WIMCreateFile(wimname, WimApi.WIM_GENERIC_READ, WimApi.WIM_OPEN_EXISTING, WimApi.WIM_FLAG_VERIFY, 0, out hr);
 
             if (hWim == IntPtr.Zero) {
                 WimApi.WIMUnregisterMessageCallback(IntPtr.Zero, RegisterCallback);
@@ -373,7 +373,7 @@ namespace FENBENO {
                 return;
             }
 
-            WimApi.WIMApplyImage(hImage, applyDir, 2);
+            WimApi.WIMApplyImage(hImage, applyDir, WimApi.WIM_FLAG_VERIFY);
             WimApi.WIMUnregisterMessageCallback(IntPtr.Zero, RegisterCallback);
             WimApi.WIMCloseHandle(hImage);
             WimApi.WIMCloseHandle(hWim);

@@ -548,13 +548,12 @@ namespace FENBENO
             int hResource = 0;
             try
             {
-                // The flag values are GENERIC_READ, OPEN_EXISTING and a verify flag, as the inline
-                // comments say. hResource receives the WIMCreateFile creation result.
+                // hResource receives the WIMCreateFile creation result.
                 IntPtr wimFileHandle = WimApi.WIMCreateFile(
                     sWimFile,
-                    0x80000000, // generic read
-                    3,          // open existing
-                    2,          // verify
+                    WimApi.WIM_GENERIC_READ,
+                    WimApi.WIM_OPEN_EXISTING,
+                    WimApi.WIM_FLAG_VERIFY,
                     0,
                     out hResource);
 

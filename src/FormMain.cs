@@ -14,13 +14,13 @@ namespace FENBENO
 
     public partial class FormMain : System.Windows.Forms.Form
     {
-        private const int WimMsgProgress = 38008;
-        private const int WimMsgProcess = 38009;
-        private const int WimMsgScanning = 38010;
-        private const int WimMsgCompress = 38014;
-        private const int WimMsgError = 38015;
+        internal const int WimMsgProgress = 38008;
+        internal const int WimMsgProcess = 38009;
+        internal const int WimMsgScanning = 38010;
+        internal const int WimMsgCompress = 38014;
+        internal const int WimMsgError = 38015;
         private const int WimMsgSuccess = 0;
-        private const long WimMsgSkipError = 4294967294L;
+        internal const long WimMsgSkipError = 4294967294L;
 
         private const uint WimGenericRead = 0x80000000;
         private const uint WimGenericWrite = 0x40000000;
