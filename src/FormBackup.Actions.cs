@@ -160,7 +160,7 @@ namespace FENBENO
             tbProgressNotification.Text = sTempBackupCreateText.Replace("NAME", tbBackupName.Text);
             tcBackupPages.SelectedTab = tpCreateMedia;
             // lock the backup name
-            sImageName = tbBackupName.Text.ToString();
+            sImageName = tbBackupName.Text;
             // setup local variables
             string vssDir = sProgramDir + "\\VSS";
             string sDTGValue = "";
@@ -177,11 +177,9 @@ namespace FENBENO
             {
                 Directory.Delete(sProgramDir + "\\DVD", true);
             }
-            Utils.vWriteLog(sLogFile, "BACKUP: Start " + tbBackupName.Text.ToString());
+            Utils.vWriteLog(sLogFile, "BACKUP: Start " + tbBackupName.Text);
             int imageIndex = 0;
             bool bCopyBootFile = false;
-            scExclusionList = new System.Collections.Specialized.StringCollection();
-            scCompressExclusionList = new System.Collections.Specialized.StringCollection();
             scExclusionList = Utils.GetINISection((sProgramDir+"\\exclusion.ini"), "ExclusionList");
             scCompressExclusionList = Utils.GetINISection((sProgramDir + "\\exclusion.ini"), "CompressionExclusionList");
             // Also do not include media and mnt folders in the backup image
@@ -259,7 +257,7 @@ namespace FENBENO
             else if (rbExternalStorageDevice.Checked == true)
             {
                 sMediaType = "HDD";
-                sMediaDir = comboBackupExternal.SelectedItem.ToString().Substring(0, 2).ToString();
+                sMediaDir = comboBackupExternal.SelectedItem.ToString().Substring(0, 2);
                 sIniFilePath = sMediaDir + "\\ResSys.ini";                
             }
             // Make media bootable if selected
@@ -296,7 +294,7 @@ namespace FENBENO
                     }
                 }
                 // Copy/Apply BF.wim file to bootable Media.
-                string bootImageToApply = sProgramDir + "" + System.IO.Path.DirectorySeparatorChar + "BF.wim";
+                string bootImageToApply = sProgramDir + System.IO.Path.DirectorySeparatorChar + "BF.wim";
                 if (!Directory.Exists(sMediaDir))
                 {
                     Directory.CreateDirectory(sMediaDir);

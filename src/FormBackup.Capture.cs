@@ -82,7 +82,7 @@ namespace FENBENO {
 
                             // delete snapshot
                             backupComp.DeleteSnapshot(gSnapshotSet, true);
-                            ((IDisposable)backupComp).Dispose();
+                            backupComp.Dispose();
                             Utils.vWriteLog(sLogFile, "BACKUP: End of image capture.");
 
                         } else {
@@ -96,11 +96,10 @@ namespace FENBENO {
 
                         // The snapshot is deleted here too, so a failed capture does not leave a
                         // shadow copy behind.
-                        String strExecp = ex.Message;
-                        Utils.vWriteLog(sLogFile, "BACKUP: Error during image capture: " + strExecp);
+                        Utils.vWriteLog(sLogFile, "BACKUP: Error during image capture: " + ex.Message);
                         bFailed = true;
                         backupComp.DeleteSnapshot(gSnapshotSet, true);
-                        ((IDisposable)backupComp).Dispose();
+                        backupComp.Dispose();
                         return false;
 
                     }
@@ -109,8 +108,7 @@ namespace FENBENO {
 
             } catch (Exception ex) {
 
-                String strExecp = ex.Message;
-                Utils.vWriteLog(sLogFile, "BACKUP: Error during image capture: " + strExecp);
+                Utils.vWriteLog(sLogFile, "BACKUP: Error during image capture: " + ex.Message);
                 bFailed = true;
                 return false;
 
@@ -276,10 +274,10 @@ namespace FENBENO {
 
                 string fullpath = "";
                 if (sCaptureDir.EndsWith(@"\")) {
-                    fullpath = sCaptureDir.ToUpper() + element.ToString().ToUpper();
+                    fullpath = sCaptureDir.ToUpper() + element.ToUpper();
                 }
                 else {
-                    fullpath = sCaptureDir.ToUpper() + @"\" + element.ToString().ToUpper();
+                    fullpath = sCaptureDir.ToUpper() + @"\" + element.ToUpper();
                 }
 
                 // A name shorter than the candidate prefix cannot match, and Substring below would
@@ -288,7 +286,7 @@ namespace FENBENO {
                     continue;
                 }
 
-                string substr = name.Substring(0, fullpath.Length).ToString().ToUpper();
+                string substr = name.Substring(0, fullpath.Length).ToUpper();
 
                 if (substr.CompareTo(fullpath) == 0) {
                     result = true;
@@ -315,7 +313,7 @@ namespace FENBENO {
 
                     string substr = fileName.Substring(fileName.Length - (element.Length));
 
-                    if (substr.ToString().ToUpper().CompareTo(element.ToString().ToUpper()) == 0) {
+                    if (substr.ToUpper().CompareTo(element.ToUpper()) == 0) {
                         result = false;
                         break;
                     }
@@ -340,7 +338,7 @@ namespace FENBENO {
             if (applyDir.EndsWith("\\")) {
                 // A root path such as "E:\" is cut to "E:". Any other path ending in a backslash
                 // is also cut to its first two characters.
-                applyDir = applyDir.Substring(0, 2).ToString();
+                applyDir = applyDir.Substring(0, 2);
             }
 
             // Set up callback to handle progress bar on import

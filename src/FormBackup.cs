@@ -876,9 +876,9 @@ namespace FENBENO
                 {
                     // Only removable and fixed drives that are ready are offered. The system drive
                     // and the WinRE drive are left out, so a backup cannot target them.
-                    if (((string)(drive.DriveType).ToString() == "Removable") || ((string)(drive.DriveType).ToString() == "Fixed"))
+                    if ((drive.DriveType.ToString() == "Removable") || (drive.DriveType.ToString() == "Fixed"))
                     {
-                        if ((drive.Name.ToString().CompareTo(sSystemDrive + "\\") != 0) && (drive.Name.ToString().CompareTo(sWinREDrive) != 0))
+                        if ((drive.Name.CompareTo(sSystemDrive + "\\") != 0) && (drive.Name.CompareTo(sWinREDrive) != 0))
                         {
                             string model = "";
                             ManagementObjectSearcher searcher = new ManagementObjectSearcher();
@@ -902,7 +902,7 @@ namespace FENBENO
                                     }
                                 }
                             }
-                            comboBackupExternal.Items.Add(drive.Name.ToString() + "  " + model);
+                            comboBackupExternal.Items.Add(drive.Name + "  " + model);
                         }
                     }
                 }
@@ -932,7 +932,7 @@ namespace FENBENO
             {
                 // A name that is already in the backup list blocks the next step, so an existing
                 // backup entry cannot be overwritten.
-                if (Utils.isOnList(scIniBackupList, tbBackupName.Text.ToString()))
+                if (Utils.isOnList(scIniBackupList, tbBackupName.Text))
                 {
                     gbChooseStorageLocation.Enabled = false;
                     btnBackupNext.Enabled = false;
@@ -945,7 +945,7 @@ namespace FENBENO
                     lMatchName.Visible = false;
                 }
             }
-            else if (tbBackupName.Text.ToString() == "")
+            else if (tbBackupName.Text == "")
             {
                 gbChooseStorageLocation.Enabled = false;
                 btnBackupNext.Enabled = false;

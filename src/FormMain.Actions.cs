@@ -128,7 +128,7 @@ namespace FENBENO
                 // "E:". Every path on the drive is built from this.
                 subStr = sDrive.Substring(0,2);
                 sIniMediaPath = subStr + "\\ResSys.ini";
-                sMediaDir = cbUsbBackupSelect.SelectedItem.ToString().Substring(0, 2).ToString();
+                sMediaDir = cbUsbBackupSelect.SelectedItem.ToString().Substring(0, 2);
             }
 
             // Boot files are written only when a bootable medium was requested and the drive does
@@ -540,12 +540,12 @@ namespace FENBENO
             
             // The target's backups are unregistered only now that the export goes ahead, so a
             // Cancel after Overwrite leaves them in place.
-            if(System.IO.File.Exists(lNewFile.Text.ToString()) == true && bOverWrite==true)
-                OverwriteImageFile(lNewFile.Text.ToString());
+            if(System.IO.File.Exists(lNewFile.Text) == true && bOverWrite==true)
+                OverwriteImageFile(lNewFile.Text);
             
             try
             {
-                string sKey="SOFTWARE\\\\Torritix\\\\Backup Manager\\\\Backups\\\\" + lExportBackup.Text.ToString();
+                string sKey="SOFTWARE\\\\Torritix\\\\Backup Manager\\\\Backups\\\\" + lExportBackup.Text;
                 Microsoft.Win32.RegistryKey keyBackup = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sKey);
                 if(keyBackup != null)
                 {
@@ -608,12 +608,12 @@ namespace FENBENO
 
             // An existing target is deleted only when overwrite was chosen. Otherwise the export
             // goes into the existing file.
-            if(System.IO.File.Exists(lNewFile.Text.ToString()) == true && bOverWrite==true)
-                System.IO.File.Delete(lNewFile.Text.ToString());
+            if(System.IO.File.Exists(lNewFile.Text) == true && bOverWrite==true)
+                System.IO.File.Delete(lNewFile.Text);
             
             
             ExportImage expImg = new ExportImage(exportImage);
-            IAsyncResult result = expImg.BeginInvoke(location + "\\" + file,imageNumber,lNewFile.Text.ToString(),null,null);
+            IAsyncResult result = expImg.BeginInvoke(location + "\\" + file,imageNumber,lNewFile.Text,null,null);
             while(!result.IsCompleted)
             {
                 pbExport.Refresh();
@@ -647,7 +647,7 @@ namespace FENBENO
                 // equals the new image count. A fresh file holds it at index 1.
                 if(bAppend)
                 {
-                    imageNumber = WimApi.GetImageCount(lNewFile.Text.ToString());
+                    imageNumber = WimApi.GetImageCount(lNewFile.Text);
                     imgIndex=imageNumber.ToString();
                     bAppend=false;
                 }
@@ -657,7 +657,7 @@ namespace FENBENO
                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sKey,true);
                 if(key != null)
                 {
-                    string sku = tbFriendlyName.Text.ToString();
+                    string sku = tbFriendlyName.Text;
                     // CreateSubKey opens the key if it already exists, so existing values under
                     // this name are overwritten.
                     Microsoft.Win32.RegistryKey keySku = key.CreateSubKey(sku);
@@ -689,15 +689,15 @@ namespace FENBENO
             }
 
 
-            Utils.addBackupsImageName(sMainIniFile,tbFriendlyName.Text.ToString());
-            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"Filename",file2);
-            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"Location",loc);
-            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"ImageIndex",imgIndex);
-            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"Date",date);
-            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"Time",time);
-            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"MediaType","HDD");
-            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"DvdNumber","0");
-            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text.ToString(),"DTG",dtgstr);
+            Utils.addBackupsImageName(sMainIniFile,tbFriendlyName.Text);
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"Filename",file2);
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"Location",loc);
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"ImageIndex",imgIndex);
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"Date",date);
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"Time",time);
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"MediaType","HDD");
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"DvdNumber","0");
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"DTG",dtgstr);
             tbExporttext.Visible=true;
             lExportBackupOld.Visible=true;
             lExportBackup.Visible=true;
@@ -730,7 +730,7 @@ namespace FENBENO
             try
             {
                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Torritix\\\\Backup Manager\\\\Backups",true);
-                string sActiveBackup = lDeleteImage.Text.ToString();
+                string sActiveBackup = lDeleteImage.Text;
                 if(key != null)
                 {
                     Microsoft.Win32.RegistryKey subKey = key.OpenSubKey(sActiveBackup);

@@ -172,7 +172,6 @@ namespace FENBENO
         public void moveHighlights(System.Object sender)
         {
             System.Windows.Forms.Button temp = (System.Windows.Forms.Button)sender;
-            int w = temp.Width;
             int h = temp.Height;
             HighlightTop.Location = new System.Drawing.Point(0, temp.Location.Y - 6);
             HighlightBottom.Location = new System.Drawing.Point(0, temp.Location.Y + h - 1);
@@ -315,7 +314,6 @@ namespace FENBENO
         {
             System.Windows.Forms.PowerStatus pwr = System.Windows.Forms.SystemInformation.PowerStatus;
             PowerLineStatus v = pwr.PowerLineStatus;
-            v.ToString();
             if (v.ToString() != "Online")
                 return true;
             else return false;
@@ -388,7 +386,6 @@ namespace FENBENO
                     // default return.
                     if (bCapture == true)
                     {
-                        String test3 = Marshal.PtrToStringUni(wParam);
                         return (IntPtr)unchecked((int)WimMsgSkipError);
                     }
                     break;
@@ -411,12 +408,12 @@ namespace FENBENO
                 // sName stays the same during the loop, so a short name ends the search at once.
                 if (sName.Length < 3)
                     break;
-                String temp = sName.Substring(0,3).ToString().ToUpper() + str.ToString().ToUpper();
+                String temp = sName.Substring(0,3).ToUpper() + str.ToUpper();
                 // A path shorter than the built prefix cannot match it, and Substring would throw
                 // if it ran.
                 if (sName.Length < temp.Length)
                     continue;
-                String sub = sName.Substring(0,temp.Length).ToString().ToUpper();
+                String sub = sName.Substring(0,temp.Length).ToUpper();
                 if (sub.CompareTo(temp) == 0)
                 {
                     return true;
@@ -439,7 +436,7 @@ namespace FENBENO
                 string extension = fileName.Substring(len - 3);
                 foreach (string str in scCompressExclusionList)
                 {
-                    if (extension.ToString().ToUpper().CompareTo(str.ToString().ToUpper()) == 0)
+                    if (extension.ToUpper().CompareTo(str.ToUpper()) == 0)
                     {
                         ret = false;
                         break;
@@ -458,7 +455,7 @@ namespace FENBENO
             bool isbootable = true;
             // WIMGAPI's staging folder goes on the selected backup drive. The first two characters
             // of the combo item are its drive letter, for example "E:" from "E:  ...".
-            string tmp = (string)cbUsbBackupSelect.Text.ToString().Substring(0,2).ToString() + @"\tmp";
+            string tmp = cbUsbBackupSelect.Text.Substring(0,2) + @"\tmp";
             WimApi.WIMMessageCallback wimMessageCallback = new WimApi.WIMMessageCallback(Callback);
             WimApi.WIMRegisterMessageCallback(IntPtr.Zero, wimMessageCallback, IntPtr.Zero);
 
@@ -689,10 +686,10 @@ namespace FENBENO
                 {
                     if (d.DriveType.ToString() == "Removable" || d.DriveType.ToString() == "Fixed")
                     {
-                        if ((d.Name.ToString().CompareTo("C:\\") != 0) && (d.Name.ToString().CompareTo(sWinREDrive) != 0))
+                        if ((d.Name.CompareTo("C:\\") != 0) && (d.Name.CompareTo(sWinREDrive) != 0))
                         {
-                            cbUsbBackupSelect.Items.Add(d.Name.Substring(0, 2).ToString() + "  " + getDiskModel(d.Name.Substring(0, 2).ToString()));
-                            cbUsbSelectDrive.Items.Add(d.Name.Substring(0, 2).ToString() + "  " + getDiskModel(d.Name.Substring(0, 2).ToString()));
+                            cbUsbBackupSelect.Items.Add(d.Name.Substring(0, 2) + "  " + getDiskModel(d.Name.Substring(0, 2)));
+                            cbUsbSelectDrive.Items.Add(d.Name.Substring(0, 2) + "  " + getDiskModel(d.Name.Substring(0, 2)));
                         }
                     }
                 }
@@ -930,7 +927,7 @@ namespace FENBENO
                         {
                             if (saveDlg.FileName.Length > 0)
                             {
-                                if (File.Exists(saveDlg.FileName.ToString()))  // if this is an existing file, determine whether to append or overwrite
+                                if (File.Exists(saveDlg.FileName))  // if this is an existing file, determine whether to append or overwrite
                                 {
                                     FormUIAppend uiAppend = new FormUIAppend();
                                     uiAppend.Location = new System.Drawing.Point(this.Location.X, this.Location.Y);
@@ -954,7 +951,7 @@ namespace FENBENO
                                         return;
                                     }
                                 }
-                                lNewFile.Text = saveDlg.FileName.ToString();
+                                lNewFile.Text = saveDlg.FileName;
                                 tcPages.SelectedTab = tpExportBackup;
                             }
                             else

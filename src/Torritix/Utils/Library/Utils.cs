@@ -227,7 +227,6 @@ namespace Torritix.Utils.Library
                 }
             }
             StringCollection bcs = new StringCollection();
-            int j = 1;
             foreach (string s in sc)
             {
                 // Each "key=value" line of the section is looked up by its key in [Backups],
@@ -239,7 +238,6 @@ namespace Torritix.Utils.Library
                 {
                     bcs.Add(sName);
                 }
-                j++;
             }
             if (bcs.Count == 0)
             {
@@ -441,8 +439,7 @@ namespace Torritix.Utils.Library
         public static bool isImageAtLocation(string sCatalogFile, string sImageCode)
         {
             bool bImageAtLocation = false;
-            StringCollection scBackups = new StringCollection();
-            scBackups = GetINISection(sCatalogFile, "Backups");
+            StringCollection scBackups = GetINISection(sCatalogFile, "Backups");
             foreach(string s in scBackups)
             {
                 if (s.CompareTo(sImageCode) == 0)
@@ -551,8 +548,7 @@ namespace Torritix.Utils.Library
         public static void deleteBackupsImageName(string sIni, string sName)
         {
             
-            StringCollection sc = new StringCollection();
-            sc = getIniSectionRaw(sIni, "Backups");
+            StringCollection sc = getIniSectionRaw(sIni, "Backups");
             foreach (string s in sc)
             {
                 string sValue = "";
@@ -591,9 +587,7 @@ namespace Torritix.Utils.Library
             {
                 return false;
             }
-            StringCollection scBackups = new StringCollection();
-
-            scBackups = GetINISection(sIni, "Backups");
+            StringCollection scBackups = GetINISection(sIni, "Backups");
             scBackups.Add(sName);
             // A null section body erases the whole [Backups] section, and it is then rewritten as
             // keys 1..n in list order. This renumbers the entries and closes any gaps that
@@ -1461,7 +1455,6 @@ namespace Torritix.Utils.Library
         public static bool bIsOnBattery()
         {
             System.Windows.Forms.PowerStatus p = System.Windows.Forms.SystemInformation.PowerStatus;
-            string sInput = p.PowerLineStatus.ToString();
             // Offline and Unknown both count as on battery. Only Online returns false.
             if (p.PowerLineStatus.ToString() != "Online")
             {
@@ -1521,7 +1514,7 @@ namespace Torritix.Utils.Library
             foreach (string s in sc)
             {
                 // The match ignores case by upper-casing both sides.
-                string s2 = s.ToString().ToUpper();
+                string s2 = s.ToUpper();
                 string name2 = name.ToUpper();
                 if (name2.CompareTo(s2) == 0)
                 {
