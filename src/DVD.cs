@@ -310,8 +310,8 @@ namespace FENBENO
             IStream resultantStream = null;
             MsftFileSystemImage fsi = null;
             BootOptions bootOptions = null;
-            IntPtr br_1 = IntPtr.Zero;
-            IntPtr br_2 = IntPtr.Zero;
+            IntPtr pcbRead = IntPtr.Zero;
+            IntPtr pcbWritten = IntPtr.Zero;
 
             try
             {
@@ -360,15 +360,15 @@ namespace FENBENO
                 System.Runtime.InteropServices.ComTypes.STATSTG statstg;
                 resultStream.Stat(out statstg, 0);
 
-                br_1 = IntPtr.Zero;
-                br_2 = IntPtr.Zero;
+                pcbRead = IntPtr.Zero;
+                pcbWritten = IntPtr.Zero;
 
                 // These two buffers receive the byte counts that CopyTo reports as read and
                 // written. They are freed after the copy succeeds.
-                br_1 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)));
-                br_2 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)));
+                pcbRead = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)));
+                pcbWritten = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)));
 
-                resultStream.CopyTo(resultantStream,statstg.cbSize, br_1, br_2);
+                resultStream.CopyTo(resultantStream,statstg.cbSize, pcbRead, pcbWritten);
 
             }
             catch
@@ -396,11 +396,11 @@ namespace FENBENO
 
             resultantStream = null;
             
-            if (br_1 != IntPtr.Zero)
-                Marshal.FreeHGlobal(br_1);
+            if (pcbRead != IntPtr.Zero)
+                Marshal.FreeHGlobal(pcbRead);
             
-            if (br_2 != IntPtr.Zero)
-                Marshal.FreeHGlobal(br_2);
+            if (pcbWritten != IntPtr.Zero)
+                Marshal.FreeHGlobal(pcbWritten);
 
             return true;
 

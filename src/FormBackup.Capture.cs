@@ -33,8 +33,8 @@ namespace FENBENO {
                 // The result replaces the GUID from StartSnapshotSet. The later Empty check and
                 // DeleteSnapshot use this returned value.
                 gSnapshotSet = backupComp.AddToSnapshotSet(sVolume, Guid.Empty); // Path to volume where the shadow copy should be created.
-                Alphaleonis.Win32.Vss.IVssAsync pPerpareToBackup = backupComp.PrepareForBackup();
-                pPerpareToBackup.Wait();
+                Alphaleonis.Win32.Vss.IVssAsync pPrepareToBackup = backupComp.PrepareForBackup();
+                pPrepareToBackup.Wait();
                 Alphaleonis.Win32.Vss.IVssAsync pDoTheSnapshot = backupComp.DoSnapshotSet();
                 pDoTheSnapshot.Wait();
 
@@ -130,7 +130,7 @@ namespace FENBENO {
 
         public void captureImage(string capdir, string wimname, string sTmpDir) {
 
-            int hr = 0;
+            int iCreationResult = 0;
             int imageIndex = 1;
             bool bootable = true;
             int flags = 0;
@@ -153,7 +153,7 @@ namespace FENBENO {
                                                flags,
                                                WimApi.WIM_FLAG_VERIFY, 
                                                WimApi.WIM_COMPRESS_LZX, 
-                                               out hr);
+                                               out iCreationResult);
 
             // The callback must be unregistered on every exit path, or it stays registered for
             // later WIM calls.
@@ -330,7 +330,7 @@ namespace FENBENO {
 
             IntPtr hWim = IntPtr.Zero;
             IntPtr hImage = IntPtr.Zero;
-            int hr = 0;
+            int iCreationResult = 0;
             string tempDir = sSystemDrive + @"\tmp";
             int imageIndex = 1;
             
@@ -346,7 +346,7 @@ namespace FENBENO {
             WimApi.WIMRegisterMessageCallback(IntPtr.Zero, RegisterCallback, IntPtr.Zero);
 
             // Open the file
-            hWim = WimApi.WIMCreateFile(wimname, WimApi.WIM_GENERIC_READ, WimApi.WIM_OPEN_EXISTING, WimApi.WIM_FLAG_VERIFY, 0, out hr);
+            hWim = WimApi.WIMCreateFile(wimname, WimApi.WIM_GENERIC_READ, WimApi.WIM_OPEN_EXISTING, WimApi.WIM_FLAG_VERIFY, 0, out iCreationResult);
 
             if (hWim == IntPtr.Zero) {
                 WimApi.WIMUnregisterMessageCallback(IntPtr.Zero, RegisterCallback);

@@ -545,17 +545,17 @@ namespace FENBENO
         /// </summary>
         public bool splitWimFile(string sWimFile, string sDestFile, long chunkSize)
         {
-            int hResource = 0;
+            int iCreationResult = 0;
             try
             {
-                // hResource receives the WIMCreateFile creation result.
+                // iCreationResult receives the WIMCreateFile creation result.
                 IntPtr wimFileHandle = WimApi.WIMCreateFile(
                     sWimFile,
                     WimApi.WIM_GENERIC_READ,
                     WimApi.WIM_OPEN_EXISTING,
                     WimApi.WIM_FLAG_VERIFY,
                     0,
-                    out hResource);
+                    out iCreationResult);
 
                 if (wimFileHandle == IntPtr.Zero)
                 {

@@ -67,7 +67,7 @@ namespace FENBENO
             int iImageNumber=0;
             string sIniLocation = "";
             string sIniMediaPath = "ResSys.ini";
-            string subStr = "";
+            string sUsbDrive = "";
 
             // The exclusion list is rebuilt from scratch for each run, so earlier runs leave
             // nothing behind in it.
@@ -126,8 +126,8 @@ namespace FENBENO
                 sDrive = cbUsbBackupSelect.SelectedItem.ToString();
                 // The first two characters are the drive letter and colon, e.g. "E:\" becomes
                 // "E:". Every path on the drive is built from this.
-                subStr = sDrive.Substring(0,2);
-                sIniMediaPath = subStr + "\\ResSys.ini";
+                sUsbDrive = sDrive.Substring(0,2);
+                sIniMediaPath = sUsbDrive + "\\ResSys.ini";
                 sMediaDir = cbUsbBackupSelect.SelectedItem.ToString().Substring(0, 2);
             }
 
@@ -222,19 +222,19 @@ namespace FENBENO
             {
                 sMediaType="HDD";
                 sDrive = cbUsbBackupSelect.SelectedItem.ToString();
-                subStr = sDrive.Substring(0,2);
-                sIniMediaPath = subStr + "\\ResSys.ini";
-                sMediaDir = subStr;
-                sDiscname = subStr + "\\TorritixBackups";
-                sFile = subStr + "\\TorritixBackups\\" + sBackupFileName;
+                sUsbDrive = sDrive.Substring(0,2);
+                sIniMediaPath = sUsbDrive + "\\ResSys.ini";
+                sMediaDir = sUsbDrive;
+                sDiscname = sUsbDrive + "\\TorritixBackups";
+                sFile = sUsbDrive + "\\TorritixBackups\\" + sBackupFileName;
                 iDvdNumber = 0;
                 sIniLocation = sDiscname + "\\catalog.ini";
 
                 // A newly created folder cannot hold Backup.wim yet, so the first image is index
                 // 1.
-                if(System.IO.Directory.Exists(subStr + "\\TorritixBackups")==false)
+                if(System.IO.Directory.Exists(sUsbDrive + "\\TorritixBackups")==false)
                 {
-                    System.IO.Directory.CreateDirectory(subStr + "\\TorritixBackups");
+                    System.IO.Directory.CreateDirectory(sUsbDrive + "\\TorritixBackups");
                     iImageNumber=1;
                    
                     
@@ -275,21 +275,21 @@ namespace FENBENO
             // Month/day/year with no padding, e.g. month 3 and day 7 give "3/7/" followed by the
             // year. The delete code passes this stored string to isLaterDate.
             string currentDate = timeNow.Month + "/" + timeNow.Day + "/" + timeNow.Year;
-            string lessThanTen; //used for hours
-            int twelveHour = timeNow.Hour;
-            lessThanTen = twelveHour.ToString();
+            string sHour; //used for hours
+            int iHour = timeNow.Hour;
+            sHour = iHour.ToString();
             // Hour is 0–23, so 9 becomes "09" and 14 stays "14". The result is a 24-hour HH:MM
             // string.
-            if(lessThanTen.Length == 1)
-            lessThanTen = "0" + lessThanTen; //force double digit
+            if(sHour.Length == 1)
+            sHour = "0" + sHour; //force double digit
 
-            string lessThanTenMin; // used for minutes
+            string sMinute; // used for minutes
             int minutes = timeNow.Minute;
-            lessThanTenMin = minutes.ToString();
-            if (lessThanTenMin.Length == 1)
-                lessThanTenMin = "0" + lessThanTenMin; //force double digit
+            sMinute = minutes.ToString();
+            if (sMinute.Length == 1)
+                sMinute = "0" + sMinute; //force double digit
 
-            string currentTime = lessThanTen + ":" + lessThanTenMin;
+            string currentTime = sHour + ":" + sMinute;
             string year = timeNow.Year.ToString();
             string month = timeNow.Month.ToString();
             string day = timeNow.Day.ToString();
@@ -522,9 +522,9 @@ namespace FENBENO
                 // "E:\Exports\New.wim" gives the folder "E:\Exports" and the file "New.wim".
                 int j = lNewFile.Text.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
-                string loc = lNewFile.Text.Substring(0, j);
+                string sNewLocation = lNewFile.Text.Substring(0, j);
 
-                string file2 = lNewFile.Text.Substring(j + 1);
+                string sNewFileName = lNewFile.Text.Substring(j + 1);
 
             // The new name is checked before any export work, so a duplicate leaves no files or
             // records behind.
@@ -657,30 +657,30 @@ namespace FENBENO
                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(sKey,true);
                 if(key != null)
                 {
-                    string sku = tbFriendlyName.Text;
+                    string sFriendlyName = tbFriendlyName.Text;
                     // CreateSubKey opens the key if it already exists, so existing values under
                     // this name are overwritten.
-                    Microsoft.Win32.RegistryKey keySku = key.CreateSubKey(sku);
-                    if(keySku != null)
+                    Microsoft.Win32.RegistryKey keyFriendlyName = key.CreateSubKey(sFriendlyName);
+                    if(keyFriendlyName != null)
                     {
-                        keySku.SetValue("Filename",file2);
-                        keySku.SetValue("Location",loc);
-                        keySku.SetValue("ImageIndex",imgIndex);
-                        keySku.SetValue("Date",date);
-                        keySku.SetValue("Time",time);
-                        keySku.SetValue("DTG",dtgstr);
-                        keySku.SetValue("MediaType","HDD");
-                        keySku.SetValue("DvdNumber","0");
-                        keySku.Close();
+                        keyFriendlyName.SetValue("Filename",sNewFileName);
+                        keyFriendlyName.SetValue("Location",sNewLocation);
+                        keyFriendlyName.SetValue("ImageIndex",imgIndex);
+                        keyFriendlyName.SetValue("Date",date);
+                        keyFriendlyName.SetValue("Time",time);
+                        keyFriendlyName.SetValue("DTG",dtgstr);
+                        keyFriendlyName.SetValue("MediaType","HDD");
+                        keyFriendlyName.SetValue("DvdNumber","0");
+                        keyFriendlyName.Close();
                     }
                     key.Close();
 
                     // This records the export's new DTG in the catalog next to the target file,
                     // the same way a capture does.
-                    StringCollection scCatalog = Utils.getIniSectionRaw(loc + "\\catalog.ini","Backups");
+                    StringCollection scCatalog = Utils.getIniSectionRaw(sNewLocation + "\\catalog.ini","Backups");
                     scCatalog.Add(dtgstr);
-                    Utils.writeListToIniFile(loc + "\\catalog.ini","Backups",scCatalog);
-                    Torritix.Utils.Library.Utils.WriteIniString(loc + "\\catalog.ini",dtgstr,dtgstr,imgIndex);
+                    Utils.writeListToIniFile(sNewLocation + "\\catalog.ini","Backups",scCatalog);
+                    Torritix.Utils.Library.Utils.WriteIniString(sNewLocation + "\\catalog.ini",dtgstr,dtgstr,imgIndex);
                     
                 }
             }
@@ -690,8 +690,8 @@ namespace FENBENO
 
 
             Utils.addBackupsImageName(sMainIniFile,tbFriendlyName.Text);
-            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"Filename",file2);
-            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"Location",loc);
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"Filename",sNewFileName);
+            Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"Location",sNewLocation);
             Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"ImageIndex",imgIndex);
             Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"Date",date);
             Utils.WriteIniString(sMainIniFile,tbFriendlyName.Text,"Time",time);
@@ -913,11 +913,11 @@ namespace FENBENO
 
                         foreach(string subKeyName in scRegistryBackupList)
                         {
-                            Microsoft.Win32.RegistryKey subKeyName2 = key.OpenSubKey(subKeyName);
-                            if(subKeyName2 != null)
+                            Microsoft.Win32.RegistryKey subKeyBackup = key.OpenSubKey(subKeyName);
+                            if(subKeyBackup != null)
                             {
-                                date = (string)subKeyName2.GetValue("Date");
-                                time = (string)subKeyName2.GetValue("Time");
+                                date = (string)subKeyBackup.GetValue("Date");
+                                time = (string)subKeyBackup.GetValue("Time");
                                 friendName = subKeyName;
                                 if(Utils.isLaterDate(date,theDate,time,theTime))
                                 {
@@ -926,7 +926,7 @@ namespace FENBENO
                                     theDate = date;
                                     theTime = time;
                                 }
-                                subKeyName2.Close();
+                                subKeyBackup.Close();
                             } 
                             
                         }

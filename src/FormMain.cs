@@ -171,14 +171,14 @@ namespace FENBENO
         /// </summary>
         public void moveHighlights(System.Object sender)
         {
-            System.Windows.Forms.Button temp = (System.Windows.Forms.Button)sender;
-            int h = temp.Height;
-            HighlightTop.Location = new System.Drawing.Point(0, temp.Location.Y - 6);
-            HighlightBottom.Location = new System.Drawing.Point(0, temp.Location.Y + h - 1);
-            HighlightLeft.Height = temp.Height + 1;
-            HighlightRight.Height = temp.Height + 1;
-            HighlightLeft.Location = new System.Drawing.Point(0, temp.Location.Y);
-            HighlightRight.Location = new System.Drawing.Point(temp.Location.X + temp.Width, temp.Location.Y);
+            System.Windows.Forms.Button btnSender = (System.Windows.Forms.Button)sender;
+            int h = btnSender.Height;
+            HighlightTop.Location = new System.Drawing.Point(0, btnSender.Location.Y - 6);
+            HighlightBottom.Location = new System.Drawing.Point(0, btnSender.Location.Y + h - 1);
+            HighlightLeft.Height = btnSender.Height + 1;
+            HighlightRight.Height = btnSender.Height + 1;
+            HighlightLeft.Location = new System.Drawing.Point(0, btnSender.Location.Y);
+            HighlightRight.Location = new System.Drawing.Point(btnSender.Location.X + btnSender.Width, btnSender.Location.Y);
             
         }
 	
@@ -352,8 +352,8 @@ namespace FENBENO
                     // zeroing lParam before returning.
                     if (imgaction == true)
                     {
-                        string test = Marshal.PtrToStringUni(wParam);
-                        if (isOnList(scExclusionList, test))
+                        string sProcessFile = Marshal.PtrToStringUni(wParam);
+                        if (isOnList(scExclusionList, sProcessFile))
                             lParam = IntPtr.Zero;
                     }
                     break;
@@ -373,8 +373,8 @@ namespace FENBENO
                 // Zeroing lParam stores this file without compression; all other files keep the
                 // image's compression type.
                 case WimMsgCompress:
-                    string test2 = Marshal.PtrToStringUni(wParam);
-                    if (compressFile(test2) == false)
+                    string sCompressFile = Marshal.PtrToStringUni(wParam);
+                    if (compressFile(sCompressFile) == false)
                     {
                         lParam = IntPtr.Zero;
                     }
@@ -408,13 +408,13 @@ namespace FENBENO
                 // sName stays the same during the loop, so a short name ends the search at once.
                 if (sName.Length < 3)
                     break;
-                String temp = sName.Substring(0,3).ToUpper() + str.ToUpper();
+                String sPrefix = sName.Substring(0,3).ToUpper() + str.ToUpper();
                 // A path shorter than the built prefix cannot match it, and Substring would throw
                 // if it ran.
-                if (sName.Length < temp.Length)
+                if (sName.Length < sPrefix.Length)
                     continue;
-                String sub = sName.Substring(0,temp.Length).ToUpper();
-                if (sub.CompareTo(temp) == 0)
+                String sNameStart = sName.Substring(0,sPrefix.Length).ToUpper();
+                if (sNameStart.CompareTo(sPrefix) == 0)
                 {
                     return true;
                 }
@@ -451,7 +451,7 @@ namespace FENBENO
         // this function performs image capture given capture directory and name of image (destination path)
         public void captureImage(String capdir, String wimname)
         {
-            int fileHandle = 0;
+            int iCreationResult = 0;
             bool isbootable = true;
             // WIMGAPI's staging folder goes on the selected backup drive. The first two characters
             // of the combo item are its drive letter, for example "E:" from "E:  ...".
@@ -460,7 +460,7 @@ namespace FENBENO
             WimApi.WIMRegisterMessageCallback(IntPtr.Zero, wimMessageCallback, IntPtr.Zero);
 
             // CreateAlways replaces any file already at wimname, so a capture never appends.
-            IntPtr wimHandle = WimApi.WIMCreateFile(wimname, WimGenericWrite, WimCreateAlways, WimFlagVerify, WimCompressLzx, out fileHandle);
+            IntPtr wimHandle = WimApi.WIMCreateFile(wimname, WimGenericWrite, WimCreateAlways, WimFlagVerify, WimCompressLzx, out iCreationResult);
             if(wimHandle == IntPtr.Zero)
             {
                 WimApi.WIMUnregisterMessageCallback(IntPtr.Zero, wimMessageCallback);
@@ -494,8 +494,8 @@ namespace FENBENO
         // this function performs image export given a source wim file containing a snapshot image, the image's index, and destination wim file
         public bool exportImage(String sSrcFile, int iImageIndex, String sDestFile)
         {
-            int srcHandle = 0;
-            int newHandle = 0;
+            int iSrcCreationResult = 0;
+            int iNewCreationResult = 0;
 
             try
             {
@@ -503,7 +503,7 @@ namespace FENBENO
                 WimApi.WIMRegisterMessageCallback(IntPtr.Zero, wimMessageCallback, IntPtr.Zero);
 
                 //the source wim must already exist and is opened for reading
-                IntPtr srcWimHandle = WimApi.WIMCreateFile(sSrcFile, WimGenericRead, WimOpenExisting, WimFlagVerify, WimCompressNone, out srcHandle);
+                IntPtr srcWimHandle = WimApi.WIMCreateFile(sSrcFile, WimGenericRead, WimOpenExisting, WimFlagVerify, WimCompressNone, out iSrcCreationResult);
                 if(srcWimHandle == IntPtr.Zero)
                 {
                     WimApi.WIMUnregisterMessageCallback(IntPtr.Zero, wimMessageCallback);
@@ -511,7 +511,7 @@ namespace FENBENO
                 }
 
                 //the destination is readable and writeable and is opened or created as appropriate
-                IntPtr newWimHandle = WimApi.WIMCreateFile(sDestFile, WimGenericRead | WimGenericWrite, WimOpenAlways, WimFlagVerify, WimCompressXpress, out newHandle);
+                IntPtr newWimHandle = WimApi.WIMCreateFile(sDestFile, WimGenericRead | WimGenericWrite, WimOpenAlways, WimFlagVerify, WimCompressXpress, out iNewCreationResult);
     
 
                 //must set the temp path for WIMGAPI to use as a staging area since wimgapi doesn't stream without a seek
@@ -1042,12 +1042,12 @@ namespace FENBENO
             if (rbOsDvd.Checked)
             {
                 String drive = cbDvdSelectDrive.SelectedItem.ToString();
-                // Combo items are separated by spaces. The first token is the drive letter and the
-                // last token is the letter that DVD.getRecorder expects for WMI.
+                // Combo items are separated by spaces. The first token is the recorder's vendor and
+                // the last token its product, as DVD.getRecorder expects them.
                 string[] tokens = drive.Split(' ');
-                string sDriveLetter = tokens[0];
-                string sWmiDriveLetterSingle = tokens[tokens.Length - 1];
-                recorder = DVD.getRecorder(sWmiDriveLetterSingle, sDriveLetter);
+                string sVendorID = tokens[0];
+                string sProductID = tokens[tokens.Length - 1];
+                recorder = DVD.getRecorder(sProductID, sVendorID);
             }
             
 
@@ -1288,9 +1288,9 @@ namespace FENBENO
                 String drive = cbDvdSelectDrive.SelectedItem.ToString();
 	
                 string[] tokens = drive.Split(' ');
-                string sDriveLetter = tokens[0];
-                string sWmiDriveLetterSingle = tokens[tokens.Length - 1];
-                recorder = DVD.getRecorder(sWmiDriveLetterSingle, sDriveLetter);
+                string sVendorID = tokens[0];
+                string sProductID = tokens[tokens.Length - 1];
+                recorder = DVD.getRecorder(sProductID, sVendorID);
                 
                 if (recorder != null)
                 {

@@ -1484,18 +1484,18 @@ namespace Torritix.Utils.Library
         }
 
         /// <summary>
-        /// Unmounts a wim folder and if iCommit is true it will save the contents
+        /// Unmounts a wim folder and if bCommit is true it will save the contents
         /// otherwise it removes and unsaved contents/changes
         /// </summary>
         /// <param name="sDir"></param>
         /// <param name="sWimFile"></param>
-        /// <param name="iCommit"></param>
+        /// <param name="bCommit"></param>
         /// <returns></returns>
-        public static bool unmountWIM(string sDir, string sWimFile, bool iCommit)
+        public static bool unmountWIM(string sDir, string sWimFile, bool bCommit)
         {
             // Success is judged by two or fewer subdirectories remaining in the mount folder.
             // sWimFile is not used.
-            Torritix.WIM.Library.WimApi.WIMUnmountImage(sDir, null, 0, iCommit);
+            Torritix.WIM.Library.WimApi.WIMUnmountImage(sDir, null, 0, bCommit);
             if (Directory.GetDirectories(sDir).Length <= 2)
             {
                 return true;
