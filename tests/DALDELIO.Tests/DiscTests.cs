@@ -9,8 +9,9 @@ using Xunit;
 namespace DALDELIO.Tests
 {
     /// <summary>
-    /// J12 through the main window and its wizard, and the recorder rules J12 and J13 rest on (DVD.cs, the
-    /// OS-media link). Recorders are folders under sRoot named in DALDELIO_RECORDERS; sRoot is the current directory.
+    /// The diagnostics CD through the main window and its wizard, and the recorder rules it and the OS media
+    /// rest on (DVD.cs, the OS-media link). Recorders are folders under sRoot named in DALDELIO_RECORDERS;
+    /// sRoot is the current directory.
     /// </summary>
     public class DiscTests : IDisposable
     {
@@ -117,7 +118,7 @@ namespace DALDELIO.Tests
             Assert.Equal("1", TestEnv.GetValue(@"SOFTWARE\Torritix\Reminder", "DIAGS"));
         }
 
-        /// <summary>the wizard's DVD page tells dual-layer and Blu-ray media by these names (J15's part size)</summary>
+        /// <summary>the wizard's DVD page tells dual-layer and Blu-ray media by these names (the part size of a backup to DVDs)</summary>
         [Fact]
         public void MediaTypeNamesDualLayerAndBluRay()
         {

@@ -12,9 +12,10 @@ using Xunit;
 namespace DALDELIO.Tests
 {
     /// <summary>
-    /// J7-J11 and J16 through the main window's handlers, on the records that J7 writes to the stand-in USB
-    /// drive (a bind mount at a two-character path such as /E). The recovery side of each backup is played:
-    /// its image is captured into Backup.wim with wimlib-imagex, and the restart registers it.
+    /// System backup, restore, rename, delete, export and first run through the main window's handlers, on
+    /// the records that the system backup writes to the stand-in USB drive (a bind mount at a two-character
+    /// path such as /E). The recovery side of each backup is played: its image is captured into Backup.wim
+    /// with wimlib-imagex, and the restart registers it.
     /// </summary>
     public class ManageTests : IDisposable
     {
@@ -29,7 +30,7 @@ namespace DALDELIO.Tests
             sDrive = env.MountDrive();
             sDir = sDrive + "/TorritixBackups";
             sWim = sDir + "/Backup.wim";
-            Directory.CreateDirectory(sDir);  // a drive that holds a folder is not blank: J7 then asks for no format
+            Directory.CreateDirectory(sDir);  // a drive that holds a folder is not blank: the system backup then asks for no format
             TestEnv.SetValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", "Other", "x");
         }
 
@@ -106,7 +107,7 @@ namespace DALDELIO.Tests
         }
 
         /// <summary>
-        /// J7 through the main window's pages to the stand-in drive, not bootable (ticked, then unticked on the
+        /// The system backup through the main window's pages to the stand-in drive, not bootable (ticked, then unticked on the
         /// boot page), up to the restart: bcdedit cannot start here
         /// </summary>
         void StartSystemBackup(string sName)
@@ -131,7 +132,7 @@ namespace DALDELIO.Tests
         }
 
         /// <summary>
-        /// backups made as a user makes them: each through J7's pages, then its image appended to Backup.wim
+        /// backups made as a user makes them: each through the system backup's pages, then its image appended to Backup.wim
         /// and [BackupSystem] Success written as the recovery side does, then registered by the restart; the
         /// main window is left shown
         /// </summary>
@@ -145,7 +146,7 @@ namespace DALDELIO.Tests
                 string sName = names[i];
                 Show(2);
                 StartSystemBackup(sName);
-                Utils.WriteIniString(env.sMainIniFile, sName, "Time", (10 + i) + ":00");  // made an hour apart: J7 keeps the minute only
+                Utils.WriteIniString(env.sMainIniFile, sName, "Time", (10 + i) + ":00");  // made an hour apart: the system backup keeps the minute only
                 Wim((File.Exists(sWim) ? "append " : "capture ") + sSystem + " " + sWim + " " + sName);
                 Utils.WriteIniString(env.sMainIniFile, "BackupSystem", "Success", "1");
                 System.Threading.Thread.Sleep(1100);  // the DTG counts whole seconds
@@ -153,7 +154,7 @@ namespace DALDELIO.Tests
             Show(2);
         }
 
-        /// <summary>a backup's records as the ini and registry hold them, for what J7 cannot make (a lost image, a multi-DVD set)</summary>
+        /// <summary>a backup's records as the ini and registry hold them, for what the system backup cannot make (a lost image, a multi-DVD set)</summary>
         void AddRecord(string sName, string sIndex, string sDvdNumber, string sDtg)
         {
             Utils.addBackupToIni(env.sMainIniFile, sDrive + "\\TorritixBackups", "Backup.wim", sIndex, "HDD", "12/1/2026", "09:00", sDvdNumber, sDtg, sName);

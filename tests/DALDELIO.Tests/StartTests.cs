@@ -7,7 +7,7 @@ using Xunit;
 
 namespace DALDELIO.Tests
 {
-    /// <summary>J1-J5: the program started as Program.Main starts it, its main window looked at when shown.</summary>
+    /// <summary>Start, overview, navigation, help and the return from recovery: the program started as Program.Main starts it, its main window looked at when shown.</summary>
     public class StartTests : IDisposable
     {
         readonly TestEnv env = new TestEnv();

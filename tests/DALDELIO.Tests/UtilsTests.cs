@@ -94,7 +94,7 @@ namespace DALDELIO.Tests
             Assert.Equal("None", TestEnv.GetValue(sBackupsKey, "LastBackupName"));
         }
 
-        /// <summary>oscdimg (J13) and the first run's tools (J16) are started hidden and waited for</summary>
+        /// <summary>oscdimg (OS media) and the first run's tools are started hidden and waited for</summary>
         [Fact]
         public void ExternalProcessOutlastsMuchOutputAndNeedNotBeWaitedFor()
         {

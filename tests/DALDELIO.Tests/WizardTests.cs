@@ -11,7 +11,7 @@ using Xunit;
 
 namespace DALDELIO.Tests
 {
-    /// <summary>J14, J15: the backup wizard driven through its wired handlers, and its rules.</summary>
+    /// <summary>The backup wizard to an external drive and to DVDs, driven through its wired handlers, and its rules.</summary>
     public class WizardTests : IDisposable
     {
         readonly TestEnv env = new TestEnv();
@@ -167,7 +167,7 @@ namespace DALDELIO.Tests
         }
 
         [Fact]
-        public void J14BackupsToAnExternalDriveAndAppends()
+        public void BackupsToAnExternalDriveAndAppends()
         {
             MakeBootFiles();
             string sTarget = Path.Combine(env.sRoot, "E");
@@ -247,7 +247,7 @@ namespace DALDELIO.Tests
         }
 
         [Fact]
-        public void J15BurnsASmallBackupToOneDvd()
+        public void BurnsASmallBackupToOneDvd()
         {
             MakeBootFiles();
             string sRecorder = Path.Combine(env.sRoot, "rec1"), sFirst = Path.Combine(env.sRoot, "rec0");
