@@ -296,6 +296,37 @@ namespace DALDELIO.Tests
             Assert.Equal("Sys1", Utils.GetIniString(sDrive + "/ResSys.ini", "Backups", "1"));
             Assert.Equal(sDtg, Utils.GetIniString(sDrive + "/ResSys.ini", "Sys1", "DTG"));
             Assert.Equal(Application.ExecutablePath, TestEnv.GetValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", "DALDELIO"));
+
+            // to a DVD: staged under \DALDELIO_Backup at the root, the boot files applied from BF.wim in the current directory
+            string sRecorder = Path.Combine(env.sRoot, "rec");
+            Directory.CreateDirectory(sRecorder);
+            File.WriteAllText(sRecorder + "/recorder.txt", "vendor=TEST\nproduct=DVDRW\nmedia=DVD+R\nstate=blank\n");
+            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", sRecorder);
+            MakeWim(env.sRoot + "/BF.wim", 1, "bootmgr");
+            Show();
+            try
+            {
+                TestEnv.Ui(() =>
+                {
+                    TestEnv.Click(F<LinkLabel>("llCreateSysBackup"));
+                    F<TextBox>("tbImageName").Text = "Sys2";
+                    F<RadioButton>("rbDvdBackupSelect").Checked = true;
+                    TestEnv.Click(F<Button>("btnStartBackups"));
+                    Assert.IsType<Win32Exception>(Fails(() => TestEnv.Click(F<Button>("btnBackupStart"))));
+                });
+                sDtg = Ini("Sys2", "DTG");
+                Assert.Equal("DVD", Ini("BackupSystem", "Type"));
+                Assert.Equal("Sys2", Ini("BackupSystem", "ImageName"));
+                Assert.Equal("TorritixBackups", Ini("Sys2", "Location"));
+                Assert.True(File.Exists("/DALDELIO_Backup/media/bootmgr"));
+                Assert.Equal("1", Utils.GetIniString("/DALDELIO_Backup/TorritixBackups/catalog.ini", sDtg, sDtg));
+                Assert.Equal("Sys2", Utils.GetIniString("/DALDELIO_Backup/media/ResSys.ini", "Backups", "1"));
+            }
+            finally
+            {
+                if (Directory.Exists("/DALDELIO_Backup"))
+                    Directory.Delete("/DALDELIO_Backup", true);
+            }
         }
 
         [Fact]
