@@ -161,6 +161,15 @@ namespace DALDELIO.Tests
             Utils.addBackupToRegistry(sName, env.sMainIniFile, false);
         }
 
+        /// <summary>one stand-in recorder holding a blank DVD+R, named in DALDELIO_RECORDERS</summary>
+        void BlankDvdRecorder()
+        {
+            string sRecorder = Path.Combine(env.sRoot, "rec");
+            Directory.CreateDirectory(sRecorder);
+            File.WriteAllText(sRecorder + "/recorder.txt", "vendor=TEST\nproduct=DVDRW\nmedia=DVD+R\nstate=blank\n");
+            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", sRecorder);
+        }
+
         void Manage(string sName)
         {
             TestEnv.Click(F<LinkLabel>("llManageBackups"));
@@ -242,10 +251,7 @@ namespace DALDELIO.Tests
         public void SystemBackupStartsOnlyWithAFreeNameAndATarget()
         {
             SystemBackups("Old");
-            string sRecorder = Path.Combine(env.sRoot, "rec");
-            Directory.CreateDirectory(sRecorder);
-            File.WriteAllText(sRecorder + "/recorder.txt", "vendor=TEST\nproduct=DVDRW\nmedia=DVD+R\nstate=blank\n");
-            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", sRecorder);
+            BlankDvdRecorder();
             Show();
             TestEnv.Ui(() =>
             {
@@ -298,10 +304,7 @@ namespace DALDELIO.Tests
             Assert.Equal(Application.ExecutablePath, TestEnv.GetValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", "DALDELIO"));
 
             // to a DVD: staged under \DALDELIO_Backup at the root, the boot files applied from BF.wim in the current directory
-            string sRecorder = Path.Combine(env.sRoot, "rec");
-            Directory.CreateDirectory(sRecorder);
-            File.WriteAllText(sRecorder + "/recorder.txt", "vendor=TEST\nproduct=DVDRW\nmedia=DVD+R\nstate=blank\n");
-            Environment.SetEnvironmentVariable("DALDELIO_RECORDERS", sRecorder);
+            BlankDvdRecorder();
             MakeWim(env.sRoot + "/BF.wim", 1, "bootmgr");
             Show();
             try
